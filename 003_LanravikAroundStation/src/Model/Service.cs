@@ -1,0 +1,343 @@
+using GalaSoft.MvvmLight;
+using SQLite;
+using System;
+using System.Collections.Generic;
+
+namespace Lanravik.AroundStation.Model
+{
+	/// <summary>
+	/// A locally stored service record. The text columns Times, Payments, Contacts, Socials,
+	/// Gallery and SubCategories hold lists packed into one string; the [Ignore] properties below
+	/// unpack them on every read.
+	/// </summary>
+	public class Service
+	{
+		/// <summary>
+		/// id varchar(15) NOT NULL,
+		/// </summary>
+		[PrimaryKey]
+		public string Id { get; set; }
+
+		/// <summary>
+		/// id_orario varchar(15) NOT NULL,
+		/// </summary>
+		[Indexed]
+		public string StationId { get; set; }
+
+		/// <summary>
+		/// titolo text NOT NULL,
+		/// </summary>
+		[MaxLength(500)]
+		public string Title { get; set; }
+
+		/// <summary>
+		/// sottotitolo text NOT NULL,
+		/// </summary>
+		[MaxLength(500)]
+		public string SubTitle { get; set; }
+
+		/// <summary>
+		/// data varchar(20) NOT NULL,
+		/// </summary>
+		public DateTime Date { get; set; }
+
+		/// <summary>
+		/// immagine varchar(512) NOT NULL,
+		/// </summary>
+		public string ImageUrl { get; set; }
+
+		/// <summary>
+		/// piano_num varchar(128) NOT NULL,
+		/// </summary>
+		public string FloorNumber { get; set; }
+
+		/// <summary>
+		/// piano_id varchar(15) NOT NULL,
+		/// </summary>
+		public string FloorId { get; set; }
+
+		/// <summary>
+		/// int_stazione smallint(6) NOT NULL,
+		/// </summary>
+		[Indexed]
+		public int InsideStation { get; set; }
+
+		/// <summary>
+		/// sub_categories varchar(1024) NOT NULL,
+		/// </summary>
+		[MaxLength(1000)]
+		public string SubCategories { get; set; }
+
+		/// <summary>
+		/// store_position_label text NOT NULL,
+		/// </summary>
+		[MaxLength(500)]
+		public string StorePositionLabel { get; set; }
+
+		/// <summary>
+		/// gps_lat decimal(10,3) NOT NULL,
+		/// </summary>
+		public string GpsLatitude { get; set; }
+
+		/// <summary>
+		/// gps_lng decimal(10,3) NOT NULL,
+		/// </summary>
+		public string GpsLongitude { get; set; }
+
+		/// <summary>
+		/// coord_x text NOT NULL,
+		/// </summary>
+		public string CoordinateX { get; set; }
+
+		/// <summary>
+		/// coord_y text NOT NULL,
+		/// </summary>
+		public string CoordinateY { get; set; }
+
+		/// <summary>
+		/// cat_id varchar(15) NOT NULL,
+		/// </summary>
+		public string CategoryId { get; set; }
+
+		/// <summary>
+		/// cat_img varchar(512) NOT NULL,
+		/// </summary>
+		public string CategoryImageUrl { get; set; }
+
+		/// <summary>
+		/// cat_nome varchar(512) NOT NULL,
+		/// </summary>
+		public string CategoryName { get; set; }
+
+		/// <summary>
+		/// timestamp timestamp NOT NULL 
+		/// </summary>
+		public DateTime Timestamp { get; set; }
+
+		/// <summary>
+		/// gallery text NOT NULL, 
+		/// </summary>
+		public string Gallery { get; set; }
+
+		/// <summary>
+		/// description text NOT NULL, 
+		/// </summary>
+		public string Description { get; set; }
+
+		/// <summary>
+		/// video varchar(512) NOT NULL,
+		/// </summary>
+		public string Video { get; set; }
+
+		/// <summary>
+		/// orari text NOT NULL, 
+		/// </summary>
+		public string Times { get; set; }  
+
+		/// <summary>
+		/// pagamenti text NOT NULL,
+		/// </summary>
+		public string Payments { get; set; }
+
+		/// <summary>
+		/// contatti text NOT NULL,
+		/// </summary>
+		public string Contacts { get; set; }
+
+		/// <summary>
+		/// social text NOT NULL,
+		/// </summary>
+		public string Socials { get; set; }
+
+		/// <summary>
+		/// web varchar(500) NOT NULL,
+		/// </summary>
+		public string Web { get; set; }
+
+		/// <summary>
+		/// Splits SubCategories on "||" and drops empty pieces, so "a||||b" gives two entries. Not
+		/// stored, because of [Ignore].
+		/// </summary>
+		[Ignore]
+		public IEnumerable<string> SubCategoryList
+		{
+			get
+			{
+				// A null column yields null rather than an empty sequence. Callers must check for
+				// null.
+				if (this.SubCategories == null)
+					return null;
+				var subCategories = this.SubCategories.Split(
+					new string[1] { "||" },
+					StringSplitOptions.RemoveEmptyEntries);
+				// A string made only of separators also yields null, the same as a missing column.
+				return (subCategories == null || subCategories.Length == 0) ? null : subCategories;
+			}
+		}
+
+		/// <summary>
+		/// Gallery entries are separated by "||". Each piece is returned as it stands, with no
+		/// trimming.
+		/// </summary>
+		[Ignore]
+		public IEnumerable<string> GalleryList
+		{
+			get
+			{
+				if (this.Gallery == null)
+					return null;
+				var gallery = this.Gallery.Split(
+					new string[1] { "||" },
+					StringSplitOptions.RemoveEmptyEntries);
+				return (gallery == null || gallery.Length == 0) ? null : gallery;
+			}
+		}
+
+		/// <summary>
+		/// Times holds entries as "day|hour||day|hour". For example, "Mon|9-18||Sun" gives two Time
+		/// items, the second with an empty Hour.
+		/// </summary>
+		[Ignore]
+		public IEnumerable<Time> TimeList
+		{
+			get
+			{
+				if (this.Times == null)
+					return null;
+				var times = this.Times.Split(
+					new string[1] { "||" },
+					StringSplitOptions.RemoveEmptyEntries);
+				if (times == null || times.Length == 0)
+					return null;
+				var timesList = new List<Time>();
+				foreach (var time in times)
+				{
+					// A single "|" splits the fields inside one entry. The entries were already
+					// cut on "||", so no "||" remains here.
+					var fields = time.Split(
+						new string[1] { "|" },
+						StringSplitOptions.RemoveEmptyEntries);
+					// An entry that is all pipes has no fields and is skipped. Extra fields past
+					// the second are ignored.
+					if (fields != null && fields.Length > 0)
+						timesList.Add(new Time()
+						{
+							Day = fields[0],
+							Hour = ((fields.Length > 1) ? fields[1] : string.Empty)
+						});
+				}
+				// The list may be empty yet non-null when every entry was skipped.
+				return timesList;
+			}
+		}
+
+		/// <summary>
+		/// Payments use the same packing: "type|image" entries joined by "||". A missing image
+		/// becomes an empty string.
+		/// </summary>
+		[Ignore]
+		public IEnumerable<Payment> PaymentList
+		{
+			get
+			{
+				if (this.Payments == null)
+					return null;
+				var payments = this.Payments.Split(
+					new string[1] { "||" },
+					StringSplitOptions.RemoveEmptyEntries);
+				if (payments == null || payments.Length == 0)
+					return null;
+				var paymentsList = new List<Payment>();
+				foreach (var payment in payments)
+				{
+					var fields = payment.Split(
+						new string[1] { "|" },
+						StringSplitOptions.RemoveEmptyEntries);
+					if (fields != null && fields.Length > 0)
+						paymentsList.Add(new Payment()
+						{
+							Type = fields[0],
+							Image = ((fields.Length > 1) ? fields[1] : string.Empty)
+						});
+				}
+				return paymentsList;
+			}
+		}
+
+		/// <summary>
+		/// Contacts are "type|value" entries joined by "||".
+		/// </summary>
+		[Ignore]
+		public IEnumerable<Contact> ContactList
+		{
+			get
+			{
+				if (this.Contacts == null)
+					return null;
+				var contacts = this.Contacts.Split(
+					new string[1] { "||" },
+					StringSplitOptions.RemoveEmptyEntries);
+				if (contacts == null || contacts.Length == 0)
+					return null;
+				var contactList = new List<Contact>();
+				foreach (var contact in contacts)
+				{
+					var fields = contact.Split(
+						new string[1] { "|" },
+						StringSplitOptions.RemoveEmptyEntries);
+					if (fields != null && fields.Length > 0)
+						contactList.Add(new Contact()
+						{
+							Type = fields[0],
+							Value = ((fields.Length > 1) ? fields[1] : string.Empty)
+						});
+				}
+				return contactList;
+			}
+		}
+
+		/// <summary>
+		/// Socials are "id|name|link|checkin" entries joined by "||". Missing trailing fields
+		/// become empty strings.
+		/// </summary>
+		[Ignore]
+		public IEnumerable<Social> SocialList
+		{
+			get
+			{
+				if (this.Socials == null)
+					return null;
+				var socials = this.Socials.Split(
+					new string[1] { "||" },
+					StringSplitOptions.RemoveEmptyEntries);
+				if (socials == null || socials.Length == 0)
+					return null;
+				var socialsList = new List<Social>();
+				foreach (var social in socials)
+				{
+					var fields = social.Split(
+						new string[1] { "|" },
+						StringSplitOptions.RemoveEmptyEntries);
+					// RemoveEmptyEntries shifts later fields left when one is blank. "1||x" would
+					// first be cut as an entry separator, and "1|a||c" never survives as one
+					// entry.
+					if (fields != null && fields.Length > 0)
+						socialsList.Add(new Social()
+						{
+							Id = fields[0],
+							Name = ((fields.Length > 1) ? fields[1] : string.Empty),
+							Link = ((fields.Length > 2) ? fields[2] : string.Empty),
+							Checkin = ((fields.Length > 3) ? fields[3] : string.Empty)
+						});
+				}
+				return socialsList;
+			}
+		}
+
+		/// <summary>
+		/// Not stored. It is filled at runtime by whoever loads the record.
+		/// </summary>
+		[Ignore]
+		public string CoverImage { get; set; }
+	}
+}
