@@ -4,7 +4,7 @@ using Android.Content;
 using Android.Util;
 using Android.OS;
 using Lanravik.AroundStation.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Lanravik.AroundStation.Droid.Activities;
 using Android.Support.V4.Content;
 using System.Collections.Generic;

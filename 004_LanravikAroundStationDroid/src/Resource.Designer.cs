@@ -1197,6 +1197,264 @@ namespace Lanravik.AroundStation.Droid {
             // aapt resource value: 0x7f020128
             public const int yellow_corner_radius = 2130837800;
             
+            // aapt resource value: 0x7f020129
+            public const int AmiciPuntiOperativi = 2130837801;
+            
+            // aapt resource value: 0x7f02012a
+            public const int AmiciPuntiSelezionati = 2130837802;
+            
+            // aapt resource value: 0x7f02012b
+            public const int AroundLoader = 2130837803;
+            
+            // aapt resource value: 0x7f02012c
+            public const int BulletIcon = 2130837804;
+            
+            // aapt resource value: 0x7f02012d
+            public const int CrownIcon = 2130837805;
+            
+            // aapt resource value: 0x7f02012e
+            public const int Default = 2130837806;
+            
+            // aapt resource value: 0x7f02012f
+            public const int Ico_AroundStationSetting = 2130837807;
+            
+            // aapt resource value: 0x7f020130
+            public const int Ico_Channel = 2130837808;
+            
+            // aapt resource value: 0x7f020131
+            public const int Ico_Map = 2130837809;
+            
+            // aapt resource value: 0x7f020132
+            public const int Ico_MapSetting = 2130837810;
+            
+            // aapt resource value: 0x7f020133
+            public const int Ico_NetworkConnect = 2130837811;
+            
+            // aapt resource value: 0x7f020134
+            public const int Ico_NewsAndEvents = 2130837812;
+            
+            // aapt resource value: 0x7f020135
+            public const int Ico_PromotionSetting = 2130837813;
+            
+            // aapt resource value: 0x7f020136
+            public const int Ico_Promotions = 2130837814;
+            
+            // aapt resource value: 0x7f020137
+            public const int Ico_SelectStationSetting = 2130837815;
+            
+            // aapt resource value: 0x7f020138
+            public const int Ico_SelectTrain = 2130837816;
+            
+            // aapt resource value: 0x7f020139
+            public const int Ico_SelectedTrain = 2130837817;
+            
+            // aapt resource value: 0x7f02013a
+            public const int Ico_Shopping = 2130837818;
+            
+            // aapt resource value: 0x7f02013b
+            public const int Ico_ShoppingAndFood = 2130837819;
+            
+            // aapt resource value: 0x7f02013c
+            public const int Ico_SliderHomepage = 2130837820;
+            
+            // aapt resource value: 0x7f02013d
+            public const int Ico_SmallLogout = 2130837821;
+            
+            // aapt resource value: 0x7f02013e
+            public const int Ico_TrainTimetable = 2130837822;
+            
+            // aapt resource value: 0x7f02013f
+            public const int Ico_WifiSetting = 2130837823;
+            
+            // aapt resource value: 0x7f020140
+            public const int ImageErrorLoading = 2130837824;
+            
+            // aapt resource value: 0x7f020141
+            public const int ImageErrorLoadingWide = 2130837825;
+            
+            // aapt resource value: 0x7f020142
+            public const int Images_PageIndex = 2130837826;
+            
+            // aapt resource value: 0x7f020143
+            public const int Images_PageIndex_No = 2130837827;
+            
+            // aapt resource value: 0x7f020144
+            public const int LoadingImage = 2130837828;
+            
+            // aapt resource value: 0x7f020145
+            public const int SelectedCrownIcon = 2130837829;
+            
+            // aapt resource value: 0x7f020146
+            public const int arrow_next = 2130837830;
+            
+            // aapt resource value: 0x7f020147
+            public const int arrow_next_disabled = 2130837831;
+            
+            // aapt resource value: 0x7f020148
+            public const int arrow_pointer_green = 2130837832;
+            
+            // aapt resource value: 0x7f020149
+            public const int brand_placeholder = 2130837833;
+            
+            // aapt resource value: 0x7f02014a
+            public const int calendar = 2130837834;
+            
+            // aapt resource value: 0x7f02014b
+            public const int clock = 2130837835;
+            
+            // aapt resource value: 0x7f02014c
+            public const int designimage = 2130837836;
+            
+            // aapt resource value: 0x7f02014d
+            public const int dot_active = 2130837837;
+            
+            // aapt resource value: 0x7f02014e
+            public const int dot_inactive = 2130837838;
+            
+            // aapt resource value: 0x7f02014f
+            public const int email = 2130837839;
+            
+            // aapt resource value: 0x7f020150
+            public const int fax = 2130837840;
+            
+            // aapt resource value: 0x7f020151
+            public const int ic_action_info = 2130837841;
+            
+            // aapt resource value: 0x7f020152
+            public const int icn_setting_select = 2130837842;
+            
+            // aapt resource value: 0x7f020153
+            public const int icn_station_select = 2130837843;
+            
+            // aapt resource value: 0x7f020154
+            public const int info_pay = 2130837844;
+            
+            // aapt resource value: 0x7f020155
+            public const int livello_down_button = 2130837845;
+            
+            // aapt resource value: 0x7f020156
+            public const int livello_down_disabled_button = 2130837846;
+            
+            // aapt resource value: 0x7f020157
+            public const int livello_up_button = 2130837847;
+            
+            // aapt resource value: 0x7f020158
+            public const int livello_up_disabled_button = 2130837848;
+            
+            // aapt resource value: 0x7f020159
+            public const int markerpromo_off = 2130837849;
+            
+            // aapt resource value: 0x7f02015a
+            public const int markerservice_off = 2130837850;
+            
+            // aapt resource value: 0x7f02015b
+            public const int masterpass = 2130837851;
+            
+            // aapt resource value: 0x7f02015c
+            public const int paybank = 2130837852;
+            
+            // aapt resource value: 0x7f02015d
+            public const int paycheques = 2130837853;
+            
+            // aapt resource value: 0x7f02015e
+            public const int paydiners = 2130837854;
+            
+            // aapt resource value: 0x7f02015f
+            public const int percent = 2130837855;
+            
+            // aapt resource value: 0x7f020160
+            public const int phone = 2130837856;
+            
+            // aapt resource value: 0x7f020161
+            public const int picto_alarme_black = 2130837857;
+            
+            // aapt resource value: 0x7f020162
+            public const int picto_alarme_on_black = 2130837858;
+            
+            // aapt resource value: 0x7f020163
+            public const int pin_blue = 2130837859;
+            
+            // aapt resource value: 0x7f020164
+            public const int pin_marker = 2130837860;
+            
+            // aapt resource value: 0x7f020165
+            public const int pin_marker_legend = 2130837861;
+            
+            // aapt resource value: 0x7f020166
+            public const int pin_orange = 2130837862;
+            
+            // aapt resource value: 0x7f020167
+            public const int place = 2130837863;
+            
+            // aapt resource value: 0x7f020168
+            public const int place2 = 2130837864;
+            
+            // aapt resource value: 0x7f020169
+            public const int placeholder1 = 2130837865;
+            
+            // aapt resource value: 0x7f02016a
+            public const int placeholder_details = 2130837866;
+            
+            // aapt resource value: 0x7f02016b
+            public const int poi = 2130837867;
+            
+            // aapt resource value: 0x7f02016c
+            public const int poi_hover = 2130837868;
+            
+            // aapt resource value: 0x7f02016d
+            public const int point1 = 2130837869;
+            
+            // aapt resource value: 0x7f02016e
+            public const int rounder_edit_text = 2130837870;
+            
+            // aapt resource value: 0x7f02016f
+            public const int rounder_edit_text_border_selected = 2130837871;
+            
+            // aapt resource value: 0x7f020170
+            public const int select_selected_area_button = 2130837872;
+            
+            // aapt resource value: 0x7f020171
+            public const int select_unselect_area_button = 2130837873;
+            
+            // aapt resource value: 0x7f020172
+            public const int selected_tag = 2130837874;
+            
+            // aapt resource value: 0x7f020173
+            public const int site = 2130837875;
+            
+            // aapt resource value: 0x7f020174
+            public const int slideshowdeselected = 2130837876;
+            
+            // aapt resource value: 0x7f020175
+            public const int slideshowselected = 2130837877;
+            
+            // aapt resource value: 0x7f020176
+            public const int store_location_icon = 2130837878;
+            
+            // aapt resource value: 0x7f020177
+            public const int switch_off = 2130837879;
+            
+            // aapt resource value: 0x7f020178
+            public const int switch_on = 2130837880;
+            
+            // aapt resource value: 0x7f020179
+            public const int train = 2130837881;
+            
+            // aapt resource value: 0x7f02017a
+            public const int verified = 2130837882;
+            
+            // aapt resource value: 0x7f02017b
+            public const int whitedot = 2130837883;
+            
+            // aapt resource value: 0x7f02017c
+            public const int whitedotselect = 2130837884;
+            
+            // aapt resource value: 0x7f02017d
+            public const int wifiConnected = 2130837885;
+            
+            // aapt resource value: 0x7f02017e
+            public const int wifiDisconnected = 2130837886;
+            
             static Drawable() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -2143,6 +2401,678 @@ namespace Lanravik.AroundStation.Droid {
             // aapt resource value: 0x7f0a0126
             public const int yesButton = 2131362086;
             
+            // aapt resource value: 0x7f0a0138
+            public const int ClearTrainDestinationTextButton = 2131362104;
+            
+            // aapt resource value: 0x7f0a0139
+            public const int ClearTrainNumberTextButton = 2131362105;
+            
+            // aapt resource value: 0x7f0a013a
+            public const int DataLabel = 2131362106;
+            
+            // aapt resource value: 0x7f0a013b
+            public const int DateContainer = 2131362107;
+            
+            // aapt resource value: 0x7f0a013c
+            public const int DateText = 2131362108;
+            
+            // aapt resource value: 0x7f0a013d
+            public const int DelayText = 2131362109;
+            
+            // aapt resource value: 0x7f0a013e
+            public const int DescriptionTextView = 2131362110;
+            
+            // aapt resource value: 0x7f0a013f
+            public const int DetailsContainer = 2131362111;
+            
+            // aapt resource value: 0x7f0a0140
+            public const int EndSearchButton = 2131362112;
+            
+            // aapt resource value: 0x7f0a0141
+            public const int ExpiryContainer = 2131362113;
+            
+            // aapt resource value: 0x7f0a0142
+            public const int ExpiryDateText = 2131362114;
+            
+            // aapt resource value: 0x7f0a0143
+            public const int FloorContainer = 2131362115;
+            
+            // aapt resource value: 0x7f0a0144
+            public const int FloorNumber = 2131362116;
+            
+            // aapt resource value: 0x7f0a0145
+            public const int FloorText = 2131362117;
+            
+            // aapt resource value: 0x7f0a0146
+            public const int GoToMapPromotion = 2131362118;
+            
+            // aapt resource value: 0x7f0a0147
+            public const int GoToStoreLink = 2131362119;
+            
+            // aapt resource value: 0x7f0a0148
+            public const int IconImage = 2131362120;
+            
+            // aapt resource value: 0x7f0a0149
+            public const int ImageDetailView = 2131362121;
+            
+            // aapt resource value: 0x7f0a014a
+            public const int ImagePoint = 2131362122;
+            
+            // aapt resource value: 0x7f0a014b
+            public const int ImageType = 2131362123;
+            
+            // aapt resource value: 0x7f0a014c
+            public const int LayoutMap = 2131362124;
+            
+            // aapt resource value: 0x7f0a014d
+            public const int LayoutOverlay = 2131362125;
+            
+            // aapt resource value: 0x7f0a014e
+            public const int ListViewInfoItems = 2131362126;
+            
+            // aapt resource value: 0x7f0a014f
+            public const int NextStep = 2131362127;
+            
+            // aapt resource value: 0x7f0a0150
+            public const int OverlayLayout = 2131362128;
+            
+            // aapt resource value: 0x7f0a0151
+            public const int OverlayLayoutMap = 2131362129;
+            
+            // aapt resource value: 0x7f0a0152
+            public const int OverlayMap = 2131362130;
+            
+            // aapt resource value: 0x7f0a0153
+            public const int PaymentImage1 = 2131362131;
+            
+            // aapt resource value: 0x7f0a0154
+            public const int PaymentImage2 = 2131362132;
+            
+            // aapt resource value: 0x7f0a0155
+            public const int PaymentImage3 = 2131362133;
+            
+            // aapt resource value: 0x7f0a0156
+            public const int PaymentImage4 = 2131362134;
+            
+            // aapt resource value: 0x7f0a0157
+            public const int PaymentImage5 = 2131362135;
+            
+            // aapt resource value: 0x7f0a0158
+            public const int PlatformLabel = 2131362136;
+            
+            // aapt resource value: 0x7f0a0159
+            public const int PointImage = 2131362137;
+            
+            // aapt resource value: 0x7f0a015a
+            public const int PreferenceListView = 2131362138;
+            
+            // aapt resource value: 0x7f0a015b
+            public const int PromoBadge = 2131362139;
+            
+            // aapt resource value: 0x7f0a015c
+            public const int PromoImage = 2131362140;
+            
+            // aapt resource value: 0x7f0a015d
+            public const int PromoName = 2131362141;
+            
+            // aapt resource value: 0x7f0a015e
+            public const int PromotionImage = 2131362142;
+            
+            // aapt resource value: 0x7f0a015f
+            public const int PromotionText = 2131362143;
+            
+            // aapt resource value: 0x7f0a0160
+            public const int StationsListView = 2131362144;
+            
+            // aapt resource value: 0x7f0a0161
+            public const int SubTitleTextView = 2131362145;
+            
+            // aapt resource value: 0x7f0a0162
+            public const int TimeText = 2131362146;
+            
+            // aapt resource value: 0x7f0a0163
+            public const int TitleLabel = 2131362147;
+            
+            // aapt resource value: 0x7f0a0164
+            public const int TitleText = 2131362148;
+            
+            // aapt resource value: 0x7f0a0165
+            public const int TrackLabel = 2131362149;
+            
+            // aapt resource value: 0x7f0a0166
+            public const int TrackNumberText = 2131362150;
+            
+            // aapt resource value: 0x7f0a0167
+            public const int TrainNumberText = 2131362151;
+            
+            // aapt resource value: 0x7f0a0168
+            public const int TrainStation = 2131362152;
+            
+            // aapt resource value: 0x7f0a0169
+            public const int UserMenuPane = 2131362153;
+            
+            // aapt resource value: 0x7f0a016a
+            public const int WizardDescription = 2131362154;
+            
+            // aapt resource value: 0x7f0a016b
+            public const int WizardImage = 2131362155;
+            
+            // aapt resource value: 0x7f0a016c
+            public const int WizardPager = 2131362156;
+            
+            // aapt resource value: 0x7f0a016d
+            public const int WizardText = 2131362157;
+            
+            // aapt resource value: 0x7f0a016e
+            public const int arrivalLabel = 2131362158;
+            
+            // aapt resource value: 0x7f0a016f
+            public const int btnCloseOverlayGeolocation = 2131362159;
+            
+            // aapt resource value: 0x7f0a0170
+            public const int buttonBack = 2131362160;
+            
+            // aapt resource value: 0x7f0a0171
+            public const int buttonBrowse = 2131362161;
+            
+            // aapt resource value: 0x7f0a0172
+            public const int buttonLogin = 2131362162;
+            
+            // aapt resource value: 0x7f0a0173
+            public const int buttonNoMarketing = 2131362163;
+            
+            // aapt resource value: 0x7f0a0174
+            public const int buttonNoPrivacyShopping = 2131362164;
+            
+            // aapt resource value: 0x7f0a0175
+            public const int buttonRegister = 2131362165;
+            
+            // aapt resource value: 0x7f0a0176
+            public const int buttonSettings = 2131362166;
+            
+            // aapt resource value: 0x7f0a0177
+            public const int buttonYesMarketing = 2131362167;
+            
+            // aapt resource value: 0x7f0a0178
+            public const int buttonYesPrivacyShopping = 2131362168;
+            
+            // aapt resource value: 0x7f0a0179
+            public const int button_wifino = 2131362169;
+            
+            // aapt resource value: 0x7f0a017a
+            public const int buttonsPane = 2131362170;
+            
+            // aapt resource value: 0x7f0a017b
+            public const int carousel_detail_pager = 2131362171;
+            
+            // aapt resource value: 0x7f0a017c
+            public const int changePasswordButton = 2131362172;
+            
+            // aapt resource value: 0x7f0a017d
+            public const int changePasswordPageButtonBack = 2131362173;
+            
+            // aapt resource value: 0x7f0a017e
+            public const int changePasswordPageConfirmButton = 2131362174;
+            
+            // aapt resource value: 0x7f0a017f
+            public const int changePasswordPageConfirmNewPasswordEditText = 2131362175;
+            
+            // aapt resource value: 0x7f0a0180
+            public const int changePasswordPageConfirmNewPasswordWarningLabel = 2131362176;
+            
+            // aapt resource value: 0x7f0a0181
+            public const int changePasswordPageCurrentPasswordEditText = 2131362177;
+            
+            // aapt resource value: 0x7f0a0182
+            public const int changePasswordPageNewPasswordEditText = 2131362178;
+            
+            // aapt resource value: 0x7f0a0183
+            public const int changePasswordPageShowPasswordCheckBox = 2131362179;
+            
+            // aapt resource value: 0x7f0a0184
+            public const int changePasswordPageTitleLabel = 2131362180;
+            
+            // aapt resource value: 0x7f0a0185
+            public const int citySpinner = 2131362181;
+            
+            // aapt resource value: 0x7f0a0186
+            public const int closeOveralyFloor = 2131362182;
+            
+            // aapt resource value: 0x7f0a0187
+            public const int closeOveralyGallery = 2131362183;
+            
+            // aapt resource value: 0x7f0a0188
+            public const int closeOveralyMap = 2131362184;
+            
+            // aapt resource value: 0x7f0a0189
+            public const int closeOverlayButton = 2131362185;
+            
+            // aapt resource value: 0x7f0a018a
+            public const int closeOverlayFloor = 2131362186;
+            
+            // aapt resource value: 0x7f0a018b
+            public const int closeOverlayLayoutMapButton = 2131362187;
+            
+            // aapt resource value: 0x7f0a018c
+            public const int close_overlay_floor = 2131362188;
+            
+            // aapt resource value: 0x7f0a018d
+            public const int cognomeText = 2131362189;
+            
+            // aapt resource value: 0x7f0a018e
+            public const int currentFloor = 2131362190;
+            
+            // aapt resource value: 0x7f0a018f
+            public const int currentFlourButton = 2131362191;
+            
+            // aapt resource value: 0x7f0a0190
+            public const int currentFlourText = 2131362192;
+            
+            // aapt resource value: 0x7f0a0191
+            public const int dataNascitaText = 2131362193;
+            
+            // aapt resource value: 0x7f0a0192
+            public const int departureLabel = 2131362194;
+            
+            // aapt resource value: 0x7f0a0193
+            public const int descriptionTextView = 2131362195;
+            
+            // aapt resource value: 0x7f0a0194
+            public const int detailAlertOff = 2131362196;
+            
+            // aapt resource value: 0x7f0a0195
+            public const int disclaimerLabel = 2131362197;
+            
+            // aapt resource value: 0x7f0a0196
+            public const int doneButton = 2131362198;
+            
+            // aapt resource value: 0x7f0a0197
+            public const int emptyResultLabel = 2131362199;
+            
+            // aapt resource value: 0x7f0a0198
+            public const int flourOverlay = 2131362200;
+            
+            // aapt resource value: 0x7f0a0199
+            public const int galleryImage = 2131362201;
+            
+            // aapt resource value: 0x7f0a019a
+            public const int galleryPager = 2131362202;
+            
+            // aapt resource value: 0x7f0a019b
+            public const int gallery_pager = 2131362203;
+            
+            // aapt resource value: 0x7f0a019c
+            public const int galleryview_pager = 2131362204;
+            
+            // aapt resource value: 0x7f0a019d
+            public const int goToStoreLink = 2131362205;
+            
+            // aapt resource value: 0x7f0a019e
+            public const int gotoHome = 2131362206;
+            
+            // aapt resource value: 0x7f0a019f
+            public const int gotoLoginBtn = 2131362207;
+            
+            // aapt resource value: 0x7f0a01a0
+            public const int gotoMapButton = 2131362208;
+            
+            // aapt resource value: 0x7f0a01a1
+            public const int gotoRegisterBtn = 2131362209;
+            
+            // aapt resource value: 0x7f0a01a2
+            public const int gridview = 2131362210;
+            
+            // aapt resource value: 0x7f0a01a3
+            public const int homepageDescriptionTextView = 2131362211;
+            
+            // aapt resource value: 0x7f0a01a4
+            public const int homepageHeaderSearchButton = 2131362212;
+            
+            // aapt resource value: 0x7f0a01a5
+            public const int homepageHeaderSliderButton = 2131362213;
+            
+            // aapt resource value: 0x7f0a01a6
+            public const int hourLabel = 2131362214;
+            
+            // aapt resource value: 0x7f0a01a7
+            public const int howToConnectLabel = 2131362215;
+            
+            // aapt resource value: 0x7f0a01a8
+            public const int iconStationImageView = 2131362216;
+            
+            // aapt resource value: 0x7f0a01a9
+            public const int iconUserMenuImageView = 2131362217;
+            
+            // aapt resource value: 0x7f0a01aa
+            public const int imageButtonBack = 2131362218;
+            
+            // aapt resource value: 0x7f0a01ab
+            public const int imageDetailView = 2131362219;
+            
+            // aapt resource value: 0x7f0a01ac
+            public const int imgAlarm = 2131362220;
+            
+            // aapt resource value: 0x7f0a01ad
+            public const int imgIcon = 2131362221;
+            
+            // aapt resource value: 0x7f0a01ae
+            public const int imgStationIcon = 2131362222;
+            
+            // aapt resource value: 0x7f0a01af
+            public const int imgThumb = 2131362223;
+            
+            // aapt resource value: 0x7f0a01b0
+            public const int imgViewCurrentFloor = 2131362224;
+            
+            // aapt resource value: 0x7f0a01b1
+            public const int infoLabel = 2131362225;
+            
+            // aapt resource value: 0x7f0a01b2
+            public const int infoListView = 2131362226;
+            
+            // aapt resource value: 0x7f0a01b3
+            public const int informationGeolocalizationLabel = 2131362227;
+            
+            // aapt resource value: 0x7f0a01b4
+            public const int label = 2131362228;
+            
+            // aapt resource value: 0x7f0a01b5
+            public const int layout_button_wifiyes = 2131362229;
+            
+            // aapt resource value: 0x7f0a01b6
+            public const int layout_internet_share_questions = 2131362230;
+            
+            // aapt resource value: 0x7f0a01b7
+            public const int lblAlarm = 2131362231;
+            
+            // aapt resource value: 0x7f0a01b8
+            public const int lblDate = 2131362232;
+            
+            // aapt resource value: 0x7f0a01b9
+            public const int lblStoreZone = 2131362233;
+            
+            // aapt resource value: 0x7f0a01ba
+            public const int lblStorefloor = 2131362234;
+            
+            // aapt resource value: 0x7f0a01bb
+            public const int lblSubTitle = 2131362235;
+            
+            // aapt resource value: 0x7f0a01bc
+            public const int lblTitle = 2131362236;
+            
+            // aapt resource value: 0x7f0a01bd
+            public const int lineBottom = 2131362237;
+            
+            // aapt resource value: 0x7f0a01be
+            public const int lineTop = 2131362238;
+            
+            // aapt resource value: 0x7f0a01bf
+            public const int listView = 2131362239;
+            
+            // aapt resource value: 0x7f0a01c0
+            public const int llAlarm = 2131362240;
+            
+            // aapt resource value: 0x7f0a01c1
+            public const int llFirstPart = 2131362241;
+            
+            // aapt resource value: 0x7f0a01c2
+            public const int loadingImage = 2131362242;
+            
+            // aapt resource value: 0x7f0a01c3
+            public const int loadingInfoLabel = 2131362243;
+            
+            // aapt resource value: 0x7f0a01c4
+            public const int loginPageAuthButton = 2131362244;
+            
+            // aapt resource value: 0x7f0a01c5
+            public const int loginPageButtonBack = 2131362245;
+            
+            // aapt resource value: 0x7f0a01c6
+            public const int loginPageEmailEditText = 2131362246;
+            
+            // aapt resource value: 0x7f0a01c7
+            public const int loginPageLoginButton = 2131362247;
+            
+            // aapt resource value: 0x7f0a01c8
+            public const int loginPageLoginFacebookButton = 2131362248;
+            
+            // aapt resource value: 0x7f0a01c9
+            public const int loginPageLostPasswordLabel = 2131362249;
+            
+            // aapt resource value: 0x7f0a01ca
+            public const int loginPageOrLabel = 2131362250;
+            
+            // aapt resource value: 0x7f0a01cb
+            public const int loginPagePasswordEditText = 2131362251;
+            
+            // aapt resource value: 0x7f0a01cc
+            public const int loginPageShowPasswordCheckBox = 2131362252;
+            
+            // aapt resource value: 0x7f0a01cd
+            public const int loginPageTitleLabel = 2131362253;
+            
+            // aapt resource value: 0x7f0a01ce
+            public const int mailLabel = 2131362254;
+            
+            // aapt resource value: 0x7f0a01cf
+            public const int map = 2131362255;
+            
+            // aapt resource value: 0x7f0a01d0
+            public const int mapButton = 2131362256;
+            
+            // aapt resource value: 0x7f0a01d1
+            public const int mapImage = 2131362257;
+            
+            // aapt resource value: 0x7f0a01d2
+            public const int mapImageView = 2131362258;
+            
+            // aapt resource value: 0x7f0a01d3
+            public const int mapOverlay = 2131362259;
+            
+            // aapt resource value: 0x7f0a01d4
+            public const int masterViewPage = 2131362260;
+            
+            // aapt resource value: 0x7f0a01d5
+            public const int myImageMap = 2131362261;
+            
+            // aapt resource value: 0x7f0a01d6
+            public const int nameLabel = 2131362262;
+            
+            // aapt resource value: 0x7f0a01d7
+            public const int nameStationTextView = 2131362263;
+            
+            // aapt resource value: 0x7f0a01d8
+            public const int nameUserMenuTextView = 2131362264;
+            
+            // aapt resource value: 0x7f0a01d9
+            public const int newsDetailDescription = 2131362265;
+            
+            // aapt resource value: 0x7f0a01da
+            public const int newsDetailImage = 2131362266;
+            
+            // aapt resource value: 0x7f0a01db
+            public const int newsDetailSubTitle = 2131362267;
+            
+            // aapt resource value: 0x7f0a01dc
+            public const int newsDetailTitle = 2131362268;
+            
+            // aapt resource value: 0x7f0a01dd
+            public const int newsListView = 2131362269;
+            
+            // aapt resource value: 0x7f0a01de
+            public const int nextButton = 2131362270;
+            
+            // aapt resource value: 0x7f0a01df
+            public const int noText = 2131362271;
+            
+            // aapt resource value: 0x7f0a01e0
+            public const int nomeText = 2131362272;
+            
+            // aapt resource value: 0x7f0a01e1
+            public const int orText = 2131362273;
+            
+            // aapt resource value: 0x7f0a01e2
+            public const int overlay_label = 2131362274;
+            
+            // aapt resource value: 0x7f0a01e3
+            public const int pageSettingList = 2131362275;
+            
+            // aapt resource value: 0x7f0a01e4
+            public const int pagerController = 2131362276;
+            
+            // aapt resource value: 0x7f0a01e5
+            public const int passwordText = 2131362277;
+            
+            // aapt resource value: 0x7f0a01e6
+            public const int personalDataLabel = 2131362278;
+            
+            // aapt resource value: 0x7f0a01e7
+            public const int promotionListView = 2131362279;
+            
+            // aapt resource value: 0x7f0a01e8
+            public const int promozioniLabel = 2131362280;
+            
+            // aapt resource value: 0x7f0a01e9
+            public const int provinceSpinner = 2131362281;
+            
+            // aapt resource value: 0x7f0a01ea
+            public const int repasswordText = 2131362282;
+            
+            // aapt resource value: 0x7f0a01eb
+            public const int rootLayout = 2131362283;
+            
+            // aapt resource value: 0x7f0a01ec
+            public const int scrollPageService = 2131362284;
+            
+            // aapt resource value: 0x7f0a01ed
+            public const int scrollView = 2131362285;
+            
+            // aapt resource value: 0x7f0a01ee
+            public const int selectStationButton = 2131362286;
+            
+            // aapt resource value: 0x7f0a01ef
+            public const int selectStationImageView = 2131362287;
+            
+            // aapt resource value: 0x7f0a01f0
+            public const int selectUserMenuImageView = 2131362288;
+            
+            // aapt resource value: 0x7f0a01f1
+            public const int serviziLabel = 2131362289;
+            
+            // aapt resource value: 0x7f0a01f2
+            public const int shareButton = 2131362290;
+            
+            // aapt resource value: 0x7f0a01f3
+            public const int shop_label = 2131362291;
+            
+            // aapt resource value: 0x7f0a01f4
+            public const int shoppingLabel = 2131362292;
+            
+            // aapt resource value: 0x7f0a01f5
+            public const int stationLabel = 2131362293;
+            
+            // aapt resource value: 0x7f0a01f6
+            public const int statusLabel = 2131362294;
+            
+            // aapt resource value: 0x7f0a01f7
+            public const int stopName = 2131362295;
+            
+            // aapt resource value: 0x7f0a01f8
+            public const int storeBrandImageView = 2131362296;
+            
+            // aapt resource value: 0x7f0a01f9
+            public const int subtitleTextView = 2131362297;
+            
+            // aapt resource value: 0x7f0a01fa
+            public const int suggestionTextLabel = 2131362298;
+            
+            // aapt resource value: 0x7f0a01fb
+            public const int symedorListView = 2131362299;
+            
+            // aapt resource value: 0x7f0a01fc
+            public const int symedor_pager = 2131362300;
+            
+            // aapt resource value: 0x7f0a01fd
+            public const int textView_messageText = 2131362301;
+            
+            // aapt resource value: 0x7f0a01fe
+            public const int timeEnd = 2131362302;
+            
+            // aapt resource value: 0x7f0a01ff
+            public const int titleText = 2131362303;
+            
+            // aapt resource value: 0x7f0a0200
+            public const int trackNumberLabel = 2131362304;
+            
+            // aapt resource value: 0x7f0a0201
+            public const int trainNumberLabel = 2131362305;
+            
+            // aapt resource value: 0x7f0a0202
+            public const int tutorialEventDate = 2131362306;
+            
+            // aapt resource value: 0x7f0a0203
+            public const int tutorialEventName = 2131362307;
+            
+            // aapt resource value: 0x7f0a0204
+            public const int txtDate = 2131362308;
+            
+            // aapt resource value: 0x7f0a0205
+            public const int txtDelay = 2131362309;
+            
+            // aapt resource value: 0x7f0a0206
+            public const int txtDepartureHour = 2131362310;
+            
+            // aapt resource value: 0x7f0a0207
+            public const int txtDestination = 2131362311;
+            
+            // aapt resource value: 0x7f0a0208
+            public const int txtLocality = 2131362312;
+            
+            // aapt resource value: 0x7f0a0209
+            public const int txtName = 2131362313;
+            
+            // aapt resource value: 0x7f0a020a
+            public const int txtTrack = 2131362314;
+            
+            // aapt resource value: 0x7f0a020b
+            public const int txtTrainNumber = 2131362315;
+            
+            // aapt resource value: 0x7f0a020c
+            public const int txtTrainStop = 2131362316;
+            
+            // aapt resource value: 0x7f0a020d
+            public const int userMenuList = 2131362317;
+            
+            // aapt resource value: 0x7f0a020e
+            public const int viewPager = 2131362318;
+            
+            // aapt resource value: 0x7f0a020f
+            public const int viewPagerCountDots = 2131362319;
+            
+            // aapt resource value: 0x7f0a0210
+            public const int wifiHowToConnectSubtitle1Label = 2131362320;
+            
+            // aapt resource value: 0x7f0a0211
+            public const int wifiHowToConnectSubtitle2Label = 2131362321;
+            
+            // aapt resource value: 0x7f0a0212
+            public const int wifiHowToConnectSubtitle3Label = 2131362322;
+            
+            // aapt resource value: 0x7f0a0213
+            public const int wifiStatusImage = 2131362323;
+            
+            // aapt resource value: 0x7f0a0214
+            public const int wifiSubtitle1Label = 2131362324;
+            
+            // aapt resource value: 0x7f0a0215
+            public const int wifiSubtitle2Label = 2131362325;
+            
+            // aapt resource value: 0x7f0a0216
+            public const int wifiSubtitle3Label = 2131362326;
+            
+            // aapt resource value: 0x7f0a0217
+            public const int yesText = 2131362327;
+            
             static Id() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -2393,6 +3323,147 @@ namespace Lanravik.AroundStation.Droid {
             
             // aapt resource value: 0x7f03004b
             public const int WizardFragment = 2130903115;
+            
+            // aapt resource value: 0x7f03004c
+            public const int ActivityNewsDetail = 2130903116;
+            
+            // aapt resource value: 0x7f03004d
+            public const int ActivityServiceDetail = 2130903117;
+            
+            // aapt resource value: 0x7f03004e
+            public const int Activity_Home_Page = 2130903118;
+            
+            // aapt resource value: 0x7f03004f
+            public const int Arrival = 2130903119;
+            
+            // aapt resource value: 0x7f030050
+            public const int ChangePasswordLayout = 2130903120;
+            
+            // aapt resource value: 0x7f030051
+            public const int Departure = 2130903121;
+            
+            // aapt resource value: 0x7f030052
+            public const int DowntownPromotionRowLayout = 2130903122;
+            
+            // aapt resource value: 0x7f030053
+            public const int InfoPaymentRowLayout = 2130903123;
+            
+            // aapt resource value: 0x7f030054
+            public const int InfoRowLayout = 2130903124;
+            
+            // aapt resource value: 0x7f030055
+            public const int LoaderLayout = 2130903125;
+            
+            // aapt resource value: 0x7f030056
+            public const int LoginLayout = 2130903126;
+            
+            // aapt resource value: 0x7f030057
+            public const int Map = 2130903127;
+            
+            // aapt resource value: 0x7f030058
+            public const int News = 2130903128;
+            
+            // aapt resource value: 0x7f030059
+            public const int PreferenceItem = 2130903129;
+            
+            // aapt resource value: 0x7f03005a
+            public const int Prize = 2130903130;
+            
+            // aapt resource value: 0x7f03005b
+            public const int PromotionPagerFragment = 2130903131;
+            
+            // aapt resource value: 0x7f03005c
+            public const int PromotionRowLayout = 2130903132;
+            
+            // aapt resource value: 0x7f03005d
+            public const int RegisterStep0Layout = 2130903133;
+            
+            // aapt resource value: 0x7f03005e
+            public const int SYMEDOR = 2130903134;
+            
+            // aapt resource value: 0x7f03005f
+            public const int SYMEDORDetail = 2130903135;
+            
+            // aapt resource value: 0x7f030060
+            public const int SYMEDORDetailStops = 2130903136;
+            
+            // aapt resource value: 0x7f030061
+            public const int SYMEDORList = 2130903137;
+            
+            // aapt resource value: 0x7f030062
+            public const int Search = 2130903138;
+            
+            // aapt resource value: 0x7f030063
+            public const int SearchRowLayout = 2130903139;
+            
+            // aapt resource value: 0x7f030064
+            public const int ShopPromotionDetailFragment = 2130903140;
+            
+            // aapt resource value: 0x7f030065
+            public const int Shopping = 2130903141;
+            
+            // aapt resource value: 0x7f030066
+            public const int StartingPointLayout = 2130903142;
+            
+            // aapt resource value: 0x7f030067
+            public const int StartingPointRowLayout = 2130903143;
+            
+            // aapt resource value: 0x7f030068
+            public const int StationCell = 2130903144;
+            
+            // aapt resource value: 0x7f030069
+            public const int StationItem = 2130903145;
+            
+            // aapt resource value: 0x7f03006a
+            public const int StoreDetailLayout = 2130903146;
+            
+            // aapt resource value: 0x7f03006b
+            public const int SuggestionRowLayout = 2130903147;
+            
+            // aapt resource value: 0x7f03006c
+            public const int TrainArrivalLayout = 2130903148;
+            
+            // aapt resource value: 0x7f03006d
+            public const int TrainStopCell = 2130903149;
+            
+            // aapt resource value: 0x7f03006e
+            public const int UserMenuCell = 2130903150;
+            
+            // aapt resource value: 0x7f03006f
+            public const int UserPreferencesLayout = 2130903151;
+            
+            // aapt resource value: 0x7f030070
+            public const int UserSettingCell = 2130903152;
+            
+            // aapt resource value: 0x7f030071
+            public const int WifiHowToConnect = 2130903153;
+            
+            // aapt resource value: 0x7f030072
+            public const int WifiStatus = 2130903154;
+            
+            // aapt resource value: 0x7f030073
+            public const int WizardFragmentLayout = 2130903155;
+            
+            // aapt resource value: 0x7f030074
+            public const int WizardLayout = 2130903156;
+            
+            // aapt resource value: 0x7f030075
+            public const int shopping_service_listview = 2130903157;
+            
+            // aapt resource value: 0x7f030076
+            public const int shopping_view = 2130903158;
+            
+            // aapt resource value: 0x7f030077
+            public const int spinner_item = 2130903159;
+            
+            // aapt resource value: 0x7f030078
+            public const int spinner_item_dropdown = 2130903160;
+            
+            // aapt resource value: 0x7f030079
+            public const int station_details_view = 2130903161;
+            
+            // aapt resource value: 0x7f03007a
+            public const int wifi_help_view = 2130903162;
             
             static Layout() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -10,7 +10,7 @@ using Android.Widget;
 using Lanravik.AroundStation.ViewModels;
 using GalaSoft.MvvmLight.Views;
 using Java.Util;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Lanravik.AroundStation.Droid.Activities;
 using Lanravik.AroundStation.Droid.Infrastructure;
 using System.Threading.Tasks;

@@ -26,12 +26,13 @@ namespace Lanravik.AroundStation.Infrastructure
             get { return "140"; }
         }
         public string Language { get; set; }
+        public AppLanguage AppLanguage { get { return Language == "en" ? AppLanguage.en : AppLanguage.it; } }
         /// <summary>
         /// Both base URLs return the same constant, so the other URL constants are not reached from
         /// these properties.
         /// </summary>
-        public string NordeDorServicesBaseUrl { get { return PRODUCTION_URL; } }
-        public string SYMEDORServicesBaseUrl { get { return PRODUCTION_URL; } }
+        public string NordeDorServicesBaseUrl { get { return Helpers.Config.OnServer(PRODUCTION_URL); } }
+        public string SYMEDORServicesBaseUrl { get { return Helpers.Config.OnServer(PRODUCTION_URL); } }
 		public User CurrentUser { get; set; }
         public Station CurrentStation { get; set; }
         public CurrentTrain CurrentTrain { get; set; }

@@ -10,6 +10,7 @@ namespace Lanravik.AroundStation.Infrastructure
     {
 		string ApiVersion { get; }
         string Language { get; set; }
+        AppLanguage AppLanguage { get; }
         string NordeDorServicesBaseUrl { get; }
         string SYMEDORServicesBaseUrl { get; }
         User CurrentUser { get; set; }

@@ -61,5 +61,16 @@ namespace Lanravik.AroundStation.Model
         public string CaligooServiceSet { get; set; }
         public string CaligooHotSpot { get; set; }
         public DateTime CaligooPasswordExpire { get; set; }
+        public string Name { get; set; }
+        public string Version { get; set; }
+        public string SiteName { get; set; }
+        public string ImageUrlMd5 { get; set; }
+        public string TitleImageUrlMd5 { get; set; }
+        public string TitleImageUrl { get; set; }
+        public string IconUrl { get; set; }
+        public string IconUrlMd5 { get; set; }
+        public string SymedorLocationCode { get; set; }
+        public string SiteUrl { get; set; }
+        public string SSID { get; set; }
     }
 }

@@ -8,12 +8,12 @@ namespace Lanravik.AroundStation.Model
 	public class SubCategory
 	{
 		/// <summary>
-		/// Id and Name both map to the JSON key "cat_id".
+		/// Id maps to the JSON key "cat_id", Name to "cat_name".
 		/// </summary>
 		[JsonProperty("cat_id")]
 		public string Id { get; set; }
 
-		[JsonProperty("cat_id")]
+		[JsonProperty("cat_name")]
 		public string Name { get; set; }
 	}
 }

@@ -38,5 +38,10 @@ namespace Lanravik.AroundStation.Model
 		public string FacebookDigest { get; set; }
 		public string SuggestionTags { get; set; }
 		public bool PersonalData { get; set; }
+		/// <summary>
+		/// The user id under the name the train service sends it as (uid).
+		/// </summary>
+		[Ignore]
+		public string Uid { get { return Id; } set { Id = value; } }
     }
 }

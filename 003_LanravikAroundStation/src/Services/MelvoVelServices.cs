@@ -32,16 +32,16 @@ namespace Lanravik.AroundStation.Services
         /// <summary>
         /// Builds "{WSHOST}station/{stationId}/{api}[/{elementType}][/{id}]", for example station 7
         /// and getElements with Store giving ".../station/7/getElements/Store". Requires
-        /// CurrentStation to be set.
+        /// CurrentStation to be set unless stationId is given.
         /// </summary>
-        private async Task<T> Get<T>(string api, ElementTypes? elementType = null, string id = null)
+        private async Task<T> Get<T>(string api, ElementTypes? elementType = null, string id = null, string stationId = null)
             where T : new()
         {
             using (var httpClient = new HttpClient())
             {
                 httpClient.Timeout = TimeSpan.FromMilliseconds(20000);
 
-                var url = Config.WSHOST + "station/" + applicationContext.CurrentStation.Id + "/" + api;
+                var url = Config.WSHOST + "station/" + (stationId ?? applicationContext.CurrentStation.Id) + "/" + api;
 
                 if (elementType != null)
                 {
@@ -178,7 +178,7 @@ namespace Lanravik.AroundStation.Services
         {
             return await this.GetFromLocalOrCallService<Station>(async () =>
             {
-                var elements = await this.Get<List<StationDto>>("getStationsList");
+                var elements = await this.Get<List<StationDto>>("getStationsList", stationId: applicationContext.CurrentStation?.Id ?? "0");
                 return StationDto.GetStations(elements);
             });
         }
@@ -489,7 +489,7 @@ namespace Lanravik.AroundStation.Services
                     // The response is saved before tapped ids are filtered out, so the local
                     // Notification table keeps tapped ones too; only the returned list leaves them
                     // out.
-                    var notifications = await this.Get<List<NotificationDto>>("getPushesTemporizzate");
+                    var notifications = await this.Get<List<NotificationDto>>("getPushesTemporizzate", stationId: stationId);
                     return NotificationDto.GetNotifications(notifications);
                 });
 

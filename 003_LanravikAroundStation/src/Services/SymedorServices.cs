@@ -28,7 +28,7 @@ namespace Lanravik.AroundStation.Services
             string currentTrainNumber = trainNumber??this.applicationContext.CurrentTrain.TrainNumber;
 
 			// A null symedorType formats as an empty type value.
-			string query = string.Format ("/{0}?name={1}&type={2}&language={3}{4}{5}",
+			string query = string.Format ("/{0}?name={1}&type={2}&language={3}{4}&deviceuid={5}&os={6}",
 				api,
 				currentTrainNumber,
 				symedorType,

@@ -19,7 +19,7 @@ namespace Lanravik.AroundStation.ViewModels
     public class LoginViewModel
         : MessagingViewModelBase
     {
-        private const string url = "https://api.example:8080/application_api/password-recovery";
+        private static string url { get { return Helpers.Config.OnServer("https://api.example:8080/application_api/password-recovery"); } }
 
         readonly ISymedorServices symedorServices;
         readonly IMelvoVelServices zenreVelServices;

@@ -14,11 +14,11 @@ namespace Lanravik.AroundStation.ViewModels
 
         }
         public event ShowMessageDelegate ShowMessage;
-        public void CallShowMessage(MessageType type, string title, string content, string button1Label, string button2Label, Action<bool> afterHideCallback)
+        public void CallShowMessage(MessageType type, string title, string content, string button1Label, string button2Label = null, Action<bool> callback = null)
         {
             // With no view subscribed, the message is dropped and the callback never runs.
             if (this.ShowMessage != null)
-                this.ShowMessage(type, title, content, button1Label, button2Label, afterHideCallback);
+                this.ShowMessage(type, title, content, button1Label, button2Label, callback);
 
         }
     }

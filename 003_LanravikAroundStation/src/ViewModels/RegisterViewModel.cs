@@ -507,7 +507,7 @@ namespace Lanravik.AroundStation.ViewModels
                                          @"(?(\[)(\[(\d{1,3}\.){3}\d{1,3}\])|(([0-9a-z][-\w]*[0-9a-z]*\.)+[a-z0-9][\-a-z0-9]{0,22}[a-z0-9]))$",
                                         RegexOptions.IgnoreCase, TimeSpan.FromMilliseconds(250)))
                         {
-                            CallShowMessage(MessageType.Error, resourceManager.GetString("MailRequired"),
+                            CallShowMessage(MessageType.Error, resourceManager.GetString("MessageTitle"),
                                     resourceManager.GetString("MailNotValid"), resourceManager.GetString("OkButtonLabel"));
                             return;
                         }

@@ -56,11 +56,11 @@ namespace Lanravik.AroundStation.ViewModels
             get { return applicationContext.CurrentTrain; }
             set
             {
+                applicationContext.CurrentTrain = value;
                 if (value != null)
                     symedorServices.AddAlert(string.Empty);
                 else
                     symedorServices.RemoveAlert();
-                applicationContext.CurrentTrain = value;
             }
         }
 
@@ -131,7 +131,6 @@ namespace Lanravik.AroundStation.ViewModels
                        (removeAlertCommand = new RelayCommand(
                            () =>
                            {
-                               symedorServices.RemoveAlert();
                                CurrentTrain = null;
                                navigationService.GoBack();
                                navigationService.NavigateTo("SYMEDOR");

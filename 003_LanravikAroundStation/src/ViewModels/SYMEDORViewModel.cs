@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 using Lanravik.AroundStation.Model;
 using Lanravik.AroundStation.Infrastructure;
 using System.Globalization;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using GalaSoft.MvvmLight.Messaging;
 
 namespace Lanravik.AroundStation.ViewModels

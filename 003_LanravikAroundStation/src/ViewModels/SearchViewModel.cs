@@ -104,7 +104,7 @@ namespace Lanravik.AroundStation.ViewModels
                 // joined with no space, or against the locality. For example, category "FR" with
                 // number "9612" gives "FR9612", which matches "r96" but not "FR 9612". The
                 // displayed TrainNumber does put a space in.
-                var departures = departuresReq.Result.Where(w => string.Format("{0}{1}",w.TrainCategory, w.TrainNumber.ToUpper()).Contains(param.ToUpper()) || w.Locality.ToUpper().Contains(param.ToUpper())).Select(s => new SearchElement()
+                var departures = departuresReq.Result.Where(w => string.Format("{0}{1}",w.TrainCategory, w.TrainNumber).ToUpper().Contains(param.ToUpper()) || w.Locality.ToUpper().Contains(param.ToUpper())).Select(s => new SearchElement()
                     {
                         Id = null,
                         Title = string.Format("{0} - {1}", s.Time, s.Locality),
@@ -113,7 +113,7 @@ namespace Lanravik.AroundStation.ViewModels
                         Delay = s.Delay,
                         Type = ElementTypeSearch.RFIDEPARTURE
                     });
-                var arrivals = arrivalsReq.Result.Where(w => string.Format("{0}{1}", w.TrainCategory, w.TrainNumber.ToUpper()).Contains(param.ToUpper()) || w.Locality.ToUpper().Contains(param.ToUpper())).Select(s => new SearchElement()
+                var arrivals = arrivalsReq.Result.Where(w => string.Format("{0}{1}", w.TrainCategory, w.TrainNumber).ToUpper().Contains(param.ToUpper()) || w.Locality.ToUpper().Contains(param.ToUpper())).Select(s => new SearchElement()
                     {
                         Id = null,
                         Title = string.Format("{0} - {1}", s.Time, s.Locality),

@@ -85,7 +85,7 @@ namespace Lanravik.AroundStation.ViewModels
             if (isConnectedToAnyNetwork)
                 return true;
 
-            CallShowMessage(MessageType.Error, resourceManager.GetString("MessageTitle"), resourceManager.GetString("DeviceRegistrationError"), resourceManager.GetString("OkButtonLabel"), null, null);
+            CallShowMessage(MessageType.Error, resourceManager.GetString("MessageTitle"), resourceManager.GetString("DeviceNotConnected"), resourceManager.GetString("OkButtonLabel"), null, null);
             return false;
         }
 

@@ -94,7 +94,7 @@ namespace Lanravik.AroundStation.ViewModels
                 {
                     // Navigates with no parameter, so the detail page gets no id from this
                     // command.
-                    navigationService.NavigateTo(ApplicationPage.StoreDetail.ToString());
+                    navigationService.NavigateTo(ApplicationPage.ServiceDetail.ToString());
 
                 }, () => true));
             }

@@ -1,6 +1,6 @@
 using Lanravik.AroundStation.Infrastructure;
 using GalaSoft.MvvmLight.Ioc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using GalaSoft.MvvmLight.Views;
 
 

@@ -6,7 +6,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Lanravik.AroundStation.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Lanravik.AroundStation.Droid.Infrastructure;
 
 namespace Lanravik.AroundStation.Droid.Activities

@@ -14,7 +14,7 @@ using Lanravik.AroundStation.Droid.Infrastructure;
 using System.Threading;
 using GalaSoft.MvvmLight;
 using Lanravik.AroundStation.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Lanravik.AroundStation.Model;
 using Lanravik.AroundStation.Droid.ComponentsUtility;
 using Android.Graphics;

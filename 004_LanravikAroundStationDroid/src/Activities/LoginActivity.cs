@@ -17,7 +17,7 @@ using Android.Preferences;
 using Java.Lang;
 using System.IO;
 using System.Resources;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Login;
 using Xamarin.Facebook.Login.Widget;

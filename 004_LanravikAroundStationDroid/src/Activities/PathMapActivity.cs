@@ -18,7 +18,7 @@ using System.Threading;
 using Lanravik.AroundStation.Droid.Infrastructure;
 using Android.Views;
 using Lanravik.AroundStation.Droid.ComponentsUtility;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Lanravik.AroundStation.Droid.Activities
 {
@@ -236,7 +236,7 @@ namespace Lanravik.AroundStation.Droid.Activities
                    // Built only once the maps collection is non-empty; every change that leaves it
                    // non-empty builds a new map and subscribes again, so PathLoaded and
                    // FloorUpdated can fire once per instance.
-                   stationMap = new StationMap(this, null, null, null, viewModel.Maps, null, null, null, this, MapLayout, MapImage, OverlayLayout, CurrentFloorText, CurrentFloorButton, CloseOverlayFloor, null, null, Resources.System.DisplayMetrics.Density, Resource.Drawable.poi, Resource.Drawable.poi_hover, null, null, true, originAndDestionationStationElements.Last().FloorNumber, originAndDestionationStationElements.First().FloorNumber);
+                   stationMap = new StationMap(this, null, null, null, viewModel.Maps, null, null, null, this, MapLayout, MapImage, OverlayLayout, CurrentFloorText, CurrentFloorButton, CloseOverlayFloor, null, null, Android.Content.Res.Resources.System.DisplayMetrics.Density, Resource.Drawable.poi, Resource.Drawable.poi_hover, null, null, true, originAndDestionationStationElements.Last().FloorNumber, originAndDestionationStationElements.First().FloorNumber);
 				stationMap.PathLoaded += stationMap_PathLoaded;
 				stationMap.LoadPath(originAndDestionationStationElements.ToArray());
 	            

@@ -42,7 +42,7 @@ namespace Lanravik.AroundStation.Droid.Activities
                 // The cast assumes the registered INavigationService is a
                 // FragmentNavigationService; if another implementation is registered, this throws
                 // InvalidCastException.
-                return (FragmentNavigationService)Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<GalaSoft.MvvmLight.Views.INavigationService>();
+                return (FragmentNavigationService)CommonServiceLocator.ServiceLocator.Current.GetInstance<GalaSoft.MvvmLight.Views.INavigationService>();
             }
         }
 
@@ -370,7 +370,7 @@ namespace Lanravik.AroundStation.Droid.Activities
                     ImageView.SetImageBitmap(imageBitmap);
                     // Matrix scale type lets the zoomable view apply its own pan and zoom
                     // transform.
-                    ImageView.SetScaleType(ImageView.ScaleType.Matrix);
+                    ImageView.SetScaleType(Android.Widget.ImageView.ScaleType.Matrix);
                 });
             });
         }

@@ -8,7 +8,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using Lanravik.AroundStation.Model;
 using Lanravik.AroundStation.ViewModels;

@@ -12,7 +12,7 @@ using Android.Widget;
 
 using Lanravik.AroundStation.ViewModels;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using GalaSoft.MvvmLight.Helpers;
 using GalaSoft.MvvmLight.Messaging;

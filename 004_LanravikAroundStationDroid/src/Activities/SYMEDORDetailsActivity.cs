@@ -8,7 +8,7 @@ using System.Collections.Specialized;
 using System;
 using GalaSoft.MvvmLight.Helpers;
 using GalaSoft.MvvmLight.Views;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Flurry.Analytics;
 using Lanravik.AroundStation.Droid.Adapters;
 using Lanravik.AroundStation.Droid.Infrastructure;
@@ -159,7 +159,7 @@ namespace Lanravik.AroundStation.Droid.Activities
                         // Stops are hidden for departures and when the list is null, empty, or
                         // holds a single unnamed entry.
                         InfoStopsButton.Visibility =
-                            currentTrain.Type == TrainType.departure || 
+                            currentTrain.Type == TrainType.DEPARTURE || 
                             currentTrain.TrainStops == null || 
                             currentTrain.TrainStops.Count() == 0 || 
                             currentTrain.TrainStops.Count() == 1 && string.IsNullOrEmpty(currentTrain.TrainStops.First().Name) ? ViewStates.Gone : ViewStates.Visible;

@@ -6,7 +6,7 @@ using Android.Widget;
 using System.Collections.Specialized;
 using GalaSoft.MvvmLight.Helpers;
 using GalaSoft.MvvmLight.Views;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Flurry.Analytics;
 using Lanravik.AroundStation.ViewModels;
 using Lanravik.AroundStation.Droid.Adapters;

@@ -25,7 +25,7 @@ using Lanravik.AroundStation.Model;
 using Lanravik.AroundStation.ViewModels;
 
 using Java.IO;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using FloorMap = Lanravik.AroundStation.Model.Floor;
     
 namespace Lanravik.AroundStation.Droid.Activities

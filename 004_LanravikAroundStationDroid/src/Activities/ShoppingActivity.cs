@@ -5,7 +5,7 @@ using Android.Widget;
 using Android.Content.PM;
 using Lanravik.AroundStation.Droid.Infrastructure;
 using Lanravik.AroundStation.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Content;

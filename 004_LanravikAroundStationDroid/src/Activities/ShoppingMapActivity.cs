@@ -5,7 +5,7 @@ using Android.Widget;
 using Android.Content.PM;
 using Lanravik.AroundStation.Droid.Infrastructure;
 using Lanravik.AroundStation.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Android.Views;
 using IT.Norlarix.Android.Library.Imagezoom;
 using Android.Graphics;
@@ -108,9 +108,9 @@ namespace Lanravik.AroundStation.Droid.Activities
 																 ViewModel.Promotions,
 																 ViewModel.Stores,
 																 ViewModel.Maps,
-																 (ICommand)ViewModel.GotoPromotionDetailCommand,
-																 (ICommand)ViewModel.GotoServiceDetailCommand,
-																 (ICommand)ViewModel.GotoStoreDetailCommand,
+																 ViewModel.GotoPromotionDetailCommand,
+																 ViewModel.GotoServiceDetailCommand,
+																 ViewModel.GotoStoreDetailCommand,
 																 this,
 																 MapLayout,
 																 MapImage,

@@ -17,7 +17,7 @@ using Lanravik.AroundStation.Droid.Adapters;
 using Lanravik.AroundStation.Droid.Infrastructure;
 using Lanravik.AroundStation.Model;
 using Lanravik.AroundStation.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Lanravik.AroundStation.Droid.Activities
 {

@@ -9,7 +9,7 @@ using Android.Widget;
 using GalaSoft.MvvmLight.Helpers;
 using Lanravik.AroundStation.ViewModels;
 using Lanravik.AroundStation.Droid.Infrastructure;
-using Lanravik.AroundStation.Droid.ViewModels;
+// using Lanravik.AroundStation.Droid.ViewModels; (no such namespace; declaring it would hide Lanravik.AroundStation.ViewModels from ViewModels.X names)
 using Android.Graphics;
 using Android.Views.Animations;
 

@@ -223,7 +223,7 @@ namespace Lanravik.AroundStation.Droid.Activities
         {
             get
             {
-                return (FragmentNavigationService)Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<INavigationService>();
+                return (FragmentNavigationService)CommonServiceLocator.ServiceLocator.Current.GetInstance<INavigationService>();
             }
         }
 

@@ -6,7 +6,7 @@ using Android.Widget;
 using Android.Content.PM;
 using Lanravik.AroundStation.Droid.Infrastructure;
 using Lanravik.AroundStation.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Android.Views;
 using Android.Content;
 using Android.Graphics;

@@ -134,7 +134,7 @@ namespace Lanravik.AroundStation.Droid.Adapters
                 TrackConfirmed = train.TrackConfirmed,
                 TrainCategory = train.TrainCategory,
                 TrainNumber = train.TrainNumber,
-                Type = TrainType.Arrival
+                Type = TrainType.ARRIVAL
             });
 
             string eventName = "SYMEDORSetAlarmEvent";

@@ -181,7 +181,7 @@ namespace Lanravik.AroundStation.Droid.Adapters
                 TrackConfirmed = train.TrackConfirmed,
                 TrainCategory = train.TrainCategory,
                 TrainNumber = train.TrainNumber,
-                Type = TrainType.Departure,
+                Type = TrainType.DEPARTURE,
                 TrainStops = train.TrainStops
             });
 

@@ -55,14 +55,14 @@ namespace Lanravik.AroundStation.Droid.Adapters
 
             switch (item.Type)
 			{
-                case ElementTypeSearch.SHOP:
-                case ElementTypeSearch.EVENT:
+                case ElementTypeSearch.STORE:
+                case ElementTypeSearch.SERVICE:
                     view.FindViewById<ImageView>(Resource.Id.ImageType).SetImageResource(Resource.Drawable.place2);
                     view.FindViewById<LinearLayout>(Resource.Id.FloorContainer).Visibility = ViewStates.Visible;
                     view.FindViewById<TextView>(Resource.Id.FloorText).Text = item.Floor;
 				        break;
 
-                case ElementTypeSearch.PROMO:
+                case ElementTypeSearch.PROMOTION:
                     view.FindViewById<ImageView>(Resource.Id.ImageType).SetImageResource(Resource.Drawable.percent);
                     view.FindViewById<LinearLayout>(Resource.Id.ExpiryContainer).Visibility = ViewStates.Visible;
                     // A promotion with no expiry date shows " - ".
@@ -76,8 +76,8 @@ namespace Lanravik.AroundStation.Droid.Adapters
                     view.FindViewById<TextView>(Resource.Id.DateText).Text = item.Date.ToString("dd/MM/yyyy");
 				        break;
 
-                case ElementTypeSearch.ARRIVE:
-                case ElementTypeSearch.DEPARTURE:
+                case ElementTypeSearch.RFIARRIVAL:
+                case ElementTypeSearch.RFIDEPARTURE:
                     view.FindViewById<ImageView>(Resource.Id.ImageType).SetImageResource(Resource.Drawable.train);
                     view.FindViewById<LinearLayout>(Resource.Id.DetailsContainer).Visibility = ViewStates.Visible;
                     view.FindViewById<TextView>(Resource.Id.TrainNumberText).Text = item.TrainNumber;

@@ -5,6 +5,7 @@ using Android.App;
 using Android.Views;
 using System.Collections.ObjectModel;
 using Lanravik.AroundStation.Model;
+using Service = Lanravik.AroundStation.Model.Service;
 using Koush;
 
 namespace Lanravik.AroundStation.Droid.Adapters

@@ -9,6 +9,7 @@ using Android.OS;
 using Android.Widget;
 using Android.Views;
 using Lanravik.AroundStation.Model;
+using Service = Lanravik.AroundStation.Model.Service;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using System.Collections.ObjectModel;
@@ -17,6 +18,7 @@ using IT.Norlarix.Android.Library.Imagezoom;
 using Lanravik.AroundStation.Droid.Infrastructure;
 using Android.Util;
 using Lanravik.AroundStation.Droid.ComponentsUtility.PathFinder;
+using PassPoint = Lanravik.AroundStation.Droid.ComponentsUtility.PathFinder.PassPoint;
 
 namespace Lanravik.AroundStation.Droid.ComponentsUtility
 {

@@ -148,7 +148,7 @@ public class GcmService : GcmServiceBase
                 PendingIntent resultPendingIntent =
 		            PendingIntent.GetActivity (context, 0, dialogIntent, PendingIntentFlags.CancelCurrent);
 
-                var builder = new Notification.Builder (context);
+                var builder = new Android.App.Notification.Builder (context);
 				builder.SetAutoCancel (true);
 				builder.SetContentTitle ("Around Station");
 				// A push without "msg" still posts a notification, but its content text is empty.
@@ -156,7 +156,7 @@ public class GcmService : GcmServiceBase
 				builder.SetSmallIcon (Resource.Drawable.ic_action_info);
 				builder.SetContentIntent (resultPendingIntent);
 
-				Notification notification = builder.Build ();
+				Android.App.Notification notification = builder.Build ();
 				// The fixed id 1 makes every new push overwrite the notification already shown, so
 				// only the latest message stays visible.
 				notificationManager.Notify (1, notification);
@@ -181,14 +181,14 @@ public class GcmService : GcmServiceBase
 				PendingIntent resultPendingIntent =
 					PendingIntent.GetActivity (context, 0, dialogIntent, PendingIntentFlags.CancelCurrent);
 
-                var builder = new Notification.Builder (context);
+                var builder = new Android.App.Notification.Builder (context);
 				builder.SetAutoCancel (true);
 				builder.SetContentTitle ("Around Station");
 				builder.SetContentText (extraMessage);
 				builder.SetSmallIcon (Resource.Drawable.ic_action_info);
 				builder.SetContentIntent (resultPendingIntent);
 
-				Notification notification = builder.Build ();
+				Android.App.Notification notification = builder.Build ();
 				notificationManager.Notify (1, notification);
 	            
 	        }

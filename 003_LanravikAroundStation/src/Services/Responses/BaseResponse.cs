@@ -12,5 +12,14 @@ namespace Lanravik.AroundStation.Services.Responses
         public string Message { get; set; }
 
         public T Data { get; set; }
+
+        public ErrorResponse Error { get; set; }
+
+        // Keys of the password-recovery reply.
+        public bool status { get; set; }
+
+        public string message { get; set; }
+
+        public string friendly_message { get; set; }
     }
 }

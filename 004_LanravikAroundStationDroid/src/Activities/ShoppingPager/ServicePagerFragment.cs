@@ -4,7 +4,7 @@ using Android.Views;
 using Android.Widget;
 using Lanravik.AroundStation.ViewModels;
 using Lanravik.AroundStation.Droid.Infrastructure;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using GalaSoft.MvvmLight.Views;
 using Android.Content;
 using Android.Graphics;
