@@ -1,3 +1,5 @@
+using Android.Content.Res;
+
 namespace Lanravik.AroundStation.Droid.Helper
 {
     /// <summary>
@@ -10,8 +12,7 @@ namespace Lanravik.AroundStation.Droid.Helper
         /// </summary>
         public static int GetWidthScreenSize(bool inDp)
         {
-            // Qualified: Lanravik.AroundStation.Resources (a namespace of the core) would hide the type.
-            var metrics = Android.Content.Res.Resources.System.DisplayMetrics;
+            var metrics = Resources.System.DisplayMetrics;
             return inDp ? (int)(metrics.WidthPixels / metrics.Density) : metrics.WidthPixels;
         }
     }

@@ -7,10 +7,10 @@ namespace Lanravik.AroundStation.Droid.Infrastructure
     /// <summary>
     /// Receives the GCM intents and hands them to GcmService.
     /// </summary>
-    [BroadcastReceiver(Permission = Constants.PERMISSION_GCM_INTENTS)]
-    [IntentFilter(new string[] { Constants.INTENT_FROM_GCM_MESSAGE }, Categories = new string[] { "@PACKAGE_NAME@" })]
-    [IntentFilter(new string[] { Constants.INTENT_FROM_GCM_REGISTRATION_CALLBACK }, Categories = new string[] { "@PACKAGE_NAME@" })]
-    [IntentFilter(new string[] { Constants.INTENT_FROM_GCM_LIBRARY_RETRY }, Categories = new string[] { "@PACKAGE_NAME@" })]
+    [BroadcastReceiver(Permission = "com.google.android.c2dm.permission.SEND")]
+    [IntentFilter(new string[] { "com.google.android.c2dm.intent.RECEIVE" }, Categories = new string[] { "@PACKAGE_NAME@" })]
+    [IntentFilter(new string[] { "com.google.android.c2dm.intent.REGISTRATION" }, Categories = new string[] { "@PACKAGE_NAME@" })]
+    [IntentFilter(new string[] { "com.google.android.gcm.intent.RETRY" }, Categories = new string[] { "@PACKAGE_NAME@" })]
     public class GcmBroadcastReceiver : GcmBroadcastReceiverBase<GcmService>
     {
         /// <summary>

@@ -4,7 +4,7 @@
 // calls DeliverMessage (its `push key=value ...` command), and reaches the service's OnMessage.
 // The service is the GcmServiceBase subclass named by the app's GcmBroadcastReceiverBase<TService>
 // receiver, else the one GcmServiceBase subclass of the app; it is made through its
-// parameterless constructor, and its callbacks run on the UI thread.
+// parameterless constructor when the host doesn't start it.
 
 using System;
 using System.Collections.Generic;
@@ -12,6 +12,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
+using Android.App;
 using Android.Content;
 using Android.OS;
 
@@ -133,10 +134,26 @@ namespace Gcm.Client
             RunService(serviceType, context, intent);
         }
 
+        // Starts the service with the intent, as the push service would. A host that runs no
+        // started services gets the IntentService made here through its parameterless constructor
+        // and started the same way (its OnHandleIntent runs on the IntentService's worker).
         internal static void RunService(Type serviceType, Context context, Intent intent)
         {
+            var start = new Intent(context, serviceType);
+            start.SetAction(intent.Action);
+            if (intent.Extras != null)
+            {
+                start.PutExtras(intent.Extras);
+            }
+            if (context.StartService(start) != null)
+            {
+                return;
+            }
+
             var service = (GcmServiceBase)Activator.CreateInstance(serviceType);
-            new Handler(Looper.MainLooper).Post(() => service.Handle(intent));
+            service.AttachBaseContext(context.ApplicationContext);
+            service.OnCreate();
+            service.OnStartCommand(start, (StartCommandFlags)0, 1);
         }
 
         // The context's own assembly (the app's) first, then the other loaded ones.

@@ -35,11 +35,6 @@ namespace Gcm.Client
             }
         }
 
-        internal void Handle(Intent intent)
-        {
-            OnHandleIntent(intent);
-        }
-
         protected abstract void OnRegistered(Context context, string registrationId);
 
         protected abstract void OnUnRegistered(Context context, string registrationId);

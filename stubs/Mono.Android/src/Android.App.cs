@@ -198,17 +198,7 @@ namespace Android.App
 
 		public abstract IBinder OnBind (Intent intent);
 
-		public virtual bool OnUnbind (Intent intent)
-		{
-			return false;
-		}
-
 		public virtual void OnDestroy () { }
-
-		public void StopSelf ()
-		{
-			DeviceHost.Current.StopService (this, new Intent (this, GetType ()));
-		}
 	}
 
 	/// <summary>Handles each started intent on one worker, one after another.</summary>
@@ -287,9 +277,6 @@ namespace Android.App
 
 		public static PendingIntent GetService (Context context, int requestCode, Intent intent, PendingIntentFlags flags)
 			=> Get (PendingIntentKind.Service, context, requestCode, intent, flags);
-
-		public static PendingIntent GetBroadcast (Context context, int requestCode, Intent intent, PendingIntentFlags flags)
-			=> Get (PendingIntentKind.Broadcast, context, requestCode, intent, flags);
 
 		static PendingIntent Get (PendingIntentKind kind, Context context, int requestCode, Intent intent, PendingIntentFlags flags)
 		{
@@ -405,7 +392,7 @@ namespace Android.App
 	}
 
 	[Register ("android/app/Dialog", DoNotGenerateAcw = true)]
-	public class Dialog : Java.Lang.Object, IDialogInterface
+	public class Dialog : Java.Lang.Object
 	{
 		public Dialog (Context context)
 		{

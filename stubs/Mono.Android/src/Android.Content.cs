@@ -19,7 +19,6 @@ namespace Android.Content
 		public const string InputMethodService = "input_method";
 		public const string LocationService = "location";
 		public const string NotificationService = "notification";
-		public const string WifiService = "wifi";
 
 		public Context () { }
 		protected Context (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
@@ -98,11 +97,6 @@ namespace Android.Content
 			return DeviceHost.Current.BindService (this, service, conn, flags);
 		}
 
-		public virtual void UnbindService (IServiceConnection conn)
-		{
-			DeviceHost.Current.UnbindService (this, conn);
-		}
-
 		/// <summary>A private folder app_NAME under the data folder, made when missing.</summary>
 		public virtual Java.IO.File GetDir (string name, FileCreationMode mode)
 		{
@@ -140,17 +134,12 @@ namespace Android.Content
 	public enum FileCreationMode
 	{
 		Private = 0,
-		Append = 32768,
 	}
 
 	[Flags]
 	public enum ActivityFlags
 	{
-		NoHistory = 0x40000000,
-		SingleTop = 0x20000000,
 		NewTask = 0x10000000,
-		ClearTop = 0x04000000,
-		ClearTask = 0x00008000,
 	}
 
 	[Flags]
@@ -166,7 +155,6 @@ namespace Android.Content
 		public const string ActionDial = "android.intent.action.DIAL";
 		public const string ActionSend = "android.intent.action.SEND";
 		public const string ActionChooser = "android.intent.action.CHOOSER";
-		public const string ActionMain = "android.intent.action.MAIN";
 		public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
 		public const string ExtraEmail = "android.intent.extra.EMAIL";
 		public const string ExtraIntent = "android.intent.extra.INTENT";
@@ -193,18 +181,6 @@ namespace Android.Content
 			Component = new ComponentName (packageContext == null ? null : packageContext.PackageName, type.FullName);
 		}
 
-		public Intent (Intent o)
-		{
-			Action = o.Action;
-			Data = o.Data;
-			Type = o.Type;
-			Flags = o.Flags;
-			Component = o.Component;
-			ComponentType = o.ComponentType;
-			if (o.extras != null)
-				extras = new Bundle (o.extras);
-		}
-
 		public string Action { get; set; }
 		public Android.Net.Uri Data { get; set; }
 		public string Type { get; set; }
@@ -228,15 +204,10 @@ namespace Android.Content
 		public Intent SetData (Android.Net.Uri data) { Data = data; return this; }
 		public Intent SetType (string type) { Type = type; return this; }
 		public Intent AddFlags (ActivityFlags flags) { Flags |= flags; return this; }
-		public Intent SetFlags (ActivityFlags flags) { Flags = flags; return this; }
 
 		public Intent PutExtra (string name, string value) { EnsureExtras ().PutString (name, value); return this; }
 		public Intent PutExtra (string name, bool value) { EnsureExtras ().PutBoolean (name, value); return this; }
-		public Intent PutExtra (string name, int value) { EnsureExtras ().PutInt (name, value); return this; }
-		public Intent PutExtra (string name, long value) { EnsureExtras ().PutLong (name, value); return this; }
-		public Intent PutExtra (string name, double value) { EnsureExtras ().PutDouble (name, value); return this; }
 		public Intent PutExtra (string name, string[] value) { EnsureExtras ().PutStringArray (name, value); return this; }
-		public Intent PutExtra (string name, IParcelable value) { EnsureExtras ().PutParcelable (name, value); return this; }
 
 		public Intent PutExtras (Bundle extras)
 		{
@@ -245,14 +216,11 @@ namespace Android.Content
 		}
 
 		public string GetStringExtra (string name) => extras?.GetString (name);
-		public bool GetBooleanExtra (string name, bool defaultValue) => extras == null ? defaultValue : extras.GetBoolean (name, defaultValue);
-		public int GetIntExtra (string name, int defaultValue) => extras == null ? defaultValue : extras.GetInt (name, defaultValue);
-		public bool HasExtra (string name) => extras != null && extras.ContainsKey (name);
 
 		public static Intent CreateChooser (Intent target, string title)
 		{
 			var chooser = new Intent (ActionChooser);
-			chooser.PutExtra (ExtraIntent, target);
+			chooser.EnsureExtras ().PutParcelable (ExtraIntent, target);
 			if (title != null)
 				chooser.PutExtra (ExtraTitle, title);
 			return chooser;
@@ -281,9 +249,6 @@ namespace Android.Content
 		{
 			actions.Add (action);
 		}
-
-		public int CountActions () => actions.Count;
-		public string GetAction (int index) => actions [index];
 
 		public bool HasAction (string action)
 		{
@@ -325,17 +290,11 @@ namespace Android.Content
 		public override string ToString () => "ComponentInfo{" + PackageName + "/" + ClassName + "}";
 	}
 
-	[Register ("android/content/ServiceConnection", "", "Android.Content.IServiceConnectionInvoker")]
+	[Register ("android/content/ServiceConnection")]
 	public interface IServiceConnection : IJavaObject, IDisposable
 	{
 		void OnServiceConnected (ComponentName name, IBinder service);
 		void OnServiceDisconnected (ComponentName name);
-	}
-
-	public interface IDialogInterface : IJavaObject, IDisposable
-	{
-		void Cancel ();
-		void Dismiss ();
 	}
 
 	public class DialogClickEventArgs : EventArgs

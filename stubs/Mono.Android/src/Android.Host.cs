@@ -74,7 +74,6 @@ namespace Android.Host
 		public virtual ComponentName StartService (Context context, Intent service) { return null; }
 		public virtual bool StopService (Context context, Intent service) { return false; }
 		public virtual bool BindService (Context context, Intent service, IServiceConnection conn, Bind flags) { return false; }
-		public virtual void UnbindService (Context context, IServiceConnection conn) { }
 
 		public virtual Intent RegisterReceiver (Context context, BroadcastReceiver receiver, IntentFilter filter)
 		{
@@ -117,7 +116,6 @@ namespace Android.Host
 		public virtual void ShowDialog (Dialog dialog) { }
 		public virtual void DismissDialog (Dialog dialog) { }
 		public virtual void SetAlarm (AlarmManager manager, AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) { }
-		public virtual void CancelAlarm (AlarmManager manager, PendingIntent operation) { }
 		public virtual void HideSoftInput (IBinder windowToken) { }
 
 		// System services and phone state ---------------------------------------------------
@@ -148,7 +146,6 @@ namespace Android.Host
 			case Context.InputMethodService: return new Android.Views.InputMethods.InputMethodManager ();
 			case Context.LocationService: return new Android.Locations.LocationManager ();
 			case Context.NotificationService: return new NotificationManager ();
-			case Context.WifiService: return new Android.Net.Wifi.WifiManager ();
 			}
 			return null;
 		}
@@ -181,12 +178,6 @@ namespace Android.Host
 
 		/// <summary>The bitmap behind a drawable resource id (BitmapFactory.DecodeResource). Default: null.</summary>
 		public virtual Android.Graphics.Bitmap LoadBitmap (int id)
-		{
-			return null;
-		}
-
-		/// <summary>A string resource by id (Context.GetString). Default: null.</summary>
-		public virtual string LoadString (int id)
 		{
 			return null;
 		}

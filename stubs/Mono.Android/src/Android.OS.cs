@@ -19,17 +19,8 @@ namespace Android.OS
 
 		public Bundle () { }
 
-		public Bundle (Bundle b)
-		{
-			PutAll (b);
-		}
-
-		public int Size () => map.Count;
-		public bool IsEmpty => map.Count == 0;
 		public ICollection<string> KeySet () => map.Keys.ToList ();
 		public bool ContainsKey (string key) => key != null && map.ContainsKey (key);
-		public void Remove (string key) { if (key != null) map.Remove (key); }
-		public void Clear () => map.Clear ();
 
 		public void PutAll (Bundle bundle)
 		{
@@ -51,9 +42,6 @@ namespace Android.OS
 
 		public void PutString (string key, string value) => Put (key, value);
 		public void PutBoolean (string key, bool value) => Put (key, value);
-		public void PutInt (string key, int value) => Put (key, value);
-		public void PutLong (string key, long value) => Put (key, value);
-		public void PutDouble (string key, double value) => Put (key, value);
 		public void PutStringArray (string key, string[] value) => Put (key, value);
 		public void PutParcelable (string key, IParcelable value) => Put (key, value);
 
@@ -61,11 +49,6 @@ namespace Android.OS
 		public string GetString (string key, string defaultValue) => Read (key, defaultValue);
 		public bool GetBoolean (string key) => Read (key, false);
 		public bool GetBoolean (string key, bool defaultValue) => Read (key, defaultValue);
-		public int GetInt (string key) => Read (key, 0);
-		public int GetInt (string key, int defaultValue) => Read (key, defaultValue);
-		public long GetLong (string key) => Read (key, 0L);
-		public long GetLong (string key, long defaultValue) => Read (key, defaultValue);
-		public double GetDouble (string key) => Read (key, 0d);
 		public string[] GetStringArray (string key) => Read<string[]> (key, null);
 		public IParcelable GetParcelable (string key) => Read<IParcelable> (key, null);
 
@@ -111,7 +94,7 @@ namespace Android.OS
 		}
 	}
 
-	[Register ("android/os/IBinder", "", "Android.OS.IBinderInvoker")]
+	[Register ("android/os/IBinder")]
 	public interface IBinder : IJavaObject, IDisposable
 	{
 	}
@@ -132,7 +115,33 @@ namespace Android.OS
 		public static class VERSION
 		{
 			public static string Release { get; set; } = "8.1.0";
-			public static int SdkInt { get; set; } = 27;
+		}
+	}
+
+	/// <summary>A thread's message loop; the stand-in has one, the main looper (the device's UI thread).</summary>
+	[Register ("android/os/Looper", DoNotGenerateAcw = true)]
+	public sealed class Looper : Java.Lang.Object
+	{
+		Looper () { }
+
+		public static Looper MainLooper { get; } = new Looper ();
+	}
+
+	/// <summary>Queues work to the UI thread (through the device's DeviceHost.Post).</summary>
+	[Register ("android/os/Handler", DoNotGenerateAcw = true)]
+	public class Handler : Java.Lang.Object
+	{
+		public Handler (Looper looper)
+		{
+			Looper = looper;
+		}
+
+		public Looper Looper { get; private set; }
+
+		public bool Post (Action action)
+		{
+			Android.Host.DeviceHost.Current.Post (this, action, 0);
+			return true;
 		}
 	}
 

@@ -43,11 +43,6 @@ namespace Android.Runtime
 		public int ApiSince { get; set; }
 	}
 
-	[AttributeUsage (AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property | AttributeTargets.Field)]
-	public sealed class GeneratedEnumAttribute : Attribute
-	{
-	}
-
 	[StructLayout (LayoutKind.Explicit)]
 	public struct JValue
 	{
@@ -93,6 +88,8 @@ namespace Android.Runtime
 		static readonly Dictionary<IntPtr, IntPtr> instanceClass = new Dictionary<IntPtr, IntPtr> ();
 		static readonly Dictionary<IntPtr, string> strings = new Dictionary<IntPtr, string> ();
 		static readonly Dictionary<(IntPtr, IntPtr), object> fields = new Dictionary<(IntPtr, IntPtr), object> ();
+		static readonly Dictionary<IntPtr, string> signatures = new Dictionary<IntPtr, string> ();
+		static readonly Dictionary<(IntPtr, IntPtr), IntPtr> staticResults = new Dictionary<(IntPtr, IntPtr), IntPtr> ();
 
 		static IntPtr Next ()
 		{
@@ -141,6 +138,7 @@ namespace Android.Runtime
 				if (!members.TryGetValue (key, out var id)) {
 					id = Next ();
 					members [key] = id;
+					signatures [id] = sig;
 				}
 				return id;
 			}
@@ -190,9 +188,6 @@ namespace Android.Runtime
 		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { }
 		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { }
 		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) { }
-		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod) { }
-		public static unsafe void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { }
-		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms) { }
 
 		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod) => false;
 		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => false;
@@ -235,13 +230,32 @@ namespace Android.Runtime
 		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => IntPtr.Zero;
 		public static unsafe IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
 		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) => IntPtr.Zero;
-		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod) => IntPtr.Zero;
-		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
-		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms) => IntPtr.Zero;
-		public static bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod) => false;
-		public static unsafe bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => false;
-		public static int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod) => 0;
-		public static unsafe int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => 0;
+		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod) => StaticObjectResult (jclass, jmethod);
+		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => StaticObjectResult (jclass, jmethod);
+		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms) => StaticObjectResult (jclass, jmethod);
+
+		/// <summary>
+		/// A static method returning an object of a class (a factory such as getInstance) answers
+		/// one object of that class per method, made on the first call: with no Java code behind
+		/// it, the object is a handle whose calls answer 0/false/null. Strings and arrays answer null.
+		/// </summary>
+		static IntPtr StaticObjectResult (IntPtr jclass, IntPtr jmethod)
+		{
+			lock (gate) {
+				if (!signatures.TryGetValue (jmethod, out var sig))
+					return IntPtr.Zero;
+				int close = sig.LastIndexOf (')');
+				string ret = close >= 0 ? sig.Substring (close + 1) : "";
+				if (!ret.StartsWith ("L") || !ret.EndsWith (";") || ret == "Ljava/lang/String;")
+					return IntPtr.Zero;
+				if (!staticResults.TryGetValue ((jclass, jmethod), out var result)) {
+					var cls = FindClass (ret.Substring (1, ret.Length - 2));
+					result = NewOfClass (cls);
+					staticResults [(jclass, jmethod)] = result;
+				}
+				return result;
+			}
+		}
 
 		// The field store: what is set on a handle (or class, for statics) is read back.
 		static T Read<T> (IntPtr owner, IntPtr fieldId)
@@ -258,27 +272,16 @@ namespace Android.Runtime
 
 		public static bool GetBooleanField (IntPtr jobject, IntPtr jfieldID) => Read<bool> (jobject, jfieldID);
 		public static int GetIntField (IntPtr jobject, IntPtr jfieldID) => Read<int> (jobject, jfieldID);
-		public static long GetLongField (IntPtr jobject, IntPtr jfieldID) => Read<long> (jobject, jfieldID);
 		public static float GetFloatField (IntPtr jobject, IntPtr jfieldID) => Read<float> (jobject, jfieldID);
-		public static double GetDoubleField (IntPtr jobject, IntPtr jfieldID) => Read<double> (jobject, jfieldID);
 		public static IntPtr GetObjectField (IntPtr jobject, IntPtr jfieldID) => Read<IntPtr> (jobject, jfieldID);
 
 		public static void SetField (IntPtr jobject, IntPtr jfieldID, bool val) => Write (jobject, jfieldID, val);
 		public static void SetField (IntPtr jobject, IntPtr jfieldID, int val) => Write (jobject, jfieldID, val);
-		public static void SetField (IntPtr jobject, IntPtr jfieldID, long val) => Write (jobject, jfieldID, val);
 		public static void SetField (IntPtr jobject, IntPtr jfieldID, float val) => Write (jobject, jfieldID, val);
-		public static void SetField (IntPtr jobject, IntPtr jfieldID, double val) => Write (jobject, jfieldID, val);
 		public static void SetField (IntPtr jobject, IntPtr jfieldID, IntPtr val) => Write (jobject, jfieldID, val);
 
-		public static bool GetStaticBooleanField (IntPtr jclass, IntPtr jfieldID) => Read<bool> (jclass, jfieldID);
-		public static int GetStaticIntField (IntPtr jclass, IntPtr jfieldID) => Read<int> (jclass, jfieldID);
 		public static IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID) => Read<IntPtr> (jclass, jfieldID);
 
-		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, bool val) => Write (jclass, jfieldID, val);
-		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, int val) => Write (jclass, jfieldID, val);
-		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, long val) => Write (jclass, jfieldID, val);
-		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, float val) => Write (jclass, jfieldID, val);
-		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, double val) => Write (jclass, jfieldID, val);
 		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, IntPtr val) => Write (jclass, jfieldID, val);
 
 		// Strings: a managed string round-trips through a handle.
@@ -305,14 +308,10 @@ namespace Android.Runtime
 			return value == null ? IntPtr.Zero : value.Handle;
 		}
 
-		public static IntPtr ToJniHandle (IJavaObject value) => ToLocalJniHandle (value);
-
 		// References: a handle stays valid for the life of the process (no collector to feed).
 		public static void DeleteLocalRef (IntPtr jobject) { }
 		public static void DeleteGlobalRef (IntPtr jobject) { }
-		public static void DeleteWeakGlobalRef (IntPtr jobject) { }
 		public static IntPtr NewGlobalRef (IntPtr jobject) => jobject;
-		public static IntPtr NewLocalRef (IntPtr jobject) => jobject;
 
 		public static IntPtr GetObjectClass (IntPtr jobject)
 		{
@@ -381,6 +380,54 @@ namespace Android.Runtime
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator () => items.GetEnumerator ();
 	}
 
+	/// <summary>A managed map standing in for java.util.HashMap.</summary>
+	public class JavaDictionary<K, V> : Java.Lang.Object, IDictionary<K, V>
+	{
+		readonly Dictionary<K, V> items;
+
+		public JavaDictionary ()
+		{
+			items = new Dictionary<K, V> ();
+		}
+
+		public JavaDictionary (IDictionary<K, V> items)
+		{
+			this.items = items == null ? new Dictionary<K, V> () : new Dictionary<K, V> (items);
+		}
+
+		public static IntPtr ToLocalJniHandle (IDictionary<K, V> dictionary)
+		{
+			if (dictionary == null)
+				return IntPtr.Zero;
+			var map = dictionary as JavaDictionary<K, V> ?? new JavaDictionary<K, V> (dictionary);
+			return map.Handle;
+		}
+
+		public static IDictionary<K, V> FromJniHandle (IntPtr handle, JniHandleOwnership transfer)
+		{
+			if (handle == IntPtr.Zero)
+				return null;
+			return Java.Lang.Object.GetObject<JavaDictionary<K, V>> (handle, transfer) ?? new JavaDictionary<K, V> ();
+		}
+
+		public V this [K key] { get => items [key]; set => items [key] = value; }
+		public ICollection<K> Keys => items.Keys;
+		public ICollection<V> Values => items.Values;
+		public int Count => items.Count;
+		public bool IsReadOnly => false;
+		public void Add (K key, V value) => items.Add (key, value);
+		public void Add (KeyValuePair<K, V> item) => items.Add (item.Key, item.Value);
+		public void Clear () => items.Clear ();
+		public bool Contains (KeyValuePair<K, V> item) => ((ICollection<KeyValuePair<K, V>>) items).Contains (item);
+		public bool ContainsKey (K key) => items.ContainsKey (key);
+		public void CopyTo (KeyValuePair<K, V>[] array, int arrayIndex) => ((ICollection<KeyValuePair<K, V>>) items).CopyTo (array, arrayIndex);
+		public IEnumerator<KeyValuePair<K, V>> GetEnumerator () => items.GetEnumerator ();
+		public bool Remove (K key) => items.Remove (key);
+		public bool Remove (KeyValuePair<K, V> item) => ((ICollection<KeyValuePair<K, V>>) items).Remove (item);
+		public bool TryGetValue (K key, out V value) => items.TryGetValue (key, out value);
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator () => items.GetEnumerator ();
+	}
+
 	public class RaiseThrowableEventArgs : EventArgs
 	{
 		public RaiseThrowableEventArgs (Java.Lang.Throwable exception)
@@ -417,21 +464,6 @@ namespace Android.Runtime
 		public static void UpdateIdValues ()
 		{
 			IdValuesUpdater?.Invoke ();
-		}
-	}
-
-	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Method | AttributeTargets.Constructor)]
-	public sealed class PreserveAttribute : Attribute
-	{
-		public bool AllMembers { get; set; }
-		public bool Conditional { get; set; }
-	}
-
-	public static class Extensions
-	{
-		public static TResult JavaCast<TResult> (this IJavaObject instance) where TResult : class, IJavaObject
-		{
-			return instance as TResult;
 		}
 	}
 }

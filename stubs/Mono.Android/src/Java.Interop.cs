@@ -35,12 +35,4 @@ namespace Java.Interop
 			}
 		}
 	}
-
-	[AttributeUsage (AttributeTargets.Method)]
-	public sealed class ExportAttribute : Attribute
-	{
-		public ExportAttribute () { }
-		public ExportAttribute (string name) { Name = name; }
-		public string Name { get; set; }
-	}
 }

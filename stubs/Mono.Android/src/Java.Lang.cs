@@ -42,13 +42,19 @@ namespace Java.Lang
 
 		protected void SetHandle (IntPtr value, JniHandleOwnership transfer)
 		{
+			handle = Rebind (this, handle, value);
+		}
+
+		/// <summary>Moves a peer in the handle table from its old handle to a new one.</summary>
+		internal static IntPtr Rebind (IJavaObject peer, IntPtr oldHandle, IntPtr newHandle)
+		{
 			lock (gate) {
-				if (handle != IntPtr.Zero)
-					peers.Remove (handle);
-				handle = value;
-				if (value != IntPtr.Zero)
-					peers [value] = new WeakReference<IJavaObject> (this);
+				if (oldHandle != IntPtr.Zero)
+					peers.Remove (oldHandle);
+				if (newHandle != IntPtr.Zero)
+					peers [newHandle] = new WeakReference<IJavaObject> (peer);
 			}
+			return newHandle;
 		}
 
 		public void Dispose ()
@@ -59,11 +65,7 @@ namespace Java.Lang
 
 		protected virtual void Dispose (bool disposing)
 		{
-			lock (gate) {
-				if (handle != IntPtr.Zero)
-					peers.Remove (handle);
-				handle = IntPtr.Zero;
-			}
+			handle = Rebind (this, handle, IntPtr.Zero);
 		}
 
 		public static T GetObject<T> (IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
@@ -105,6 +107,7 @@ namespace Java.Lang
 			var reg = (RegisterAttribute) Attribute.GetCustomAttribute (type, typeof (RegisterAttribute), false);
 			string name = reg != null && !string.IsNullOrEmpty (reg.Connector) ? reg.Connector : null;
 			if (name != null) {
+				name = name.Replace ('/', '+');
 				var t = type.Assembly.GetType (name) ?? Type.GetType (name);
 				if (t != null)
 					return t;
@@ -138,25 +141,39 @@ namespace Java.Lang
 
 		public Throwable ()
 		{
-			handle = JNIEnv.NewObject ("java/lang/Throwable");
+			SetHandle (JNIEnv.NewObject (JNIEnv.GetJniName (GetType ())), JniHandleOwnership.TransferLocalRef);
 		}
 
 		public Throwable (string message) : base (message)
 		{
-			handle = JNIEnv.NewObject ("java/lang/Throwable");
+			SetHandle (JNIEnv.NewObject (JNIEnv.GetJniName (GetType ())), JniHandleOwnership.TransferLocalRef);
 		}
 
 		public Throwable (string message, System.Exception inner) : base (message, inner)
 		{
-			handle = JNIEnv.NewObject ("java/lang/Throwable");
+			SetHandle (JNIEnv.NewObject (JNIEnv.GetJniName (GetType ())), JniHandleOwnership.TransferLocalRef);
 		}
 
 		protected Throwable (IntPtr javaReference, JniHandleOwnership transfer)
 		{
-			handle = javaReference;
+			if (javaReference != IntPtr.Zero)
+				SetHandle (javaReference, transfer);
 		}
 
 		public IntPtr Handle => handle;
+
+		protected virtual IntPtr ThresholdClass {
+			get { return JNIEnv.FindClass ("java/lang/Throwable"); }
+		}
+
+		protected virtual Type ThresholdType {
+			get { return typeof (Throwable); }
+		}
+
+		protected void SetHandle (IntPtr value, JniHandleOwnership transfer)
+		{
+			handle = Object.Rebind (this, handle, value);
+		}
 
 		public static Throwable FromException (System.Exception e)
 		{
@@ -167,7 +184,13 @@ namespace Java.Lang
 
 		public void Dispose ()
 		{
-			handle = IntPtr.Zero;
+			Dispose (true);
+			GC.SuppressFinalize (this);
+		}
+
+		protected virtual void Dispose (bool disposing)
+		{
+			handle = Object.Rebind (this, handle, IntPtr.Zero);
 		}
 	}
 
@@ -180,25 +203,10 @@ namespace Java.Lang
 		protected Exception (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
-	[Register ("java/lang/Runnable", "", "Java.Lang.IRunnableInvoker")]
+	[Register ("java/lang/Runnable")]
 	public interface IRunnable : IJavaObject, IDisposable
 	{
 		void Run ();
-	}
-
-	public class Runnable : Object, IRunnable
-	{
-		readonly Action action;
-
-		public Runnable (Action handler)
-		{
-			action = handler;
-		}
-
-		public void Run ()
-		{
-			action?.Invoke ();
-		}
 	}
 
 	public interface ICharSequence : IJavaObject, IDisposable, IEnumerable<char>

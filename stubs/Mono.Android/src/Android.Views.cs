@@ -1,0 +1,542 @@
+// Stands in for the Android host (Mono.Android): Android.Views (+ .InputMethods, .Animations).
+// Views keep their plain state (id, visibility, enabled, size, position, layout parameters,
+// children); their events are CLR events. Layout inflation is the device's (DeviceHost.Inflate).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Content.Res;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Host;
+using Android.OS;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Views
+{
+	public enum ViewStates
+	{
+		Visible = 0,
+		Invisible = 4,
+		Gone = 8,
+	}
+
+	[Flags]
+	public enum SoftInput
+	{
+		StateHidden = 2,
+		AdjustResize = 16,
+		AdjustPan = 32,
+	}
+
+	[Flags]
+	public enum MotionEventActions
+	{
+		Down = 0,
+		Up = 1,
+		Move = 2,
+		Cancel = 3,
+		Mask = 255,
+	}
+
+	[Flags]
+	public enum MetaKeyStates
+	{
+		None = 0,
+		AltLeftOn = 16,
+	}
+
+	public interface IViewParent : IJavaObject, IDisposable
+	{
+	}
+
+	[Register ("android/view/View", DoNotGenerateAcw = true)]
+	public class View : Java.Lang.Object
+	{
+		ViewStates visibility = ViewStates.Visible;
+		ViewGroup.LayoutParams layoutParameters;
+		int left, top, width, height;
+		IOnTouchListener touchListener;
+		Binder windowToken;
+
+		public View (Context context)
+		{
+			Context = context;
+		}
+
+		public View (Context context, IAttributeSet attrs) : this (context)
+		{
+		}
+
+		protected View (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+		public Context Context { get; private set; }
+
+		/// <summary>Hook for the device: a view made through its (IntPtr, JniHandleOwnership) ctor gets its context here.</summary>
+		public void AttachContext (Context context)
+		{
+			Context = context;
+		}
+
+		public virtual int Id { get; set; } = -1;
+		public IViewParent Parent { get; internal set; }
+
+		public virtual ViewStates Visibility {
+			get { return visibility; }
+			set { visibility = value; }
+		}
+
+		public virtual bool Enabled { get; set; } = true;
+		public bool Clickable { get; set; }
+
+		public virtual ViewGroup.LayoutParams LayoutParameters {
+			get { return layoutParameters; }
+			set { layoutParameters = value; }
+		}
+
+		public Resources Resources {
+			get { return Context != null ? Context.Resources : Resources.System; }
+		}
+
+		public int Left { get => left; set => left = value; }
+		public int Top { get => top; set => top = value; }
+		public int Width => width;
+		public int Height => height;
+		public float X { get; set; }
+		public float Y { get; set; }
+		public float TranslationY { get; set; }
+		public float ScaleX { get; set; } = 1f;
+		public float ScaleY { get; set; } = 1f;
+
+		public void SetX (float x) => X = x;
+		public void SetY (float y) => Y = y;
+
+		public int PaddingLeft { get; private set; }
+		public int PaddingTop { get; private set; }
+		public int PaddingRight { get; private set; }
+		public int PaddingBottom { get; private set; }
+
+		public virtual void SetPadding (int left, int top, int right, int bottom)
+		{
+			PaddingLeft = left;
+			PaddingTop = top;
+			PaddingRight = right;
+			PaddingBottom = bottom;
+		}
+
+		/// <summary>Places the view (the device's layout pass); raises LayoutChange.</summary>
+		public void Layout (int l, int t, int r, int b)
+		{
+			int ol = left, ot = top, or = left + width, ob = top + height;
+			left = l;
+			top = t;
+			width = r - l;
+			height = b - t;
+			LayoutChange?.Invoke (this, new LayoutChangeEventArgs (l, t, r, b, ol, ot, or, ob));
+		}
+
+		public int MeasuredWidth { get; private set; }
+		public int MeasuredHeight { get; private set; }
+
+		/// <summary>Measures the view: a fixed size in its layout parameters, else its laid-out size.</summary>
+		public void Measure (int widthMeasureSpec, int heightMeasureSpec)
+		{
+			var lp = LayoutParameters;
+			MeasuredWidth = lp != null && lp.Width > 0 ? lp.Width : width;
+			MeasuredHeight = lp != null && lp.Height > 0 ? lp.Height : height;
+		}
+
+		public int BackgroundResource { get; private set; }
+		public Color BackgroundColor { get; private set; }
+
+		public virtual void SetBackgroundResource (int resid)
+		{
+			BackgroundResource = resid;
+		}
+
+		public virtual void SetBackgroundColor (Color color)
+		{
+			BackgroundColor = color;
+		}
+
+		public IBinder WindowToken {
+			get { return windowToken ?? (windowToken = new Binder ()); }
+		}
+
+		public ViewPropertyAnimator Animate ()
+		{
+			return new ViewPropertyAnimator (this);
+		}
+
+		// Events -------------------------------------------------------------------------------
+
+		public event EventHandler Click;
+		public event EventHandler<TouchEventArgs> Touch;
+		public event EventHandler<LayoutChangeEventArgs> LayoutChange;
+
+		public void SetOnTouchListener (IOnTouchListener l)
+		{
+			touchListener = l;
+		}
+
+		/// <summary>Clicks the view: the Click handlers run; false when it has none.</summary>
+		public virtual bool PerformClick ()
+		{
+			var h = Click;
+			if (h == null)
+				return false;
+			h (this, EventArgs.Empty);
+			return true;
+		}
+
+		/// <summary>A touch reaches the touch listener, then the Touch handlers, then OnTouchEvent.</summary>
+		public virtual bool DispatchTouchEvent (MotionEvent e)
+		{
+			if (touchListener != null && Enabled && touchListener.OnTouch (this, e))
+				return true;
+			var h = Touch;
+			if (h != null) {
+				var args = new TouchEventArgs (true, e);
+				h (this, args);
+				if (args.Handled)
+					return true;
+			}
+			return OnTouchEvent (e);
+		}
+
+		public virtual bool OnTouchEvent (MotionEvent e)
+		{
+			return false;
+		}
+
+		// Tree -----------------------------------------------------------------------------------
+
+		public virtual View FindViewById (int id)
+		{
+			return Id == id ? this : null;
+		}
+
+		public T FindViewById<T> (int id) where T : View
+		{
+			return FindViewById (id) as T;
+		}
+
+		public bool Post (Action action)
+		{
+			DeviceHost.Current.Post (this, action, 0);
+			return true;
+		}
+
+		public virtual void RequestLayout () { }
+
+		[Register ("android/view/View$OnTouchListener")]
+		public interface IOnTouchListener : IJavaObject, IDisposable
+		{
+			bool OnTouch (View v, MotionEvent e);
+		}
+
+		public class TouchEventArgs : EventArgs
+		{
+			public TouchEventArgs (bool handled, MotionEvent e)
+			{
+				Handled = handled;
+				Event = e;
+			}
+
+			public bool Handled { get; set; }
+			public MotionEvent Event { get; private set; }
+		}
+
+		public class LayoutChangeEventArgs : EventArgs
+		{
+			public LayoutChangeEventArgs (int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom)
+			{
+				Left = left; Top = top; Right = right; Bottom = bottom;
+				OldLeft = oldLeft; OldTop = oldTop; OldRight = oldRight; OldBottom = oldBottom;
+			}
+
+			public int Left { get; private set; }
+			public int Top { get; private set; }
+			public int Right { get; private set; }
+			public int Bottom { get; private set; }
+			public int OldLeft { get; private set; }
+			public int OldTop { get; private set; }
+			public int OldRight { get; private set; }
+			public int OldBottom { get; private set; }
+		}
+	}
+
+	/// <summary>Sets the property at once (no animation frames on the stand-in).</summary>
+	public sealed class ViewPropertyAnimator : Java.Lang.Object
+	{
+		readonly View view;
+
+		internal ViewPropertyAnimator (View view)
+		{
+			this.view = view;
+		}
+
+		public ViewPropertyAnimator TranslationY (float value)
+		{
+			view.TranslationY = value;
+			return this;
+		}
+	}
+
+	[Register ("android/view/ViewGroup", DoNotGenerateAcw = true)]
+	public class ViewGroup : View, IViewParent
+	{
+		readonly List<View> children = new List<View> ();
+
+		public ViewGroup (Context context) : base (context) { }
+		public ViewGroup (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		protected ViewGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+		public event EventHandler<ChildViewAddedEventArgs> ChildViewAdded;
+
+		public int ChildCount => children.Count;
+
+		public View GetChildAt (int index)
+		{
+			return index >= 0 && index < children.Count ? children [index] : null;
+		}
+
+		public virtual void AddView (View child)
+		{
+			AddView (child, -1);
+		}
+
+		public virtual void AddView (View child, int index)
+		{
+			if (child.Parent is ViewGroup old)
+				old.RemoveView (child);
+			if (index < 0 || index > children.Count)
+				children.Add (child);
+			else
+				children.Insert (index, child);
+			child.Parent = this;
+			ChildViewAdded?.Invoke (this, new ChildViewAddedEventArgs (this, child));
+		}
+
+		public virtual void AddView (View child, LayoutParams @params)
+		{
+			child.LayoutParameters = @params;
+			AddView (child, -1);
+		}
+
+		public virtual void RemoveView (View view)
+		{
+			if (view != null && children.Remove (view))
+				view.Parent = null;
+		}
+
+		/// <summary>Searches this view, then its children depth first.</summary>
+		public override View FindViewById (int id)
+		{
+			if (Id == id)
+				return this;
+			foreach (var child in children.ToList ()) {
+				var found = child.FindViewById (id);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		public class ChildViewAddedEventArgs : EventArgs
+		{
+			public ChildViewAddedEventArgs (View parent, View child)
+			{
+				Parent = parent;
+				Child = child;
+			}
+
+			public View Parent { get; private set; }
+			public View Child { get; private set; }
+		}
+
+		[Register ("android/view/ViewGroup$LayoutParams", DoNotGenerateAcw = true)]
+		public class LayoutParams : Java.Lang.Object
+		{
+			public const int MatchParent = -1;
+			public const int WrapContent = -2;
+
+			public LayoutParams (int width, int height)
+			{
+				Width = width;
+				Height = height;
+			}
+
+			public int Width { get; set; }
+			public int Height { get; set; }
+		}
+
+		[Register ("android/view/ViewGroup$MarginLayoutParams", DoNotGenerateAcw = true)]
+		public class MarginLayoutParams : LayoutParams
+		{
+			public MarginLayoutParams (int width, int height) : base (width, height) { }
+
+			public int LeftMargin { get; set; }
+			public int TopMargin { get; set; }
+			public int RightMargin { get; set; }
+			public int BottomMargin { get; set; }
+
+			public void SetMargins (int left, int top, int right, int bottom)
+			{
+				LeftMargin = left;
+				TopMargin = top;
+				RightMargin = right;
+				BottomMargin = bottom;
+			}
+		}
+	}
+
+	[Register ("android/view/LayoutInflater", DoNotGenerateAcw = true)]
+	public class LayoutInflater : Java.Lang.Object
+	{
+		protected LayoutInflater (Context context)
+		{
+			Context = context;
+		}
+
+		public Context Context { get; private set; }
+
+		public static LayoutInflater From (Context context)
+		{
+			return new LayoutInflater (context);
+		}
+
+		public View Inflate (int resource, ViewGroup root)
+		{
+			return Inflate (resource, root, root != null);
+		}
+
+		public virtual View Inflate (int resource, ViewGroup root, bool attachToRoot)
+		{
+			return DeviceHost.Current.Inflate (Context, resource, root, attachToRoot);
+		}
+	}
+
+	[Register ("android/view/MotionEvent", DoNotGenerateAcw = true)]
+	public sealed class MotionEvent : Java.Lang.Object
+	{
+		float x, y;
+
+		MotionEvent () { }
+
+		MotionEvent (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, MetaKeyStates metaState)
+		{
+			return new MotionEvent {
+				DownTime = downTime, EventTime = eventTime, Action = action, x = x, y = y,
+				RawX = x, RawY = y, MetaState = metaState,
+			};
+		}
+
+		public long DownTime { get; private set; }
+		public long EventTime { get; private set; }
+		public MotionEventActions Action { get; set; }
+		public MetaKeyStates MetaState { get; private set; }
+		public float RawX { get; private set; }
+		public float RawY { get; private set; }
+		public float GetX () => x;
+		public float GetY () => y;
+	}
+
+	[Register ("android/view/GestureDetector", DoNotGenerateAcw = true)]
+	public class GestureDetector : Java.Lang.Object
+	{
+		protected GestureDetector (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+		[Register ("android/view/GestureDetector$OnGestureListener")]
+		public interface IOnGestureListener : IJavaObject, IDisposable
+		{
+			bool OnDown (MotionEvent e);
+			bool OnFling (MotionEvent e1, MotionEvent e2, float velocityX, float velocityY);
+			void OnLongPress (MotionEvent e);
+			bool OnScroll (MotionEvent e1, MotionEvent e2, float distanceX, float distanceY);
+			void OnShowPress (MotionEvent e);
+			bool OnSingleTapUp (MotionEvent e);
+		}
+
+		[Register ("android/view/GestureDetector$SimpleOnGestureListener", DoNotGenerateAcw = true)]
+		public class SimpleOnGestureListener : Java.Lang.Object, IOnGestureListener
+		{
+			public SimpleOnGestureListener () { }
+			protected SimpleOnGestureListener (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+			public virtual bool OnDown (MotionEvent e) => false;
+			public virtual bool OnFling (MotionEvent e1, MotionEvent e2, float velocityX, float velocityY) => false;
+			public virtual void OnLongPress (MotionEvent e) { }
+			public virtual bool OnScroll (MotionEvent e1, MotionEvent e2, float distanceX, float distanceY) => false;
+			public virtual void OnShowPress (MotionEvent e) { }
+			public virtual bool OnSingleTapUp (MotionEvent e) => false;
+		}
+	}
+
+	[Register ("android/view/ScaleGestureDetector", DoNotGenerateAcw = true)]
+	public class ScaleGestureDetector : Java.Lang.Object
+	{
+		protected ScaleGestureDetector (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+		[Register ("android/view/ScaleGestureDetector$OnScaleGestureListener")]
+		public interface IOnScaleGestureListener : IJavaObject, IDisposable
+		{
+			bool OnScale (ScaleGestureDetector detector);
+			bool OnScaleBegin (ScaleGestureDetector detector);
+			void OnScaleEnd (ScaleGestureDetector detector);
+		}
+
+		[Register ("android/view/ScaleGestureDetector$SimpleOnScaleGestureListener", DoNotGenerateAcw = true)]
+		public class SimpleOnScaleGestureListener : Java.Lang.Object, IOnScaleGestureListener
+		{
+			public SimpleOnScaleGestureListener () { }
+			protected SimpleOnScaleGestureListener (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+			public virtual bool OnScale (ScaleGestureDetector detector) => false;
+			public virtual bool OnScaleBegin (ScaleGestureDetector detector) => false;
+			public virtual void OnScaleEnd (ScaleGestureDetector detector) { }
+		}
+	}
+}
+
+namespace Android.Views.InputMethods
+{
+	[Flags]
+	public enum HideSoftInputFlags
+	{
+		None = 0,
+		ImplicitOnly = 1,
+		NotAlways = 2,
+	}
+
+	public enum ImeAction
+	{
+		ImeNull = 0,
+		Go = 2,
+		Search = 3,
+		Send = 4,
+		Next = 5,
+		Done = 6,
+	}
+
+	[Register ("android/view/inputmethod/InputMethodManager", DoNotGenerateAcw = true)]
+	public sealed class InputMethodManager : Java.Lang.Object
+	{
+		public bool HideSoftInputFromWindow (IBinder windowToken, HideSoftInputFlags flags)
+		{
+			DeviceHost.Current.HideSoftInput (windowToken);
+			return true;
+		}
+	}
+}
+
+namespace Android.Views.Animations
+{
+	/// <summary>Named only in using lines.</summary>
+	public class Animation : Java.Lang.Object
+	{
+	}
+}
