@@ -18,6 +18,7 @@ using System.Threading;
 using Lanravik.AroundStation.Droid.Infrastructure;
 using Android.Views;
 using Lanravik.AroundStation.Droid.ComponentsUtility;
+using PathFinder = Lanravik.AroundStation.Droid.ComponentsUtility.PathFinder;
 using CommonServiceLocator;
 
 namespace Lanravik.AroundStation.Droid.Activities
