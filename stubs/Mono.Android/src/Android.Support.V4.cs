@@ -188,13 +188,107 @@ namespace Android.Support.V4.View
 		}
 	}
 
-	/// <summary>Shows one page of its adapter at a time; selecting a page tells the listeners.</summary>
+	/// <summary>
+	/// Shows one page of its adapter at a time; selecting a page tells the listeners. After a
+	/// change (adapter, page, data) it makes the pages within OffscreenPageLimit of the current one
+	/// on the UI thread and destroys the others, as its layout pass does.
+	/// </summary>
 	[Register ("android/support/v4/view/ViewPager", DoNotGenerateAcw = true)]
 	public class ViewPager : ViewGroup
 	{
 		PagerAdapter adapter;
 		int currentItem;
 		IOnPageChangeListener listener;
+		readonly Dictionary<int, Java.Lang.Object> items = new Dictionary<int, Java.Lang.Object> ();
+		bool populateQueued;
+		PagerObserver observer;
+
+		sealed class PagerObserver : Android.Database.DataSetObserver
+		{
+			readonly ViewPager pager;
+
+			public PagerObserver (ViewPager pager)
+			{
+				this.pager = pager;
+			}
+
+			public override void OnChanged ()
+			{
+				pager.DataSetChanged ();
+			}
+		}
+
+		void RequestPopulate ()
+		{
+			if (populateQueued)
+				return;
+			populateQueued = true;
+			Android.Host.DeviceHost.Current.Post (this, () => {
+				populateQueued = false;
+				Populate ();
+			}, 0);
+		}
+
+		void DestroyItems (PagerAdapter from, Func<int, Java.Lang.Object, bool> which)
+		{
+			foreach (var item in items.ToList ()) {
+				if (!which (item.Key, item.Value))
+					continue;
+				items.Remove (item.Key);
+				from.DestroyItem (this, item.Key, item.Value);
+			}
+		}
+
+		void Populate ()
+		{
+			if (adapter == null)
+				return;
+			int count = adapter.Count;
+			if (count > 0 && currentItem >= count)
+				currentItem = count - 1;
+			int limit = Math.Max (1, OffscreenPageLimit);
+			int low = Math.Max (0, currentItem - limit), high = Math.Min (count - 1, currentItem + limit);
+			DestroyItems (adapter, (position, item) => position < low || position > high);
+			for (int position = low; position <= high; position++)
+				if (!items.ContainsKey (position))
+					items [position] = adapter.InstantiateItem (this, position);
+		}
+
+		void DataSetChanged ()
+		{
+			DestroyItems (adapter, (position, item) => adapter.GetItemPosition (item) == PagerAdapter.PositionNone);
+			RequestPopulate ();
+		}
+
+		float downX;
+
+		/// <summary>A drag of more than 50 pixels across the pager shows the next (leftward) or previous page.</summary>
+		public override bool OnTouchEvent (MotionEvent e)
+		{
+			switch (e.Action & MotionEventActions.Mask) {
+			case MotionEventActions.Down:
+				downX = e.GetX ();
+				break;
+			case MotionEventActions.Up:
+				float dx = e.GetX () - downX;
+				if (Math.Abs (dx) > 50)
+					SetCurrentItem (currentItem + (dx < 0 ? 1 : -1), true);
+				break;
+			}
+			return true;
+		}
+
+		/// <summary>For the device: the view of the page shown, or null.</summary>
+		public View CurrentPageView {
+			get {
+				if (adapter == null || !items.TryGetValue (currentItem, out var item))
+					return null;
+				for (int i = 0; i < ChildCount; i++)
+					if (adapter.IsViewFromObject (GetChildAt (i), item))
+						return GetChildAt (i);
+				return null;
+			}
+		}
 
 		public ViewPager (Context context) : base (context) { }
 		public ViewPager (Context context, IAttributeSet attrs) : base (context, attrs) { }
@@ -205,8 +299,15 @@ namespace Android.Support.V4.View
 		public PagerAdapter Adapter {
 			get { return adapter; }
 			set {
+				if (adapter != null) {
+					DestroyItems (adapter, (position, item) => true);
+					adapter.UnregisterDataSetObserver (observer);
+				}
 				adapter = value;
 				currentItem = 0;
+				if (adapter != null)
+					adapter.RegisterDataSetObserver (observer ?? (observer = new PagerObserver (this)));
+				RequestPopulate ();
 			}
 		}
 
@@ -236,6 +337,7 @@ namespace Android.Support.V4.View
 				listener.OnPageSelected (item);
 			}
 			PageSelected?.Invoke (this, new PageSelectedEventArgs (item));
+			RequestPopulate ();
 		}
 
 		[Register ("android/support/v4/view/ViewPager$OnPageChangeListener")]

@@ -366,6 +366,56 @@ namespace Android.Widget
 
 		protected abstract IAdapter RawAdapter { get; }
 
+		/// <summary>The most rows shown (made through GetView) at once.</summary>
+		public const int MaxRows = 200;
+
+		RowsObserver observer;
+		bool rowsQueued;
+
+		sealed class RowsObserver : DataSetObserver
+		{
+			readonly AdapterView view;
+
+			public RowsObserver (AdapterView view)
+			{
+				this.view = view;
+			}
+
+			public override void OnChanged ()
+			{
+				view.RequestRows ();
+			}
+		}
+
+		protected DataSetObserver Observer {
+			get { return observer ?? (observer = new RowsObserver (this)); }
+		}
+
+		/// <summary>Asks for the rows to be made again from the adapter (on the UI thread, as the layout pass does).</summary>
+		protected void RequestRows ()
+		{
+			if (rowsQueued)
+				return;
+			rowsQueued = true;
+			DeviceHost.Current.Post (this, () => {
+				rowsQueued = false;
+				ShowRows ();
+			}, 0);
+		}
+
+		/// <summary>The rows become the children: GetView for each (up to MaxRows). A spinner selects its first item.</summary>
+		void ShowRows ()
+		{
+			while (ChildCount > 0)
+				RemoveView (GetChildAt (0));
+			var adapter = RawAdapter;
+			int count = adapter == null ? 0 : Math.Min (adapter.Count, MaxRows);
+			for (int i = 0; i < count; i++)
+				AddView (adapter.GetView (i, null, this));
+			if (this is Spinner && count > 0 && SelectedItemPosition < 0)
+				SelectItem (0);
+		}
+
 		public int Count {
 			get { return RawAdapter == null ? 0 : RawAdapter.Count; }
 		}
@@ -441,7 +491,14 @@ namespace Android.Widget
 
 		public virtual T Adapter {
 			get { return adapter; }
-			set { adapter = value; }
+			set {
+				if (adapter != null)
+					adapter.UnregisterDataSetObserver (Observer);
+				adapter = value;
+				if (adapter != null)
+					adapter.RegisterDataSetObserver (Observer);
+				RequestRows ();
+			}
 		}
 
 		protected override IAdapter RawAdapter => adapter;
