@@ -9,6 +9,9 @@ using Microsoft.AspNetCore.Builder;
 using SQLite;
 using Xunit;
 
+// Each server fixture points the process-wide AROUNDSTATION_SERVER at itself: one test class at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AroundStation.Tests
 {
     /// <summary>
