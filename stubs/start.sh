@@ -33,4 +33,4 @@ echo "server: $url" >&2
 
 export AROUNDSTATION_SERVER="$url/"
 export ANDROID_DATA="${ANDROID_DATA:-$PWD/device-data}"
-dotnet "$here/Device/bin/Debug/net10.0/AroundStation.Device.dll"
+dotnet "$here/Device/bin/Debug/net10.0/AroundStation.Device.dll" "$@"

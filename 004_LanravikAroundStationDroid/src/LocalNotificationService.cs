@@ -71,13 +71,13 @@ namespace Lanravik.AroundStation.Droid
 		}
 
 		// All errors are caught and logged, so a failed check never crashes the broadcast.
-		public override void OnReceive (Context context, Intent intent)
+		public override async void OnReceive (Context context, Intent intent)
 		{
 			System.Console.WriteLine("OnReceive. Extras:\n");
 			try{
 				// Expired entries are removed before the count test, so only live notifications
 				// are shown.
-				viewModel.CheckForNewNotification();
+				await viewModel.CheckForNewNotification();
 				viewModel.RemoveExpiredNotification();
 
 				if(viewModel.Notifications.Count > 0){

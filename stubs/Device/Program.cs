@@ -28,7 +28,14 @@ namespace AroundStation.DeviceApp
 					answers.WriteLine (".");
 				}
 			};
-			Write (answers, terminal.Start ());
+			// Start arguments key=value become string extras of the launcher's intent (as a notification's tap gives them).
+			var extras = new System.Collections.Generic.Dictionary<string, string> ();
+			foreach (var arg in args) {
+				int eq = arg.IndexOf ('=');
+				if (eq > 0)
+					extras [arg.Substring (0, eq)] = arg.Substring (eq + 1);
+			}
+			Write (answers, terminal.Start (extras));
 			string line;
 			while (!terminal.HasQuit && (line = Console.In.ReadLine ()) != null)
 				Write (answers, terminal.Run (line));

@@ -1,10 +1,11 @@
 // The device: the phone's part that the Android host stand-in (stubs/Mono.Android) leaves to a
 // program. It boots the app on an Android.Host.Phone and runs the commands of the device protocol
-// (see README: screen, tap, type, swipe, back, dialog, push, location, network, wait, quit), each on
+// (see README: screen, tap, type, swipe, back, dialog, push, open, location, network, wait, quit), each on
 // the UI thread, then waits until the app is idle and answers with lines of text.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -26,7 +27,8 @@ namespace AroundStation.DeviceApp
 		const int IdleMillis = 8000;
 		const int AnrMillis = 20000;
 
-		static readonly IWebProxy networkProxy = HttpClient.DefaultProxy;
+		// Read when the device is made, before a start with the network off replaces it.
+		readonly IWebProxy networkProxy = HttpClient.DefaultProxy;
 
 		readonly Phone phone;
 
@@ -38,12 +40,15 @@ namespace AroundStation.DeviceApp
 
 		public bool HasQuit { get; private set; }
 
-		/// <summary>Boots the app (Application.OnCreate, the launcher activity) and answers what the phone showed.</summary>
-		public IList<string> Start ()
+		/// <summary>Boots the app (Application.OnCreate, the launcher activity with the given extras) and answers what the phone showed.</summary>
+		public IList<string> Start (IDictionary<string, string> extras = null)
 		{
 			var answer = new List<string> ();
+			// The phone's connection switch lasts between runs, as airplane mode does: "network off" before a start.
+			if (File.Exists (NetworkOffFile))
+				SetNetwork (false);
 			try {
-				phone.Boot ();
+				phone.Boot (extras);
 			} catch (Exception e) {
 				answer.Add ("error: " + e.Message);
 			}
@@ -91,7 +96,7 @@ namespace AroundStation.DeviceApp
 					break;
 				case "dialog":
 					Need (words, 2);
-					Ui (() => PressDialog (words [1]));
+					Ui (() => PressDialog (words));
 					break;
 				case "push":
 					var data = new Dictionary<string, string> ();
@@ -102,6 +107,9 @@ namespace AroundStation.DeviceApp
 						data [pair.Substring (0, eq)] = pair.Substring (eq + 1);
 					}
 					Ui (() => Gcm.Client.GcmClient.DeliverMessage (phone.Application, data));
+					break;
+				case "open":
+					Ui (() => (phone.TakeNotification () ?? throw new CommandError ("no notification")).ContentIntent?.Send ());
 					break;
 				case "location":
 					Need (words, 3);
@@ -114,6 +122,12 @@ namespace AroundStation.DeviceApp
 					if (words [1] != "on" && words [1] != "off")
 						throw new CommandError ("network on|off");
 					SetNetwork (words [1] == "on");
+					if (words [1] == "on")
+						File.Delete (NetworkOffFile);
+					else {
+						Directory.CreateDirectory (phone.DataDirectory);
+						File.WriteAllText (NetworkOffFile, "");
+					}
 					break;
 				case "wait":
 					Need (words, 2);
@@ -197,6 +211,8 @@ namespace AroundStation.DeviceApp
 			Ui<object> (() => { action (); return null; });
 		}
 
+		string NetworkOffFile => Path.Combine (phone.DataDirectory, "network-off");
+
 		void SetNetwork (bool on)
 		{
 			phone.NetworkOn = on;
@@ -257,9 +273,22 @@ namespace AroundStation.DeviceApp
 			return null;
 		}
 
+		/// <summary>`tap ID` clicks that view; `tap ID/N` clicks its child N among the visible ones as `screen` lists them (views added at run time, e.g. map markers, have no id).</summary>
 		void Tap (string idName)
 		{
-			var view = Find (idName);
+			int slash = idName.IndexOf ('/');
+			var view = Find (slash < 0 ? idName : idName.Substring (0, slash));
+			if (slash >= 0) {
+				int child = Number (idName.Substring (slash + 1));
+				var shown = new List<View> ();
+				if (view is ViewGroup group)
+					for (int i = 0; i < group.ChildCount; i++)
+						if (group.GetChildAt (i).Visibility == ViewStates.Visible)
+							shown.Add (group.GetChildAt (i));
+				if (child < 0 || child >= shown.Count)
+					throw new CommandError (idName + ": no such child");
+				view = shown [child];
+			}
 			if (!view.Enabled)
 				throw new CommandError (idName + " is disabled");
 			view.PerformClick ();
@@ -303,18 +332,26 @@ namespace AroundStation.DeviceApp
 			}
 		}
 
-		void PressDialog (string which)
+		void PressDialog (string[] words)
 		{
+			string which = words [1];
 			var dialog = phone.ShownDialogs ().LastOrDefault () as AlertDialog ?? throw new CommandError ("no dialog");
 			Button button;
 			switch (which) {
 			case "yes": button = dialog.GetButton ((int) DialogButtonType.Positive); break;
 			case "no": button = dialog.GetButton ((int) DialogButtonType.Negative); break;
+			case "date":
+				// Turns a date dialog's wheels to the date given as YYYY-MM-DD; OK is pressed apart.
+				if (!(dialog is DatePickerDialog picker) || words.Length < 3
+					|| !DateTime.TryParseExact (words [2], "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var date))
+					throw new CommandError ("dialog date YYYY-MM-DD, on a date dialog");
+				picker.UpdateDate (date.Year, date.Month - 1, date.Day);
+				return;
 			case "ok":
 				button = dialog.GetButton ((int) DialogButtonType.Positive) ?? dialog.GetButton ((int) DialogButtonType.Neutral)
 					?? dialog.GetButton ((int) DialogButtonType.Negative);
 				break;
-			default: throw new CommandError ("dialog yes|no|ok");
+			default: throw new CommandError ("dialog yes|no|ok|date");
 			}
 			if (button == null)
 				throw new CommandError ("the dialog has no " + which + " button");
@@ -337,6 +374,8 @@ namespace AroundStation.DeviceApp
 			foreach (var dialog in phone.ShownDialogs ()) {
 				if (dialog is AlertDialog alert) {
 					lines.Add ("dialog: " + Escape (alert.Title) + " | " + Escape (alert.Message));
+					if (alert is DatePickerDialog picker)
+						lines.Add (string.Format (CultureInfo.InvariantCulture, "  date {0:D4}-{1:D2}-{2:D2}", picker.DatePicker.Year, picker.DatePicker.Month + 1, picker.DatePicker.DayOfMonth));
 					foreach (var b in new[] { ("yes", DialogButtonType.Positive), ("no", DialogButtonType.Negative), ("neutral", DialogButtonType.Neutral) }) {
 						var button = alert.GetButton ((int) b.Item2);
 						if (button != null)

@@ -83,6 +83,16 @@ namespace AroundStation.Server
             this.data = data;
         }
 
+        /// <summary>The contact messages stored so far (copies), each with its "station".</summary>
+        public List<Dictionary<string, string>> Messages
+        {
+            get
+            {
+                lock (sync)
+                    return messages.Select(m => new Dictionary<string, string>(m)).ToList();
+            }
+        }
+
         static readonly Dictionary<string, string> ContentKeys = new Dictionary<string, string>
         {
             ["news"] = "news",
@@ -324,15 +334,17 @@ namespace AroundStation.Server
         }
 
         /// <summary>
-        /// The board's trains run today: "giorno" is today's date where data.json leaves it out.
+        /// The board shows each train's next run: where data.json leaves "giorno" out, it is today,
+        /// or tomorrow once today's time ("ora") has passed.
         /// </summary>
         static JsonArray Board(IEnumerable<JsonNode> trains)
         {
-            var today = DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+            var now = DateTime.Now;
             return new JsonArray(trains.Select(x =>
             {
                 var train = x.DeepClone().AsObject();
-                train["giorno"] ??= today;
+                var day = TimeSpan.Parse((string)train["ora"], CultureInfo.InvariantCulture) > now.TimeOfDay ? now : now.AddDays(1);
+                train["giorno"] ??= day.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 return (JsonNode)train;
             }).ToArray());
         }

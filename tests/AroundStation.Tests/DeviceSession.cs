@@ -26,6 +26,7 @@ namespace AroundStation.Tests
         readonly ServerFixture server = new ServerFixture();
         readonly List<string> log = new List<string>();
         Process device;
+        string[] extras;
         bool serverStarted;
 
         /// <summary>The server's base address (AROUNDSTATION_SERVER).</summary>
@@ -37,13 +38,16 @@ namespace AroundStation.Tests
         /// <summary>What the phone showed while the app started (toasts, notifications...).</summary>
         public string Boot { get; private set; }
 
-        /// <summary>Starts the server and the device; the app has started (and is idle) on return.</summary>
-        public static DeviceSession Start()
+        /// <summary>
+        /// Starts the server and the device; the app has started (and is idle) on return. Start
+        /// arguments "key=value" are extras of the launcher's intent (as a notification's tap gives).
+        /// </summary>
+        public static DeviceSession Start(params string[] extras)
         {
             var session = new DeviceSession();
             try
             {
-                session.Open();
+                session.Open(extras);
             }
             catch
             {
@@ -53,13 +57,32 @@ namespace AroundStation.Tests
             return session;
         }
 
-        void Open()
+        void Open(string[] extras)
         {
             server.InitializeAsync().GetAwaiter().GetResult();
             serverStarted = true;
             DataFolder = Path.Combine(Path.GetTempPath(), "aroundstation-device-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataFolder);
+            this.extras = extras;
+            StartDevice();
+        }
 
+        /// <summary>
+        /// Quits the device and starts the app again on the same phone (DataFolder) and server, as a
+        /// second start; returns what the phone showed while it started.
+        /// </summary>
+        public string Restart()
+        {
+            QuitDevice();
+            StartDevice();
+            return Boot;
+        }
+
+        /// <summary>The replacement server's stored state (users, alerts, devices, messages).</summary>
+        public AroundStation.Server.ServerState ServerState => server.State;
+
+        void StartDevice()
+        {
             var start = new ProcessStartInfo("dotnet")
             {
                 WorkingDirectory = AppContext.BaseDirectory,
@@ -70,6 +93,8 @@ namespace AroundStation.Tests
                 StandardOutputEncoding = Encoding.UTF8,
             };
             start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "AroundStation.Device.dll"));
+            foreach (var extra in extras)
+                start.ArgumentList.Add(extra);
             start.Environment["AROUNDSTATION_SERVER"] = server.Url;
             start.Environment["ANDROID_DATA"] = DataFolder;
             device = Process.Start(start);
@@ -122,6 +147,15 @@ namespace AroundStation.Tests
 
         public void Dispose()
         {
+            QuitDevice();
+            if (serverStarted)
+                server.DisposeAsync().GetAwaiter().GetResult();
+            if (DataFolder != null && Directory.Exists(DataFolder))
+                Directory.Delete(DataFolder, true);
+        }
+
+        void QuitDevice()
+        {
             if (device != null)
             {
                 try
@@ -138,11 +172,8 @@ namespace AroundStation.Tests
                 {
                 }
                 device.Dispose();
+                device = null;
             }
-            if (serverStarted)
-                server.DisposeAsync().GetAwaiter().GetResult();
-            if (DataFolder != null && Directory.Exists(DataFolder))
-                Directory.Delete(DataFolder, true);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace AroundStation.Tests
         {
             { "TextView", new[] { "TextView", "EditText", "Button", "CheckBox", "MyTextView", "MyEditText" } },
             { "EditText", new[] { "EditText", "MyEditText" } },
-            { "Button", new[] { "Button", "CheckBox" } },
+            { "Button", new[] { "Button", "CheckBox", "LoginButton" } },
             { "ImageView", new[] { "ImageView", "ImageButton", "ImageViewTouch" } },
             { "ViewGroup", new[] { "LinearLayout", "RelativeLayout", "ScrollView", "ListView", "GridView", "ViewPager" } },
         };

@@ -24,6 +24,8 @@ namespace AroundStation.Tests
 
         public string Url { get; private set; }
 
+        public ServerState State => app.Services.GetService(typeof(ServerState)) as ServerState;
+
         public async Task InitializeAsync()
         {
             app = ServerApp.Build(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" });

@@ -25,7 +25,7 @@ namespace Lanravik.AroundStation.Services
 		{
 			HttpClient client = ServiceUtility.CreateClient ();
             // An explicit trainNumber takes precedence over the current train.
-            string currentTrainNumber = trainNumber??this.applicationContext.CurrentTrain.TrainNumber;
+            string currentTrainNumber = trainNumber??this.applicationContext.CurrentTrain?.TrainNumber;
 
 			// A null symedorType formats as an empty type value.
 			string query = string.Format ("/{0}?name={1}&type={2}&language={3}{4}&deviceuid={5}&os={6}",

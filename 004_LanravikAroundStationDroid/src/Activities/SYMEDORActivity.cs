@@ -42,6 +42,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 		SYMEDORPagerAdapter symedorPagerAdapter;
 		int currentPage = 0;
 		bool isRunning = true;
+		int refreshLoop;
 
 		public SYMEDORViewModel ViewModel => App.Locator.SYMEDOR;
 		public FragmentNavigationService Nav => (FragmentNavigationService)ServiceLocator.Current.GetInstance<INavigationService>();
@@ -87,9 +88,11 @@ namespace Lanravik.AroundStation.Droid.Activities
 
 				TimeText.Text = DateTime.Now.ToString("HH.mm");
 
-				// The navigation parameter chooses the first board: "arrivals" opens page 1 and
-				// any other non-null value opens page 0; null keeps the pager default.
-				var departureOrArrivalPage = Nav.GetAndRemoveParameter<string>(this.Intent);
+				// The navigation parameter (a string, or a string array whose first item is the
+				// board) chooses the first board: "arrivals" opens page 1 and any other non-null
+				// value opens page 0; null keeps the pager default.
+				var parameter = Nav.GetAndRemoveParameter(this.Intent);
+				var departureOrArrivalPage = parameter as string ?? (parameter as string[])?[0];
 				if (departureOrArrivalPage != null)
 				{
 					if (departureOrArrivalPage == "arrivals")
@@ -164,8 +167,10 @@ namespace Lanravik.AroundStation.Droid.Activities
 		{
 			base.OnStart();
 			// Starts the periodic refresh loop on a pool thread so the UI thread never blocks on
-			// the sleep.
-			ThreadPool.QueueUserWorkItem(o => RefreshData());
+			// the sleep; a loop left from an earlier start ends when it wakes.
+			isRunning = true;
+			var loop = ++refreshLoop;
+			ThreadPool.QueueUserWorkItem(o => RefreshData(loop));
 		}
 		protected override void OnPause()
 		{
@@ -181,7 +186,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 		protected override void OnStop()
 		{
 			base.OnStop();
-			// Ends the refresh loop, which checks the flag only after its current 30-second sleep
+			// Ends the refresh loop, which checks the flag when its current 30-second sleep
 			// finishes.
 			isRunning = false;
 			// Filters and data are cleared on stop, so the boards are reloaded when the screen
@@ -199,11 +204,13 @@ namespace Lanravik.AroundStation.Droid.Activities
 		/// Every 30 seconds, updates the clock (HH.mm) and the board data. Both changes touch views
 		/// or bound data, so they are posted to the UI thread.
 		/// </summary>
-		private void RefreshData()
+		private void RefreshData(int loop)
 		{
 			while (isRunning)
 			{
 				Thread.Sleep(30 * 1000);
+				if (!isRunning || loop != refreshLoop)
+					break;
 				this.RunOnUiThread(() =>
 				{
 					TimeText.Text = DateTime.Now.ToString("HH.mm");

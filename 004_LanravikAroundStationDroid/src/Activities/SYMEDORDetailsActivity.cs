@@ -38,8 +38,8 @@ namespace Lanravik.AroundStation.Droid.Activities
         private SuggestionListAdapter suggestionAdapter;
 
         /// <summary>
-        /// Set only when the navigation parameter is the string "fromAlert", and passed to the back
-        /// command so it knows the page was opened from an alert.
+        /// Set only when the navigation parameter is the string "fromAlert" (alone or first in an
+        /// array), and passed to the back command so it knows the page was opened from an alert.
         /// </summary>
         private bool fromAlert = false;
 
@@ -72,6 +72,9 @@ namespace Lanravik.AroundStation.Droid.Activities
             listView.ItemClick += listView_ItemClick;
 
             var o = Nav.GetAndRemoveParameter(this.Intent);
+            // An alert sends the string as the first item of an array.
+            if (o is string[] items && items.Length > 0)
+                o = items[0];
             // The reference comparison succeeds only when the parameter is the same string
             // instance as the literal, which holds for interned literals.
             if (o != null && o.GetType() == typeof(string))
@@ -83,15 +86,17 @@ namespace Lanravik.AroundStation.Droid.Activities
             base.OnStart();
 
             // The loop sleeps between passes, so it runs on a pool thread to keep the UI thread
-            // free; every view change inside it goes through RunOnUiThread.
-            ThreadPool.QueueUserWorkItem(o => RefreshData());
+            // free; every view change inside it goes through RunOnUiThread. A loop left from an
+            // earlier start ends when it wakes.
+            isRunning = true;
+            var loop = ++refreshLoop;
+            ThreadPool.QueueUserWorkItem(o => RefreshData(loop));
         }
 
         protected override void OnStop()
         {
             base.OnStop();
-            // The flag is read only at the top of each pass, so the loop can run up to one more 30
-            // second pass after the activity stops.
+            // The flag is read at the top of each pass, after the 30 second sleep.
             isRunning = false;
         }
 
@@ -100,16 +105,14 @@ namespace Lanravik.AroundStation.Droid.Activities
             base.OnDestroy();
 
             isRunning = false;
+            this.viewModel.Suggestions.CollectionChanged -= Suggestions_CollectionChanged;
         }
 
-        /// <summary>
-        /// Starts true and is never set back to true, so a restart after OnStop runs a single pass
-        /// and then the loop exits.
-        /// </summary>
         private bool isRunning = true;
-        private void RefreshData()
+        private int refreshLoop;
+        private void RefreshData(int loop)
         {
-            while (isRunning)
+            while (isRunning && loop == refreshLoop)
             {
                 RunOnUiThread(() =>
                 {
@@ -156,10 +159,10 @@ namespace Lanravik.AroundStation.Droid.Activities
 
                     RunOnUiThread(() =>
                     {
-                        // Stops are hidden for departures and when the list is null, empty, or
-                        // holds a single unnamed entry.
+                        // Stops are hidden for arrivals (they have none) and when the list is null,
+                        // empty, or holds a single unnamed entry.
                         InfoStopsButton.Visibility =
-                            currentTrain.Type == TrainType.DEPARTURE || 
+                            currentTrain.Type == TrainType.ARRIVAL || 
                             currentTrain.TrainStops == null || 
                             currentTrain.TrainStops.Count() == 0 || 
                             currentTrain.TrainStops.Count() == 1 && string.IsNullOrEmpty(currentTrain.TrainStops.First().Name) ? ViewStates.Gone : ViewStates.Visible;

@@ -412,6 +412,11 @@ namespace Android.Widget
 			int count = adapter == null ? 0 : Math.Min (adapter.Count, MaxRows);
 			for (int i = 0; i < count; i++)
 				AddView (adapter.GetView (i, null, this));
+			// As Android's AdapterView: with an empty view, either it or the list shows.
+			if (EmptyView != null) {
+				EmptyView.Visibility = count == 0 ? ViewStates.Visible : ViewStates.Gone;
+				Visibility = count == 0 ? ViewStates.Gone : ViewStates.Visible;
+			}
 			if (this is Spinner && count > 0 && SelectedItemPosition < 0)
 				SelectItem (0);
 		}

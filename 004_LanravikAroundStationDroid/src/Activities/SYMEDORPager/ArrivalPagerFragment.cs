@@ -42,8 +42,6 @@ namespace Lanravik.AroundStation.Droid.Activities.SYMEDORPager
         {
             View view = inflater.Inflate(Resource.Layout.SYMEDORList, container, false);
 
-            // The handler is attached before any null check on Arrivals, and it is never detached
-            // when the view is recreated.
             viewModel.Arrivals.CollectionChanged += Arrivals_CollectionChanged;
 
             // Arrivals are loaded only when the list is empty, so returning to the tab reuses data
@@ -62,6 +60,13 @@ namespace Lanravik.AroundStation.Droid.Activities.SYMEDORPager
             listView.Adapter = symedorArrivalAdapter;
 
             return view;
+        }
+
+        public override void OnDestroyView()
+        {
+            // The view model outlives the screen: its list stops updating this page's adapter.
+            viewModel.Arrivals.CollectionChanged -= Arrivals_CollectionChanged;
+            base.OnDestroyView();
         }
 
         private void Arrivals_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)

@@ -39,8 +39,6 @@ namespace Lanravik.AroundStation.Droid.Activities.SYMEDORPager
         {
             View view = inflater.Inflate(Resource.Layout.SYMEDORList, container, false);
 
-            // The handler is attached before any null check on Departures, and it is never
-            // detached when the view is recreated.
             viewModel.Departures.CollectionChanged += Departures_CollectionChanged;
 
             // Departures are loaded only when the list is empty, so returning to the tab reuses
@@ -59,6 +57,13 @@ namespace Lanravik.AroundStation.Droid.Activities.SYMEDORPager
             listView.Adapter = symedorDepartureAdapter;
 
             return view;
+        }
+
+        public override void OnDestroyView()
+        {
+            // The view model outlives the screen: its list stops updating this page's adapter.
+            viewModel.Departures.CollectionChanged -= Departures_CollectionChanged;
+            base.OnDestroyView();
         }
 
         private void Departures_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)

@@ -59,8 +59,8 @@ namespace Android.Host
 		/// <summary>The phone's connection switch (the device's "network off|on").</summary>
 		public bool NetworkOn { get; set; } = true;
 
-		/// <summary>Installs this host, makes the app's Application (its (IntPtr, JniHandleOwnership) ctor), runs OnCreate and starts the launcher activity.</summary>
-		public void Boot ()
+		/// <summary>Installs this host, makes the app's Application (its (IntPtr, JniHandleOwnership) ctor), runs OnCreate and starts the launcher activity (with the given string extras).</summary>
+		public void Boot (IDictionary<string, string> extras = null)
 		{
 			Current = this;
 			var types = AppTypes ();
@@ -79,6 +79,8 @@ namespace Android.Host
 				throw new InvalidOperationException ("The app has no activity with MainLauncher = true");
 			var intent = new Intent (Application, launcher) { Action = "android.intent.action.MAIN" };
 			intent.AddFlags (ActivityFlags.NewTask);
+			foreach (var extra in extras ?? new Dictionary<string, string> ())
+				intent.PutExtra (extra.Key, extra.Value);
 			StartActivity (Application, intent);
 		}
 
@@ -122,7 +124,18 @@ namespace Android.Host
 
 		public override void Notify (Context context, int id, Notification notification)
 		{
+			lastNotification = notification;
 			Report ("notification: " + notification.ContentTitle + " | " + notification.ContentText);
+		}
+
+		Notification lastNotification;
+
+		/// <summary>Takes the last notification shown off the bar (the device's "open" taps it), null when none.</summary>
+		public Notification TakeNotification ()
+		{
+			var n = lastNotification;
+			lastNotification = null;
+			return n;
 		}
 
 		// The UI thread ---------------------------------------------------------------------------

@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using Xunit;
+
+namespace AroundStation.Tests
+{
+    public class TrainTests
+    {
+        /// <summary>Fresh phone to the home page: station, wizard to its end, explore.</summary>
+        internal static void GoHome(DeviceSession d)
+        {
+            d.Run("tap selectStationButton");
+            for (int i = 0; i < 10 && !d.Run("screen").StartsWith("Wizard01Activity"); i++)
+                d.Run("wait 1");
+            d.Run("swipe WizardPager 3");
+            d.Run("tap gotoHome");
+            Assert.StartsWith("HomePageActivity", d.Run("screen"));
+        }
+
+        static string ServerAlerts(DeviceSession d, string email, string password)
+        {
+            using var http = new HttpClient();
+            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["email"] = email, ["password"] = password });
+            return http.PostAsync(d.ServerUrl + "getSYMEDORAlert", form).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void BoardListsTheServersTrainsAndTheFiltersNarrowIt()
+        {
+            using var d = DeviceSession.Start();
+            GoHome(d);
+            d.Run("tap userMenuList 0");
+            string board = d.Run("screen");
+            Assert.Contains("symedorListView ListView rows 3", board);
+            Assert.Contains("txtTrainNumber TextView \"FR 9612\"", board);
+            Assert.Contains("txtDelay TextView \"Ritardo: 5 min\"", board);
+            Assert.Contains("txtTrack TextView \"14\"", board);
+
+            d.Run("type searchByTrainNumberEditText 26");
+            board = d.Run("screen");
+            Assert.Contains("rows 1", board);
+            Assert.Contains("RV 2615", board);
+            d.Run("tap ClearTrainNumberTextButton");
+            // A stop on the way matches the destination filter too.
+            d.Run("type searchByTrainDestinationEditText firenze");
+            board = d.Run("screen");
+            Assert.Contains("rows 1", board);
+            Assert.Contains("FR 9612", board);
+            d.Run("tap ClearTrainDestinationTextButton");
+            Assert.Contains("rows 3", d.Run("screen"));
+
+            d.Run("swipe symedor_pager 1");
+            Assert.Contains("txtLocality TextView \"Napoli Centrale\"", d.Run("screen"));
+            // Not logged in: choosing a train asks for login.
+            d.Run("tap symedorListView 0");
+            Assert.Contains("dialog: Attenzione | Per seguire un treno devi accedere", d.Run("screen"));
+        }
+
+        [Fact]
+        public void FollowingATrainStoresTheAlertAndTheDetailShowsIt()
+        {
+            using var d = DeviceSession.Start();
+            using (var http = new HttpClient())
+            {
+                var form = new FormUrlEncodedContent(new Dictionary<string, string>
+                {
+                    ["member_name"] = "Mario", ["member_lastname"] = "Rossi", ["email"] = "treni@example.org", ["password"] = "pw1"
+                });
+                Assert.Contains("\"result\":true", http.PostAsync(d.ServerUrl + "ws/station/7/register", form).Result.Content.ReadAsStringAsync().Result);
+            }
+            GoHome(d);
+            d.Run("tap buttonLogin");
+            d.Run("type loginPageEmailEditText treni@example.org");
+            d.Run("type loginPagePasswordEditText pw1");
+            d.Run("tap loginPageLoginButton");
+
+            d.Run("tap userMenuList 0");
+            d.Run("tap symedorListView 0");
+            d.Run("tap llAlarm");
+            string detail = d.Run("screen");
+            Assert.StartsWith("SYMEDORDetailsActivity", detail);
+            Assert.Contains("hourLabel TextView \"08:15\"", detail);
+            Assert.Contains("infoLabel TextView \"Ritardo: 5 min\"", detail);
+            Assert.Contains("trackNumberLabel TextView \"14\"", detail);
+            Assert.Matches("suggestionTextLabel TextView \"Mancano \\d+ minuti", detail);
+            Assert.Contains("Un caffè prima di partire al Caffè Centrale", detail);
+            Assert.Contains("\"numero_treno\":\"9612\"", ServerAlerts(d, "treni@example.org", "pw1"));
+
+            d.Run("tap infoStopsButton");
+            string stops = d.Run("screen");
+            Assert.StartsWith("SYMEDORDetailTrainStopsActivity", stops);
+            Assert.Contains("stopName TextView \"Bologna Centrale\"", stops);
+            d.Run("back");
+            d.Run("tap listView 0");
+            Assert.StartsWith("StoreDetailActivity", d.Run("screen"));
+            d.Run("back");
+
+            d.Run("tap detailAlertOff");
+            Assert.StartsWith("SYMEDORActivity", d.Run("screen"));
+            Assert.Contains("\"data\":[]", ServerAlerts(d, "treni@example.org", "pw1"));
+        }
+    }
+}
