@@ -8,7 +8,7 @@ namespace AroundStation.Tests
         public void SearchListsEachKindAndOpensItsScreenOrShowsTheEmptyLabel()
         {
             using var d = DeviceSession.Start();
-            TrainTests.GoHome(d);
+            StartTests.GoHome(d);
             d.Run("tap homepageHeaderSearchButton");
 
             d.Run("type cercaText caff");

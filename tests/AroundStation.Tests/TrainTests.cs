@@ -6,17 +6,6 @@ namespace AroundStation.Tests
 {
     public class TrainTests
     {
-        /// <summary>Fresh phone to the home page: station, wizard to its end, explore.</summary>
-        internal static void GoHome(DeviceSession d)
-        {
-            d.Run("tap selectStationButton");
-            for (int i = 0; i < 10 && !d.Run("screen").StartsWith("Wizard01Activity"); i++)
-                d.Run("wait 1");
-            d.Run("swipe WizardPager 3");
-            d.Run("tap gotoHome");
-            Assert.StartsWith("HomePageActivity", d.Run("screen"));
-        }
-
         static string ServerAlerts(DeviceSession d, string email, string password)
         {
             using var http = new HttpClient();
@@ -28,7 +17,7 @@ namespace AroundStation.Tests
         public void BoardListsTheServersTrainsAndTheFiltersNarrowIt()
         {
             using var d = DeviceSession.Start();
-            GoHome(d);
+            StartTests.GoHome(d);
             d.Run("tap userMenuList 0");
             string board = d.Run("screen");
             Assert.Contains("symedorListView ListView rows 3", board);
@@ -68,7 +57,7 @@ namespace AroundStation.Tests
                 });
                 Assert.Contains("\"result\":true", http.PostAsync(d.ServerUrl + "ws/station/7/register", form).Result.Content.ReadAsStringAsync().Result);
             }
-            GoHome(d);
+            StartTests.GoHome(d);
             d.Run("tap buttonLogin");
             d.Run("type loginPageEmailEditText treni@example.org");
             d.Run("type loginPagePasswordEditText pw1");
