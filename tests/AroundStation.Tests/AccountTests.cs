@@ -18,9 +18,12 @@ namespace AroundStation.Tests
         static DeviceSession ToStep0()
         {
             var d = DeviceSession.Start();
-            d.Run("tap selectStationButton");
+            // Away from the stations: no timed notification comes in front during the test.
+            d.Run("location 45.0703 7.6869");
+            StartTests.Act(d, "tap selectStationButton");
+            StartTests.Until(d, "Wizard01Activity");
             d.Run("swipe WizardPager 10");
-            Assert.StartsWith("Step0Activity", d.Run("screen"));
+            StartTests.Until(d, "Step0Activity");
             return d;
         }
 
