@@ -21,11 +21,6 @@ namespace AppsFlyer
             get { return instance; }
         }
 
-        public void StartTracking(Application application, string devKey)
-        {
-            Console.WriteLine("appsflyer: start tracking " + devKey);
-        }
-
         public void TrackAppLaunch(Context context, string devKey)
         {
             Console.WriteLine("appsflyer: app launch " + devKey);

@@ -79,7 +79,6 @@ namespace Android.App
 			IsDestroyed = true;
 		}
 
-		public void DispatchActivityResult (int requestCode, Result resultCode, Intent data) => OnActivityResult (requestCode, resultCode, data);
 
 		/// <summary>Back: the base behaviour finishes the activity.</summary>
 		public virtual void OnBackPressed ()

@@ -120,10 +120,6 @@ namespace Android.Content
 
 		protected ContextWrapper (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
-		public Context BaseContext {
-			get { return baseContext; }
-		}
-
 		/// <summary>Hook for the device: the context a host-created component runs in.</summary>
 		public void AttachBaseContext (Context @base)
 		{

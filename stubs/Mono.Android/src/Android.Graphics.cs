@@ -27,15 +27,11 @@ namespace Android.Graphics
 		}
 
 		public byte A => (byte) (argb >> 24);
-		public byte R => (byte) (argb >> 16);
-		public byte G => (byte) (argb >> 8);
 		public byte B => (byte) argb;
 
 		public int ToArgb () => argb;
 
 		public static Color White => new Color (unchecked ((int) 0xffffffff));
-		public static Color Black => new Color (unchecked ((int) 0xff000000));
-		public static Color Transparent => new Color (0);
 
 		/// <summary>#RRGGBB or #AARRGGBB, as Android's Color.parseColor; anything else throws.</summary>
 		public static Color ParseColor (string colorString)
@@ -183,7 +179,6 @@ namespace Android.Graphics
 			CompressFormat () { }
 
 			public static CompressFormat Png { get; } = new CompressFormat ();
-			public static CompressFormat Jpeg { get; } = new CompressFormat ();
 		}
 	}
 
@@ -457,7 +452,6 @@ namespace Android.Graphics.Drawables
 		readonly List<(Drawable Frame, int Duration)> frames = new List<(Drawable, int)> ();
 
 		public bool IsRunning { get; private set; }
-		public int NumberOfFrames => frames.Count;
 
 		public void AddFrame (Drawable frame, int duration)
 		{

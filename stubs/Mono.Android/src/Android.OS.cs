@@ -49,7 +49,6 @@ namespace Android.OS
 		public string GetString (string key, string defaultValue) => Read (key, defaultValue);
 		public bool GetBoolean (string key) => Read (key, false);
 		public bool GetBoolean (string key, bool defaultValue) => Read (key, defaultValue);
-		public string[] GetStringArray (string key) => Read<string[]> (key, null);
 		public IParcelable GetParcelable (string key) => Read<IParcelable> (key, null);
 
 		/// <summary>The value as a Java object (a string, box or the object itself), null when absent.</summary>

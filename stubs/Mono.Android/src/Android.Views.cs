@@ -73,12 +73,6 @@ namespace Android.Views
 
 		public Context Context { get; private set; }
 
-		/// <summary>Hook for the device: a view made through its (IntPtr, JniHandleOwnership) ctor gets its context here.</summary>
-		public void AttachContext (Context context)
-		{
-			Context = context;
-		}
-
 		public virtual int Id { get; set; } = -1;
 		public IViewParent Parent { get; internal set; }
 
@@ -442,7 +436,6 @@ namespace Android.Views
 		public float RawX { get; private set; }
 		public float RawY { get; private set; }
 		public float GetX () => x;
-		public float GetY () => y;
 	}
 
 	[Register ("android/view/GestureDetector", DoNotGenerateAcw = true)]

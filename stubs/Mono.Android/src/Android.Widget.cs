@@ -64,12 +64,6 @@ namespace Android.Widget
 			TypefaceStyle = style;
 		}
 
-		/// <summary>The keyboard's action key (the device's "enter"): raises EditorAction.</summary>
-		public void OnEditorAction (ImeAction actionCode)
-		{
-			EditorAction?.Invoke (this, new EditorActionEventArgs (false, actionCode));
-		}
-
 		public class EditorActionEventArgs : EventArgs
 		{
 			public EditorActionEventArgs (bool handled, ImeAction actionId)

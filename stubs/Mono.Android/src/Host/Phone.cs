@@ -113,6 +113,7 @@ namespace Android.Host
 
 		void Crash (Exception e)
 		{
+			AndroidEnvironment.RaiseUnhandled (e);
 			Report ("crash: " + e.GetType ().FullName + ": " + e.Message);
 			Console.Error.WriteLine ("FATAL EXCEPTION: main\n" + e);
 		}
@@ -441,16 +442,6 @@ namespace Android.Host
 				conn.OnServiceConnected (new ComponentName (PackageName, type.FullName), binder);
 			}, 0);
 			return true;
-		}
-
-		/// <summary>Waits until every started IntentService has handled its intents.</summary>
-		public void WaitForServices ()
-		{
-			IntentService[] now;
-			lock (services)
-				now = services.Values.OfType<IntentService> ().ToArray ();
-			foreach (var s in now)
-				s.Pending.Wait ();
 		}
 
 		// Broadcasts ------------------------------------------------------------------------------
