@@ -199,8 +199,7 @@ namespace AroundStation.DeviceApp
 				var e = done.Task.Exception.InnerException;
 				if (e is CommandError c)
 					throw new CommandError (c.Message);
-				phone.Report ("crash: " + e.GetType ().FullName + ": " + e.Message);
-				Console.Error.WriteLine ("FATAL EXCEPTION: main\n" + e);
+				phone.Crash (e);
 				return default (T);
 			}
 			return done.Task.Result;

@@ -2,7 +2,7 @@
 // (content and account calls under ".../station/{sid}/{api}"), the Symedor train service
 // (getSYMEDOR, getSuggestions, registerDevice, setPushToken and the train alerts) and the
 // password-recovery address (".../application_api/password-recovery"). Data comes from data.json;
-// users, alerts, devices and messages are kept in memory, so every start is clean.
+// users, alerts and messages are kept in memory, so every start is clean.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,10 +26,10 @@ namespace AroundStation.Server
 
         /// <summary>
         /// Builds the server: listens on "--urls" (default http://127.0.0.1:5080), data from
-        /// dataPath (default data.json beside the assembly). The in-memory state is the
-        /// ServerState singleton of app.Services.
+        /// data.json beside the assembly. The in-memory state is the ServerState singleton of
+        /// app.Services.
         /// </summary>
-        public static WebApplication Build(string[] args, string dataPath = null)
+        public static WebApplication Build(string[] args)
         {
             var builder = WebApplication.CreateBuilder(args);
             if (string.IsNullOrEmpty(builder.Configuration["urls"]))
@@ -37,7 +37,7 @@ namespace AroundStation.Server
                 builder.WebHost.UseUrls(DefaultUrl);
             }
 
-            var data = ServerData.Load(dataPath ?? Path.Combine(AppContext.BaseDirectory, "data.json"));
+            var data = ServerData.Load(Path.Combine(AppContext.BaseDirectory, "data.json"));
             var state = new ServerState(data);
             builder.Services.AddSingleton(state);
 
@@ -74,7 +74,7 @@ namespace AroundStation.Server
 
                 if (segments.Length >= 2 && segments[segments.Length - 2] == "application_api" && last == "password-recovery")
                 {
-                    return Json(state.PasswordRecovery(Value(form, "email")));
+                    return Json(state.PasswordRecovery(form.GetValueOrDefault("email")));
                 }
 
                 var station = StationCall.Parse(path);
@@ -99,11 +99,6 @@ namespace AroundStation.Server
         static IResult Json(JsonNode body, int status = 200)
         {
             return Results.Text(body.ToJsonString(), "application/json; charset=utf-8", null, status);
-        }
-
-        static string Value(IDictionary<string, string> values, string key)
-        {
-            return values.TryGetValue(key, out var value) ? value : null;
         }
 
         static string BaseOf(HttpRequest request)

@@ -59,7 +59,6 @@ namespace AroundStation.Server
             public string Newsletter;
             public string PersonalData;
             public string PushToken;
-            public string DeviceOs;
             public Alert Alert;
         }
 
@@ -125,12 +124,7 @@ namespace AroundStation.Server
                 return (null, Envelope.Failure("Chiamata sconosciuta: " + api, 404));
             }
 
-            var items = data.Content[stationId]?[key]?.AsArray() ?? new JsonArray();
-            if (key == "pushes")
-            {
-                return (new JsonArray(items.Where(x => (string)x["id_stazione"] == stationId).Select(x => x.DeepClone()).ToArray()), null);
-            }
-            return (items, null);
+            return (data.Content[stationId]?[key]?.AsArray() ?? new JsonArray(), null);
         }
 
         /// <summary>
@@ -267,8 +261,7 @@ namespace AroundStation.Server
         /// </summary>
         public JsonObject Symedor(string api, IDictionary<string, string> query, IDictionary<string, string> form)
         {
-            // The core glues the device id onto the language ("it9774d56d682e549c"): read its prefix.
-            var language = (Value(query, "language") ?? string.Empty).StartsWith("en", StringComparison.OrdinalIgnoreCase) ? "en" : "it";
+            var language = Value(query, "language") == "en" ? "en" : "it";
             lock (sync)
             {
                 switch (api)
@@ -306,7 +299,6 @@ namespace AroundStation.Server
                 {
                     case "setPushToken":
                         user.PushToken = Value(form, "token");
-                        user.DeviceOs = Value(form, "device_os");
                         return Envelope.Success();
                     case "newSYMEDORAlert":
                         var number = Value(form, "numero_treno");

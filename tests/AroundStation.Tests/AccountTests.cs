@@ -12,7 +12,7 @@ namespace AroundStation.Tests
     /// <summary>The account: sign-up, login, password change, and the checks their view models make.</summary>
     public class AccountTests
     {
-        const string Email = "mario@example.org";
+        internal const string Email = "mario@example.org";
 
         /// <summary>A fresh phone from the station choice to Step0 (sign-up, login or explore).</summary>
         static DeviceSession ToStep0()
@@ -28,7 +28,7 @@ namespace AroundStation.Tests
         }
 
         /// <summary>A user the server knows, registered through its own web service.</summary>
-        static void RegisterOnServer(DeviceSession d, string password)
+        internal static void RegisterOnServer(DeviceSession d, string password)
         {
             using var client = new HttpClient();
             var form = new FormUrlEncodedContent(new Dictionary<string, string>
@@ -39,7 +39,7 @@ namespace AroundStation.Tests
             Assert.Contains("\"result\":true", client.PostAsync(d.ServerUrl + "ws/station/7/register", form).Result.Content.ReadAsStringAsync().Result);
         }
 
-        static string Login(DeviceSession d, string password)
+        internal static string Login(DeviceSession d, string password)
         {
             d.Run("type loginPageEmailEditText " + Email);
             d.Run("type loginPagePasswordEditText " + password);

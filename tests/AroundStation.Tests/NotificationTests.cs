@@ -43,10 +43,7 @@ namespace AroundStation.Tests
         public void PushOpensItsSectionFromTheDialogAndFromTheNotification()
         {
             using var d = DeviceSession.Start();
-            d.Run("tap selectStationButton");
-            d.Run("swipe WizardPager 3");
-            d.Run("tap gotoHome");
-            Assert.StartsWith("HomePageActivity", d.Run("screen"));
+            StartTests.GoHome(d);
 
             d.Run("push msg=Libri id_stazione=7 id_sezione=4 id_entry=101");
             Assert.Contains("messageLabel TextView \"Libri\"", d.Run("screen"));

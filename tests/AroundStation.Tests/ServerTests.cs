@@ -67,7 +67,6 @@ namespace AroundStation.Tests
         public async Task TrainBoardAndFollowedTrain()
         {
             var app = await AtStation("7");
-            app.Context.CurrentTrain = new CurrentTrain();
             var departures = (await app.Symedor.GetDepartures()).ToList();
             Assert.Equal(new[] { "9612", "2615", "10431" }, departures.Select(x => x.TrainNumber));
             Assert.Equal("Bologna Centrale", departures[0].TrainStops.First().Name);

@@ -6,10 +6,12 @@ namespace AroundStation.Tests
 {
     public class TrainTests
     {
-        static string ServerAlerts(DeviceSession d, string email, string password)
+        const string Password = "pw1";
+
+        static string ServerAlerts(DeviceSession d)
         {
             using var http = new HttpClient();
-            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["email"] = email, ["password"] = password });
+            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["email"] = AccountTests.Email, ["password"] = Password });
             return http.PostAsync(d.ServerUrl + "getSYMEDORAlert", form).Result.Content.ReadAsStringAsync().Result;
         }
 
@@ -49,19 +51,10 @@ namespace AroundStation.Tests
         public void FollowingATrainStoresTheAlertAndTheDetailShowsIt()
         {
             using var d = DeviceSession.Start();
-            using (var http = new HttpClient())
-            {
-                var form = new FormUrlEncodedContent(new Dictionary<string, string>
-                {
-                    ["member_name"] = "Mario", ["member_lastname"] = "Rossi", ["email"] = "treni@example.org", ["password"] = "pw1"
-                });
-                Assert.Contains("\"result\":true", http.PostAsync(d.ServerUrl + "ws/station/7/register", form).Result.Content.ReadAsStringAsync().Result);
-            }
+            AccountTests.RegisterOnServer(d, Password);
             StartTests.GoHome(d);
             d.Run("tap buttonLogin");
-            d.Run("type loginPageEmailEditText treni@example.org");
-            d.Run("type loginPagePasswordEditText pw1");
-            d.Run("tap loginPageLoginButton");
+            AccountTests.Login(d, Password);
 
             d.Run("tap userMenuList 0");
             d.Run("tap symedorListView 0");
@@ -73,7 +66,7 @@ namespace AroundStation.Tests
             Assert.Contains("trackNumberLabel TextView \"14\"", detail);
             Assert.Matches("suggestionTextLabel TextView \"Mancano \\d+ minuti", detail);
             Assert.Contains("Un caffè prima di partire al Caffè Centrale", detail);
-            Assert.Contains("\"numero_treno\":\"9612\"", ServerAlerts(d, "treni@example.org", "pw1"));
+            Assert.Contains("\"numero_treno\":\"9612\"", ServerAlerts(d));
 
             d.Run("tap infoStopsButton");
             string stops = d.Run("screen");
@@ -86,7 +79,7 @@ namespace AroundStation.Tests
 
             d.Run("tap detailAlertOff");
             Assert.StartsWith("SYMEDORActivity", d.Run("screen"));
-            Assert.Contains("\"data\":[]", ServerAlerts(d, "treni@example.org", "pw1"));
+            Assert.Contains("\"data\":[]", ServerAlerts(d));
         }
     }
 }

@@ -186,7 +186,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 		protected override void OnStop()
 		{
 			base.OnStop();
-			// Ends the refresh loop, which checks the flag when its current 30-second sleep
+			// Ends the refresh loop, which checks the flag only after its current 30-second sleep
 			// finishes.
 			isRunning = false;
 			// Filters and data are cleared on stop, so the boards are reloaded when the screen

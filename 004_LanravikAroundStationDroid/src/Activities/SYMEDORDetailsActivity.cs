@@ -96,7 +96,8 @@ namespace Lanravik.AroundStation.Droid.Activities
         protected override void OnStop()
         {
             base.OnStop();
-            // The flag is read at the top of each pass, after the 30 second sleep.
+            // The flag is read only at the top of each pass, so the loop can run up to one more 30
+            // second pass after the activity stops.
             isRunning = false;
         }
 

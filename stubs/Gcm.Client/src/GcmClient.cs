@@ -3,8 +3,7 @@
 // hands it to the app's push service (OnRegistered); a message comes only from the device, which
 // calls DeliverMessage (its `push key=value ...` command), and reaches the service's OnMessage.
 // The service is the GcmServiceBase subclass named by the app's GcmBroadcastReceiverBase<TService>
-// receiver, else the one GcmServiceBase subclass of the app; it is made through its
-// parameterless constructor when the host doesn't start it.
+// receiver; the host starts it.
 
 using System;
 using System.Collections.Generic;
@@ -12,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
-using Android.App;
 using Android.Content;
 using Android.OS;
 
@@ -112,31 +110,19 @@ namespace Gcm.Client
             Deliver(context, intent);
         }
 
-        // Through the app's receiver when it has one (as the push service would), else straight
-        // to its service.
+        // Through the app's receiver, as the push service would.
         static void Deliver(Context context, Intent intent)
         {
-            var assemblies = AppAssemblies(context);
-            var receiverType = assemblies.SelectMany(LoadableTypes).FirstOrDefault(IsReceiver);
-            if (receiverType != null)
+            var receiverType = AppAssemblies(context).SelectMany(LoadableTypes).FirstOrDefault(IsReceiver);
+            if (receiverType == null)
             {
-                var receiver = (BroadcastReceiver)Activator.CreateInstance(receiverType);
-                receiver.OnReceive(context, intent);
-                return;
+                throw new InvalidOperationException("The application has no GcmBroadcastReceiverBase receiver.");
             }
-
-            var serviceType = assemblies.SelectMany(LoadableTypes)
-                .FirstOrDefault(t => !t.IsAbstract && typeof(GcmServiceBase).IsAssignableFrom(t));
-            if (serviceType == null)
-            {
-                throw new InvalidOperationException("The application has no GcmServiceBase service.");
-            }
-            RunService(serviceType, context, intent);
+            var receiver = (BroadcastReceiver)Activator.CreateInstance(receiverType);
+            receiver.OnReceive(context, intent);
         }
 
-        // Starts the service with the intent, as the push service would. A host that runs no
-        // started services gets the IntentService made here through its parameterless constructor
-        // and started the same way (its OnHandleIntent runs on the IntentService's worker).
+        // Starts the service with the intent, as the push service would.
         internal static void RunService(Type serviceType, Context context, Intent intent)
         {
             var start = new Intent(context, serviceType);
@@ -145,15 +131,7 @@ namespace Gcm.Client
             {
                 start.PutExtras(intent.Extras);
             }
-            if (context.StartService(start) != null)
-            {
-                return;
-            }
-
-            var service = (GcmServiceBase)Activator.CreateInstance(serviceType);
-            service.AttachBaseContext(context.ApplicationContext);
-            service.OnCreate();
-            service.OnStartCommand(start, (StartCommandFlags)0, 1);
+            context.StartService(start);
         }
 
         // The context's own assembly (the app's) first, then the other loaded ones.

@@ -13,10 +13,7 @@ namespace Gcm.Client
     {
         protected GcmServiceBase(params string[] senderIds)
         {
-            SenderIds = senderIds;
         }
-
-        public string[] SenderIds { get; private set; }
 
         protected override void OnHandleIntent(Intent intent)
         {

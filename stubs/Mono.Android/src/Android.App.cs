@@ -99,7 +99,7 @@ namespace Android.App
 
 		public virtual void SetContentView (int layoutResID)
 		{
-			ContentView = DeviceHost.Current.InflateContent (this, layoutResID);
+			ContentView = DeviceHost.Current.Inflate (this, layoutResID, null, false);
 		}
 
 		public virtual void SetContentView (View view)

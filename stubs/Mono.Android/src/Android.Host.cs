@@ -2,7 +2,7 @@
 // Every host action that a real phone would perform (starting activities, inflating layouts,
 // the UI thread, services, broadcasts, toasts, dialogs, notifications, alarms, connectivity,
 // the data folder) goes through DeviceHost.Current. The defaults here do the plain part; the
-// device program (stubs/Device) subclasses DeviceHost and installs itself to add the rest.
+// phone (Host/Phone.cs) subclasses DeviceHost and the device program installs it to add the rest.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,13 +38,7 @@ namespace Android.Host
 		/// <summary>Activity.MoveTaskToBack. Default: false (nothing moved).</summary>
 		public virtual bool MoveTaskToBack (Activity activity, bool nonRoot) { return false; }
 
-		/// <summary>Activity.SetContentView(int): the device inflates the layout. Default: an empty frame.</summary>
-		public virtual View InflateContent (Activity activity, int layoutResId)
-		{
-			return Inflate (activity, layoutResId, null, false);
-		}
-
-		/// <summary>LayoutInflater.Inflate: the device reads Resources/layout/NAME.xml. Default: an empty frame.</summary>
+		/// <summary>LayoutInflater.Inflate and Activity.SetContentView(int): the device reads Resources/layout/NAME.xml. Default: an empty frame.</summary>
 		public virtual View Inflate (Context context, int layoutResId, ViewGroup root, bool attachToRoot)
 		{
 			var view = new Android.Widget.FrameLayout (context);

@@ -457,12 +457,7 @@ namespace Android.Runtime
 
 	public static class ResourceIdManager
 	{
-		/// <summary>Hook for the device: runs once before resources are read.</summary>
-		public static Action IdValuesUpdater;
-
-		public static void UpdateIdValues ()
-		{
-			IdValuesUpdater?.Invoke ();
-		}
+		/// <summary>Called by the app's Resource class; the stand-in has no library resource ids to update.</summary>
+		public static void UpdateIdValues () { }
 	}
 }

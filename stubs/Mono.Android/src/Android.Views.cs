@@ -415,7 +415,7 @@ namespace Android.Views
 	[Register ("android/view/MotionEvent", DoNotGenerateAcw = true)]
 	public sealed class MotionEvent : Java.Lang.Object
 	{
-		float x, y;
+		float x;
 
 		MotionEvent () { }
 
@@ -423,17 +423,10 @@ namespace Android.Views
 
 		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, MetaKeyStates metaState)
 		{
-			return new MotionEvent {
-				DownTime = downTime, EventTime = eventTime, Action = action, x = x, y = y,
-				RawX = x, RawY = y, MetaState = metaState,
-			};
+			return new MotionEvent { Action = action, x = x, RawY = y };
 		}
 
-		public long DownTime { get; private set; }
-		public long EventTime { get; private set; }
 		public MotionEventActions Action { get; set; }
-		public MetaKeyStates MetaState { get; private set; }
-		public float RawX { get; private set; }
 		public float RawY { get; private set; }
 		public float GetX () => x;
 	}
@@ -446,12 +439,6 @@ namespace Android.Views
 		[Register ("android/view/GestureDetector$OnGestureListener")]
 		public interface IOnGestureListener : IJavaObject, IDisposable
 		{
-			bool OnDown (MotionEvent e);
-			bool OnFling (MotionEvent e1, MotionEvent e2, float velocityX, float velocityY);
-			void OnLongPress (MotionEvent e);
-			bool OnScroll (MotionEvent e1, MotionEvent e2, float distanceX, float distanceY);
-			void OnShowPress (MotionEvent e);
-			bool OnSingleTapUp (MotionEvent e);
 		}
 
 		[Register ("android/view/GestureDetector$SimpleOnGestureListener", DoNotGenerateAcw = true)]
@@ -459,13 +446,6 @@ namespace Android.Views
 		{
 			public SimpleOnGestureListener () { }
 			protected SimpleOnGestureListener (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-
-			public virtual bool OnDown (MotionEvent e) => false;
-			public virtual bool OnFling (MotionEvent e1, MotionEvent e2, float velocityX, float velocityY) => false;
-			public virtual void OnLongPress (MotionEvent e) { }
-			public virtual bool OnScroll (MotionEvent e1, MotionEvent e2, float distanceX, float distanceY) => false;
-			public virtual void OnShowPress (MotionEvent e) { }
-			public virtual bool OnSingleTapUp (MotionEvent e) => false;
 		}
 	}
 
@@ -477,9 +457,6 @@ namespace Android.Views
 		[Register ("android/view/ScaleGestureDetector$OnScaleGestureListener")]
 		public interface IOnScaleGestureListener : IJavaObject, IDisposable
 		{
-			bool OnScale (ScaleGestureDetector detector);
-			bool OnScaleBegin (ScaleGestureDetector detector);
-			void OnScaleEnd (ScaleGestureDetector detector);
 		}
 
 		[Register ("android/view/ScaleGestureDetector$SimpleOnScaleGestureListener", DoNotGenerateAcw = true)]
@@ -487,10 +464,6 @@ namespace Android.Views
 		{
 			public SimpleOnScaleGestureListener () { }
 			protected SimpleOnScaleGestureListener (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-
-			public virtual bool OnScale (ScaleGestureDetector detector) => false;
-			public virtual bool OnScaleBegin (ScaleGestureDetector detector) => false;
-			public virtual void OnScaleEnd (ScaleGestureDetector detector) { }
 		}
 	}
 }

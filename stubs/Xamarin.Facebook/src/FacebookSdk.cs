@@ -1,6 +1,5 @@
 // Stand-in for the Facebook Android SDK binding (Xamarin.Facebook.FacebookSdk).
-// Sign-in is not rebuilt (see Login/LoginManager.cs): initializing only keeps the application
-// context.
+// Sign-in is not rebuilt (see Login/LoginManager.cs): there is nothing to initialize.
 
 using Android.Content;
 
@@ -8,11 +7,8 @@ namespace Xamarin.Facebook
 {
     public static class FacebookSdk
     {
-        static Context applicationContext;
-
         public static void SdkInitialize(Context applicationContext)
         {
-            FacebookSdk.applicationContext = applicationContext;
         }
     }
 }

@@ -59,15 +59,12 @@ namespace Lanravik.AroundStation.Droid.Activities.Carousel
         /// </summary>
         public void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels)
         {
-            if (positionOffset >= 0f && positionOffset <= 1f)
-            {
-                CarouselFragment current;
-                CarouselFragment next;
-                if (pages.TryGetValue(position, out current))
-                    current.SetScale(SelectStationActivity.BIG_SCALE - SelectStationActivity.DIFF_SCALE * positionOffset);
-                if (pages.TryGetValue(position + 1, out next))
-                    next.SetScale(SelectStationActivity.SMALL_SCALE + SelectStationActivity.DIFF_SCALE * positionOffset);
-            }
+            CarouselFragment current;
+            CarouselFragment next;
+            if (pages.TryGetValue(position, out current))
+                current.SetScale(SelectStationActivity.BIG_SCALE - SelectStationActivity.DIFF_SCALE * positionOffset);
+            if (pages.TryGetValue(position + 1, out next))
+                next.SetScale(SelectStationActivity.SMALL_SCALE + SelectStationActivity.DIFF_SCALE * positionOffset);
         }
 
         /// <summary>

@@ -22,7 +22,6 @@ namespace Lanravik.AroundStation.Droid.ComponentsUtility.PathFinder
 
         private readonly int _gridRow;
         private readonly int _gridHeight;
-        private readonly MovementType _movementType;
         private readonly GetPassPoints _getPassPoints;
         private readonly GetNonValicablePoints _getNonValicablePoints;
         private readonly Dictionary<string, Cell[,]> _grids = new Dictionary<string, Cell[,]>();
@@ -32,7 +31,6 @@ namespace Lanravik.AroundStation.Droid.ComponentsUtility.PathFinder
         {
             _gridRow = gridRow;
             _gridHeight = gridHeight;
-            _movementType = movementType;
             _getPassPoints = getPassPoints;
             _getNonValicablePoints = getNonValicablePoints;
         }

@@ -105,7 +105,7 @@ namespace Android.Host
 
 		Drawable DrawableByReference (string reference)
 		{
-			string name = reference != null && reference.StartsWith ("@drawable/") ? reference.Substring (10) : null;
+			string name = Reference (reference, "drawable");
 			var id = drawables.FirstOrDefault (d => d.Value == name).Key;
 			return name == null ? new ColorDrawable () : LoadDrawable (id);
 		}
@@ -219,7 +219,7 @@ namespace Android.Host
 					return known;
 				var candidates = name.Contains ('.')
 					? new[] { name }
-					: new[] { "Android.Widget." + name, "Android.Views." + name, "Android.Webkit." + name };
+					: new[] { "Android.Widget." + name, "Android.Views." + name };
 				var context = AssemblyLoadContext.GetLoadContext (appAssembly) ?? AssemblyLoadContext.Default;
 				var assemblies = new List<Assembly> { appAssembly, typeof (View).Assembly };
 				foreach (var reference in appAssembly.GetReferencedAssemblies ()) {

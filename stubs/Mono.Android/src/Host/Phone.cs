@@ -111,7 +111,8 @@ namespace Android.Host
 			}
 		}
 
-		void Crash (Exception e)
+		/// <summary>An exception that app code threw on the UI thread: the app's handlers hear of it and the phone shows the crash.</summary>
+		public void Crash (Exception e)
 		{
 			AndroidEnvironment.RaiseUnhandled (e);
 			Report ("crash: " + e.GetType ().FullName + ": " + e.Message);
@@ -339,11 +340,6 @@ namespace Android.Host
 
 		// Views -----------------------------------------------------------------------------------
 
-		public override View InflateContent (Activity activity, int layoutResId)
-		{
-			return Resources.Inflate (activity, layoutResId, null, false);
-		}
-
 		public override View Inflate (Context context, int layoutResId, ViewGroup root, bool attachToRoot)
 		{
 			return Resources.Inflate (context, layoutResId, root, attachToRoot);
@@ -447,7 +443,7 @@ namespace Android.Host
 		// Broadcasts ------------------------------------------------------------------------------
 
 		/// <summary>The registered receivers, then new instances of the manifest receivers ([BroadcastReceiver] with an [IntentFilter] for the action).</summary>
-		IEnumerable<(BroadcastReceiver Receiver, Context Context)> Receivers (Context context, Intent intent)
+		IEnumerable<(BroadcastReceiver Receiver, Context Context)> Receivers (Intent intent)
 		{
 			foreach (var r in ReceiversFor (intent))
 				yield return r;
@@ -460,14 +456,9 @@ namespace Android.Host
 		public override void SendBroadcast (Context context, Intent intent, string receiverPermission)
 		{
 			Looper.Post (null, () => {
-				foreach (var r in Receivers (context, intent).ToList ())
+				foreach (var r in Receivers (intent).ToList ())
 					r.Receiver.OnReceive (r.Context ?? context, intent);
 			}, 0);
-		}
-
-		public override void SendOrderedBroadcast (Context context, Intent intent, string receiverPermission)
-		{
-			SendBroadcast (context, intent, receiverPermission);
 		}
 
 		// Alarms ----------------------------------------------------------------------------------

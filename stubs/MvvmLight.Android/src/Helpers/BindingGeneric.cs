@@ -19,23 +19,13 @@ namespace GalaSoft.MvvmLight.Helpers
         readonly List<KeyValuePair<INotifyPropertyChanged, PropertyChangedEventHandler>> listeners =
             new List<KeyValuePair<INotifyPropertyChanged, PropertyChangedEventHandler>>();
         readonly List<Action> sourceChangedActions = new List<Action>();
-        readonly TSource fallbackValue;
-        readonly TSource targetNullValue;
 
-        public Binding(
-            Expression<Func<TSource>> sourcePropertyExpression,
-            BindingMode mode = BindingMode.Default,
-            TSource fallbackValue = default(TSource),
-            TSource targetNullValue = default(TSource))
+        public Binding(Expression<Func<TSource>> sourcePropertyExpression)
         {
             if (sourcePropertyExpression == null)
             {
                 throw new ArgumentNullException("sourcePropertyExpression");
             }
-
-            this.fallbackValue = fallbackValue;
-            this.targetNullValue = targetNullValue;
-            Mode = mode;
 
             // () => a.b.c: the members c, b, a from the end, down to the root (a constant or a
             // captured variable's holder).
@@ -60,18 +50,10 @@ namespace GalaSoft.MvvmLight.Helpers
             Listen();
         }
 
-        public BindingMode Mode { get; private set; }
-
-        public override object Value
-        {
-            get { return CurrentValue; }
-        }
-
         /// <summary>
-        /// The source's value: the fallback value when an owner on the way is null, the target null
-        /// value when the property itself is null.
+        /// The source's value; null when an owner on the way is null.
         /// </summary>
-        public TSource CurrentValue
+        public override object Value
         {
             get
             {
@@ -80,11 +62,11 @@ namespace GalaSoft.MvvmLight.Helpers
                 {
                     if (current == null && !IsStatic(members[i]))
                     {
-                        return fallbackValue;
+                        return null;
                     }
                     current = GetMemberValue(members[i], current);
                 }
-                return current == null ? targetNullValue : (TSource)current;
+                return current;
             }
         }
 

@@ -45,14 +45,9 @@ namespace GalaSoft.MvvmLight.Helpers
             commandParameterBinding.ValueChanged += (s, e) => updateEnabled();
         }
 
-        public static Binding<T, T> SetBinding<T>(
-            this object source,
-            Expression<Func<T>> sourcePropertyExpression,
-            BindingMode mode = BindingMode.Default,
-            T fallbackValue = default(T),
-            T targetNullValue = default(T))
+        public static Binding<T, T> SetBinding<T>(this object source, Expression<Func<T>> sourcePropertyExpression)
         {
-            return new Binding<T, T>(sourcePropertyExpression, mode, fallbackValue, targetNullValue);
+            return new Binding<T, T>(sourcePropertyExpression);
         }
 
         static T ParameterOf<T>(Binding binding)
