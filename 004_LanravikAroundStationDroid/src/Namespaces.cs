@@ -7,6 +7,8 @@ namespace Lanravik.AroundStation.Droid.Bootstrap { }
 
 namespace ProgressIndicatorSample.Code { }
 
+namespace Android.Graphics.Drawables.ShapeDrawables { }
+
 namespace Lanravik.AroundStation.Messages { }
 
 namespace Lanravik.AroundStation.ViewModels.Facebook { }

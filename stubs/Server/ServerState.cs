@@ -115,8 +115,6 @@ namespace AroundStation.Server
                     return (data.Stations, null);
                 case "getSuggestionTags":
                     return (data.SuggestionTags, null);
-                case "getFavoritesList":
-                    return (null, null);
             }
 
             if (!ContentKeys.TryGetValue(type == null ? api : api + "/" + type, out var key))

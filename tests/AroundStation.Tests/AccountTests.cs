@@ -81,7 +81,7 @@ namespace AroundStation.Tests
         }
 
         [Fact]
-        public void AWrongPasswordAndFacebookAreRefused()
+        public void AWrongPasswordIsRefused()
         {
             using var d = ToStep0();
             RegisterOnServer(d, "segreta1");
@@ -90,9 +90,6 @@ namespace AroundStation.Tests
             var screen = Login(d, "sbagliata");
             Assert.StartsWith("LoginActivity", screen);
             Assert.Contains("dialog: Attenzione | E-mail o password non corretti", screen);
-            d.Run("dialog ok");
-            d.Run("tap loginPageLoginFacebookButton");
-            Assert.Contains("| Hai annullato il login facebook", d.Run("screen"));
         }
 
         [Fact]

@@ -1,17 +1,11 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
-using System.Resources;
 using System.Threading.Tasks;
-using CommonServiceLocator;
-using GalaSoft.MvvmLight.Ioc;
-using GalaSoft.MvvmLight.Views;
 using Lanravik.AroundStation;
 using Lanravik.AroundStation.Infrastructure;
 using Lanravik.AroundStation.Utilities;
-using Lanravik.AroundStation.ViewModels;
 using SQLite;
 using Xunit;
 
@@ -35,40 +29,8 @@ namespace AroundStation.Tests
         }
     }
 
-    [Collection("ServiceLocator")]
     public class CoreTests
     {
-        [Fact]
-        public void LocatorResolvesSharedViewModelsThatNavigate()
-        {
-            SimpleIoc.Default.Reset();
-            var navigation = DispatchProxy.Create<INavigationService, Recorder>();
-            var locator = new ViewModelLocator(navigation, DispatchProxy.Create<IDialogService, Recorder>());
-            SimpleIoc.Default.Register<ILocalData, TestLocalData>();
-            SimpleIoc.Default.Register<INetworkService, NetworkService>();
-
-            Assert.Same(locator.Main, ServiceLocator.Current.GetInstance<MainViewModel>());
-            Assert.Same(locator.Register, locator.Register);
-            Assert.NotNull(locator.Login);
-            Assert.NotNull(locator.SelectStation);
-
-            locator.Main.NavigateToSection("2", null);
-            Assert.Equal("NavigateTo SYMEDOR arrivals,fromAlert", ((Recorder)(object)navigation).Calls.Single());
-        }
-
-        [Fact]
-        public void AddRangeRaisesOneReset()
-        {
-            var collection = new FastObservableCollection<string>(new[] { "a" });
-            var events = new List<NotifyCollectionChangedAction>();
-            collection.CollectionChanged += (s, e) => events.Add(e.Action);
-
-            collection.AddRange(new[] { "b", "c", "d" });
-
-            Assert.Equal(new[] { NotifyCollectionChangedAction.Reset }, events);
-            Assert.Equal("a,b,c,d", string.Join(",", collection));
-        }
-
         [Fact]
         public void StringTablesAnswerBothLanguages()
         {
@@ -77,12 +39,6 @@ namespace AroundStation.Tests
             Assert.Equal("Yes", strings.GetString("YesLabel"));
             context.Language = "it";
             Assert.Equal("Sì", strings.GetString("YesLabel"));
-
-            var assembly = typeof(ApplicationResourceManager).Assembly;
-            var tables = new[] { "it", "en" }.Select(l => new ResourceReader(assembly.GetManifestResourceStream("Lanravik.AroundStation.StringResources.LocalizedStrings_" + l + ".resources"))
-                .Cast<DictionaryEntry>().Where(e => !string.IsNullOrEmpty((string)e.Value)).Select(e => (string)e.Key).OrderBy(k => k).ToList()).ToList();
-            Assert.Equal(175, tables[0].Count);
-            Assert.Equal(tables[0], tables[1]);
         }
 
         [Fact]

@@ -11,11 +11,11 @@ namespace Lanravik.AroundStation.Model
         {
         }
 		/// <summary>
-		/// Id is the favorite's own id; ElementId is the id of the element it points to.
+		/// Id and ElementId share one JSON key, so both receive the same value.
 		/// </summary>
 		[JsonProperty("id_favorite")]
 		public string Id { get; set; }
-		[JsonProperty("element_id")]
+		[JsonProperty("id_favorite")]
 		public string ElementId { get; set; }
 		[JsonProperty("element_type")]
 		public string ElementType { get; set; }

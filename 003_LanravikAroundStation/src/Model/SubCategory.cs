@@ -8,12 +8,12 @@ namespace Lanravik.AroundStation.Model
 	public class SubCategory
 	{
 		/// <summary>
-		/// Id maps to the JSON key "cat_id", Name to "cat_name".
+		/// Id and Name both map to the JSON key "cat_id".
 		/// </summary>
 		[JsonProperty("cat_id")]
 		public string Id { get; set; }
 
-		[JsonProperty("cat_name")]
+		[JsonProperty("cat_id")]
 		public string Name { get; set; }
 	}
 }

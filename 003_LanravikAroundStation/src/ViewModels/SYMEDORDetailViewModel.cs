@@ -131,6 +131,7 @@ namespace Lanravik.AroundStation.ViewModels
                        (removeAlertCommand = new RelayCommand(
                            () =>
                            {
+                               symedorServices.RemoveAlert();
                                CurrentTrain = null;
                                navigationService.GoBack();
                                navigationService.NavigateTo("SYMEDOR");

@@ -4,7 +4,7 @@ using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Widget;
 using Android.Graphics.Drawables.Shapes;
-// using Android.Graphics.Drawables.ShapeDrawables; (not an Android namespace: a slip beside the Shapes line above)
+using Android.Graphics.Drawables.ShapeDrawables;
 using Android.Util;
 using Android.Content.Res;
 using System.Net;

@@ -44,17 +44,11 @@ namespace Android.App
 			get { return LayoutInflater.From (this); }
 		}
 
-		public Application Application {
-			get { return Android.App.Application.Context as Application; }
-		}
-
 		/// <summary>The root of the content set by SetContentView (the device draws from it).</summary>
 		public View ContentView { get; private set; }
 
 		public bool IsFinishing { get; private set; }
 		public bool IsDestroyed { get; private set; }
-
-		public string Title { get; set; }
 
 		// Lifecycle callbacks (the device calls them through the Dispatch* methods).
 		protected virtual void OnCreate (Bundle savedInstanceState) { }
@@ -501,13 +495,6 @@ namespace Android.App
 				dialog.SetCancelable (cancelable);
 				foreach (var b in buttons)
 					dialog.SetButton (b.Which, b.Text, b.Handler);
-				return dialog;
-			}
-
-			public AlertDialog Show ()
-			{
-				var dialog = Create ();
-				dialog.Show ();
 				return dialog;
 			}
 		}

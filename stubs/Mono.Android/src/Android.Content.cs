@@ -87,11 +87,6 @@ namespace Android.Content
 			return DeviceHost.Current.StartService (this, service);
 		}
 
-		public virtual bool StopService (Intent service)
-		{
-			return DeviceHost.Current.StopService (this, service);
-		}
-
 		public virtual bool BindService (Intent service, IServiceConnection conn, Bind flags)
 		{
 			return DeviceHost.Current.BindService (this, service, conn, flags);

@@ -26,9 +26,6 @@ namespace Android.Graphics
 			argb = (a & 0xff) << 24 | (r & 0xff) << 16 | (g & 0xff) << 8 | (b & 0xff);
 		}
 
-		public byte A => (byte) (argb >> 24);
-		public byte B => (byte) argb;
-
 		public int ToArgb () => argb;
 
 		public static Color White => new Color (unchecked ((int) 0xffffffff));
@@ -69,18 +66,13 @@ namespace Android.Graphics
 	[Register ("android/graphics/Typeface", DoNotGenerateAcw = true)]
 	public class Typeface : Java.Lang.Object
 	{
-		Typeface (string name)
-		{
-			Name = name;
-		}
+		Typeface () { }
 
-		public string Name { get; private set; }
-
-		public static Typeface Default { get; } = new Typeface ("sans-serif");
+		public static Typeface Default { get; } = new Typeface ();
 
 		public static Typeface CreateFromAsset (AssetManager mgr, string path)
 		{
-			return new Typeface (path);
+			return new Typeface ();
 		}
 	}
 
@@ -271,10 +263,7 @@ namespace Android.Graphics
 		{
 			if (bitmap != null && !bitmap.IsMutable)
 				throw new InvalidOperationException ("Immutable bitmap passed to Canvas constructor");
-			Bitmap = bitmap;
 		}
-
-		public Bitmap Bitmap { get; private set; }
 
 		public void DrawBitmap (Bitmap bitmap, float left, float top, Paint paint) { }
 		public void DrawBitmap (Bitmap bitmap, Rect src, Rect dst, Paint paint) { }
@@ -288,22 +277,16 @@ namespace Android.Graphics
 		public Color Color { get; set; }
 		public float StrokeWidth { get; set; }
 		public bool AntiAlias { get; set; }
-		public Style PaintStyle { get; private set; } = Style.Fill;
-		public Xfermode Xfermode { get; private set; }
 
 		public void SetARGB (int a, int r, int g, int b)
 		{
 			Color = new Color (r, g, b, a);
 		}
 
-		public void SetStyle (Style style)
-		{
-			PaintStyle = style;
-		}
+		public void SetStyle (Style style) { }
 
 		public Xfermode SetXfermode (Xfermode xfermode)
 		{
-			Xfermode = xfermode;
 			return xfermode;
 		}
 
@@ -363,8 +346,6 @@ namespace Android.Graphics
 		public int Top { get; set; }
 		public int Right { get; set; }
 		public int Bottom { get; set; }
-		public int Width () => Right - Left;
-		public int Height () => Bottom - Top;
 	}
 
 	[Register ("android/graphics/RectF", DoNotGenerateAcw = true)]
@@ -445,21 +426,19 @@ namespace Android.Graphics.Drawables
 		public override int IntrinsicHeight => Bitmap == null ? -1 : Bitmap.Height;
 	}
 
-	/// <summary>Frames shown one after another; the stand-in keeps the frames and the running state.</summary>
+	/// <summary>Frames shown one after another; the stand-in keeps the frames and shows none.</summary>
 	[Register ("android/graphics/drawable/AnimationDrawable", DoNotGenerateAcw = true)]
 	public class AnimationDrawable : Drawable
 	{
 		readonly List<(Drawable Frame, int Duration)> frames = new List<(Drawable, int)> ();
-
-		public bool IsRunning { get; private set; }
 
 		public void AddFrame (Drawable frame, int duration)
 		{
 			frames.Add ((frame, duration));
 		}
 
-		public void Start () => IsRunning = true;
-		public void Stop () => IsRunning = false;
+		public void Start () { }
+		public void Stop () { }
 	}
 }
 

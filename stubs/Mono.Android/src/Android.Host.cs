@@ -1,8 +1,8 @@
 // Stands in for the Android host (Mono.Android): the phone's side of the host, as hook points.
 // Every host action that a real phone would perform (starting activities, inflating layouts,
 // the UI thread, services, broadcasts, toasts, dialogs, notifications, alarms, connectivity,
-// the data folder) goes through DeviceHost.Current. The defaults here do the plain part; the
-// phone (Host/Phone.cs) subclasses DeviceHost and the device program installs it to add the rest.
+// the data folder) goes through DeviceHost.Current. The phone (Host/Phone.cs) implements it, and
+// the device program installs it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,60 +14,40 @@ using Android.Views;
 
 namespace Android.Host
 {
-	public class DeviceHost
+	public abstract class DeviceHost
 	{
-		static DeviceHost current = new DeviceHost ();
-
 		/// <summary>The installed host; the device program sets its own subclass here.</summary>
-		public static DeviceHost Current {
-			get { return current; }
-			set { current = value ?? new DeviceHost (); }
-		}
+		public static DeviceHost Current { get; set; }
 
 		readonly List<(BroadcastReceiver Receiver, IntentFilter Filter, Context Context)> receivers =
 			new List<(BroadcastReceiver, IntentFilter, Context)> ();
 
 		// Activities ------------------------------------------------------------------------
 
-		/// <summary>StartActivity(Intent): the device creates the activity and runs its lifecycle. Default: nothing.</summary>
-		public virtual void StartActivity (Context from, Intent intent) { }
+		/// <summary>StartActivity(Intent): the device creates the activity and runs its lifecycle.</summary>
+		public abstract void StartActivity (Context from, Intent intent);
 
-		/// <summary>Activity.Finish: pops the activity. Default: nothing.</summary>
-		public virtual void FinishActivity (Activity activity) { }
+		/// <summary>Activity.Finish: pops the activity.</summary>
+		public abstract void FinishActivity (Activity activity);
 
-		/// <summary>Activity.MoveTaskToBack. Default: false (nothing moved).</summary>
-		public virtual bool MoveTaskToBack (Activity activity, bool nonRoot) { return false; }
+		/// <summary>Activity.MoveTaskToBack.</summary>
+		public abstract bool MoveTaskToBack (Activity activity, bool nonRoot);
 
-		/// <summary>LayoutInflater.Inflate and Activity.SetContentView(int): the device reads Resources/layout/NAME.xml. Default: an empty frame.</summary>
-		public virtual View Inflate (Context context, int layoutResId, ViewGroup root, bool attachToRoot)
-		{
-			var view = new Android.Widget.FrameLayout (context);
-			if (root != null && attachToRoot) {
-				root.AddView (view);
-				return root;
-			}
-			return view;
-		}
+		/// <summary>LayoutInflater.Inflate and Activity.SetContentView(int): the device reads Resources/layout/NAME.xml.</summary>
+		public abstract View Inflate (Context context, int layoutResId, ViewGroup root, bool attachToRoot);
 
-		/// <summary>The running tasks' top activities (ActivityManager.GetRunningTasks). Default: none.</summary>
-		public virtual IList<ActivityManager.RunningTaskInfo> GetRunningTasks (int maxNum)
-		{
-			return new List<ActivityManager.RunningTaskInfo> ();
-		}
+		/// <summary>The running tasks' top activities (ActivityManager.GetRunningTasks).</summary>
+		public abstract IList<ActivityManager.RunningTaskInfo> GetRunningTasks (int maxNum);
 
 		// UI thread -------------------------------------------------------------------------
 
-		/// <summary>RunOnUiThread, Handler.Post, View.Post. Default: runs at once on the calling thread.</summary>
-		public virtual void Post (object owner, Action action, long delayMillis)
-		{
-			action ();
-		}
+		/// <summary>RunOnUiThread, Handler.Post, View.Post.</summary>
+		public abstract void Post (object owner, Action action, long delayMillis);
 
 		// Services and broadcasts -----------------------------------------------------------
 
-		public virtual ComponentName StartService (Context context, Intent service) { return null; }
-		public virtual bool StopService (Context context, Intent service) { return false; }
-		public virtual bool BindService (Context context, Intent service, IServiceConnection conn, Bind flags) { return false; }
+		public abstract ComponentName StartService (Context context, Intent service);
+		public abstract bool BindService (Context context, Intent service, IServiceConnection conn, Bind flags);
 
 		public virtual Intent RegisterReceiver (Context context, BroadcastReceiver receiver, IntentFilter filter)
 		{
@@ -90,14 +70,10 @@ namespace Android.Host
 					.Select (r => (r.Receiver, r.Context)).ToList ();
 		}
 
-		/// <summary>SendBroadcast. Default: delivers at once to the registered receivers.</summary>
-		public virtual void SendBroadcast (Context context, Intent intent, string receiverPermission)
-		{
-			foreach (var r in ReceiversFor (intent))
-				r.Receiver.OnReceive (r.Context ?? context, intent);
-		}
+		/// <summary>SendBroadcast: delivers to the receivers whose filter takes the intent's action.</summary>
+		public abstract void SendBroadcast (Context context, Intent intent, string receiverPermission);
 
-		/// <summary>SendOrderedBroadcast. Default: delivers to the registered receivers one after another.</summary>
+		/// <summary>SendOrderedBroadcast: delivers to the receivers one after another.</summary>
 		public virtual void SendOrderedBroadcast (Context context, Intent intent, string receiverPermission)
 		{
 			SendBroadcast (context, intent, receiverPermission);
@@ -105,11 +81,11 @@ namespace Android.Host
 
 		// Things shown outside the app's views ----------------------------------------------
 
-		public virtual void ShowToast (Android.Widget.Toast toast) { }
-		public virtual void Notify (Context context, int id, Notification notification) { }
-		public virtual void ShowDialog (Dialog dialog) { }
-		public virtual void DismissDialog (Dialog dialog) { }
-		public virtual void SetAlarm (AlarmManager manager, AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) { }
+		public abstract void ShowToast (Android.Widget.Toast toast);
+		public abstract void Notify (Context context, int id, Notification notification);
+		public abstract void ShowDialog (Dialog dialog);
+		public abstract void DismissDialog (Dialog dialog);
+		public abstract void SetAlarm (AlarmManager manager, AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation);
 		public virtual void HideSoftInput (IBinder windowToken) { }
 
 		// System services and phone state ---------------------------------------------------
@@ -149,10 +125,8 @@ namespace Android.Host
 
 		// Phone state ------------------------------------------------------------------------
 
-		/// <summary>Whether the phone has a connection (ConnectivityManager). Default: connected.</summary>
-		public virtual bool IsNetworkConnected {
-			get { return true; }
-		}
+		/// <summary>Whether the phone has a connection (ConnectivityManager).</summary>
+		public abstract bool IsNetworkConnected { get; }
 
 		/// <summary>The folder that holds the app's data (ANDROID_DATA, default ./device-data).</summary>
 		public virtual string DataDirectory {
@@ -164,16 +138,10 @@ namespace Android.Host
 			}
 		}
 
-		/// <summary>The drawable behind a resource id (Resources.GetDrawable). Default: an empty drawable.</summary>
-		public virtual Android.Graphics.Drawables.Drawable LoadDrawable (Context context, int id)
-		{
-			return new Android.Graphics.Drawables.ColorDrawable ();
-		}
+		/// <summary>The drawable behind a resource id (Resources.GetDrawable).</summary>
+		public abstract Android.Graphics.Drawables.Drawable LoadDrawable (Context context, int id);
 
-		/// <summary>The bitmap behind a drawable resource id (BitmapFactory.DecodeResource). Default: null.</summary>
-		public virtual Android.Graphics.Bitmap LoadBitmap (int id)
-		{
-			return null;
-		}
+		/// <summary>The bitmap behind a drawable resource id (BitmapFactory.DecodeResource).</summary>
+		public abstract Android.Graphics.Bitmap LoadBitmap (int id);
 	}
 }

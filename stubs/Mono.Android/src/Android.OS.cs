@@ -117,33 +117,6 @@ namespace Android.OS
 		}
 	}
 
-	/// <summary>A thread's message loop; the stand-in has one, the main looper (the device's UI thread).</summary>
-	[Register ("android/os/Looper", DoNotGenerateAcw = true)]
-	public sealed class Looper : Java.Lang.Object
-	{
-		Looper () { }
-
-		public static Looper MainLooper { get; } = new Looper ();
-	}
-
-	/// <summary>Queues work to the UI thread (through the device's DeviceHost.Post).</summary>
-	[Register ("android/os/Handler", DoNotGenerateAcw = true)]
-	public class Handler : Java.Lang.Object
-	{
-		public Handler (Looper looper)
-		{
-			Looper = looper;
-		}
-
-		public Looper Looper { get; private set; }
-
-		public bool Post (Action action)
-		{
-			Android.Host.DeviceHost.Current.Post (this, action, 0);
-			return true;
-		}
-	}
-
 	public static class SystemClock
 	{
 		static readonly System.Diagnostics.Stopwatch uptime = System.Diagnostics.Stopwatch.StartNew ();

@@ -56,7 +56,6 @@ namespace Android.Views
 	{
 		ViewStates visibility = ViewStates.Visible;
 		ViewGroup.LayoutParams layoutParameters;
-		int left, top, width, height;
 		IOnTouchListener touchListener;
 		Binder windowToken;
 
@@ -93,10 +92,9 @@ namespace Android.Views
 			get { return Context != null ? Context.Resources : Resources.System; }
 		}
 
-		public int Left { get => left; set => left = value; }
-		public int Top { get => top; set => top = value; }
-		public int Width => width;
-		public int Height => height;
+		public int Top { get; set; }
+		public int Width { get; }
+		public int Height { get; }
 		public float X { get; set; }
 		public float Y { get; set; }
 		public float TranslationY { get; set; }
@@ -106,53 +104,20 @@ namespace Android.Views
 		public void SetX (float x) => X = x;
 		public void SetY (float y) => Y = y;
 
-		public int PaddingLeft { get; private set; }
-		public int PaddingTop { get; private set; }
-		public int PaddingRight { get; private set; }
-		public int PaddingBottom { get; private set; }
+		public virtual void SetPadding (int left, int top, int right, int bottom) { }
 
-		public virtual void SetPadding (int left, int top, int right, int bottom)
-		{
-			PaddingLeft = left;
-			PaddingTop = top;
-			PaddingRight = right;
-			PaddingBottom = bottom;
-		}
-
-		/// <summary>Places the view (the device's layout pass); raises LayoutChange.</summary>
-		public void Layout (int l, int t, int r, int b)
-		{
-			int ol = left, ot = top, or = left + width, ob = top + height;
-			left = l;
-			top = t;
-			width = r - l;
-			height = b - t;
-			LayoutChange?.Invoke (this, new LayoutChangeEventArgs (l, t, r, b, ol, ot, or, ob));
-		}
-
-		public int MeasuredWidth { get; private set; }
 		public int MeasuredHeight { get; private set; }
 
-		/// <summary>Measures the view: a fixed size in its layout parameters, else its laid-out size.</summary>
+		/// <summary>Measures the view: a fixed height in its layout parameters, else its laid-out height.</summary>
 		public void Measure (int widthMeasureSpec, int heightMeasureSpec)
 		{
 			var lp = LayoutParameters;
-			MeasuredWidth = lp != null && lp.Width > 0 ? lp.Width : width;
-			MeasuredHeight = lp != null && lp.Height > 0 ? lp.Height : height;
+			MeasuredHeight = lp != null && lp.Height > 0 ? lp.Height : Height;
 		}
 
-		public int BackgroundResource { get; private set; }
-		public Color BackgroundColor { get; private set; }
+		public virtual void SetBackgroundResource (int resid) { }
 
-		public virtual void SetBackgroundResource (int resid)
-		{
-			BackgroundResource = resid;
-		}
-
-		public virtual void SetBackgroundColor (Color color)
-		{
-			BackgroundColor = color;
-		}
+		public virtual void SetBackgroundColor (Color color) { }
 
 		public IBinder WindowToken {
 			get { return windowToken ?? (windowToken = new Binder ()); }
@@ -244,20 +209,6 @@ namespace Android.Views
 
 		public class LayoutChangeEventArgs : EventArgs
 		{
-			public LayoutChangeEventArgs (int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom)
-			{
-				Left = left; Top = top; Right = right; Bottom = bottom;
-				OldLeft = oldLeft; OldTop = oldTop; OldRight = oldRight; OldBottom = oldBottom;
-			}
-
-			public int Left { get; private set; }
-			public int Top { get; private set; }
-			public int Right { get; private set; }
-			public int Bottom { get; private set; }
-			public int OldLeft { get; private set; }
-			public int OldTop { get; private set; }
-			public int OldRight { get; private set; }
-			public int OldBottom { get; private set; }
 		}
 	}
 
@@ -287,8 +238,6 @@ namespace Android.Views
 		public ViewGroup (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		protected ViewGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
-		public event EventHandler<ChildViewAddedEventArgs> ChildViewAdded;
-
 		public int ChildCount => children.Count;
 
 		public View GetChildAt (int index)
@@ -310,7 +259,6 @@ namespace Android.Views
 			else
 				children.Insert (index, child);
 			child.Parent = this;
-			ChildViewAdded?.Invoke (this, new ChildViewAddedEventArgs (this, child));
 		}
 
 		public virtual void AddView (View child, LayoutParams @params)
@@ -340,14 +288,7 @@ namespace Android.Views
 
 		public class ChildViewAddedEventArgs : EventArgs
 		{
-			public ChildViewAddedEventArgs (View parent, View child)
-			{
-				Parent = parent;
-				Child = child;
-			}
-
-			public View Parent { get; private set; }
-			public View Child { get; private set; }
+			public View Child { get; }
 		}
 
 		[Register ("android/view/ViewGroup$LayoutParams", DoNotGenerateAcw = true)]

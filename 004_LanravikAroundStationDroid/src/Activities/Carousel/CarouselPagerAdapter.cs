@@ -77,10 +77,5 @@ namespace Lanravik.AroundStation.Droid.Activities.Carousel
                 viewModel.CurrentStation = viewModel.Stations[position % viewModel.Stations.Count];
             }
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            base.Dispose(disposing);
-        }
     }
 }

@@ -28,10 +28,5 @@ namespace Lanravik.AroundStation.Droid.Activities.GalleryImageSlider
         {
             get { return imageUrls.Count; }
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            base.Dispose(disposing);
-        }
     }
 }

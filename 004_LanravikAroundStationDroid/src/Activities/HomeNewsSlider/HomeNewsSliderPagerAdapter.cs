@@ -43,10 +43,5 @@ namespace Lanravik.AroundStation.Droid.Activities.HomeNewsSlider
         {
             NotifyDataSetChanged();
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            base.Dispose(disposing);
-        }
     }
 }
