@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
@@ -100,7 +101,9 @@ namespace AroundStation.DeviceApp
 					break;
 				case "push":
 					var data = new Dictionary<string, string> ();
-					foreach (var pair in words.Skip (1)) {
+					// A value runs to the next " key=".
+					var pairs = Regex.Split (line.Trim ().Substring (4).Trim (), @"\s+(?=[^\s=]+=)");
+					foreach (var pair in pairs.Where (p => p.Length > 0)) {
 						int eq = pair.IndexOf ('=');
 						if (eq <= 0)
 							throw new CommandError ("push takes key=value pairs");

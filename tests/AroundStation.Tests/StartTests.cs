@@ -97,18 +97,18 @@ namespace AroundStation.Tests
         }
 
         [Fact]
-        public void OfflineStartShowsTheAlertUntilTheNetworkIsBackAndBackTwiceExits()
+        public void OfflineStartShowsTheAlertOverTheSplashScreenAndBackTwiceExitsOnceOnline()
         {
             using var d = DeviceSession.Start();
             d.Run("network off");
             d.Restart();
             Assert.Contains("titleLabel TextView \"Il dispositivo non è connesso a Internet\"", Until(d, "AlertDialogActivity"));
-            // Closing goes back to the splash screen, whose start checks the connection again.
+            // The dialog only paused the splash screen: closing resumes it, its start does not run again.
             d.Run("tap doneButton");
-            Until(d, "AlertDialogActivity");
+            Assert.Equal("SplashScreen", d.Run("screen"));
 
             d.Run("network on");
-            d.Run("tap doneButton");
+            d.Restart();
             Until(d, "SelectStationActivity");
             Assert.Contains("toast: Tocca di nuovo per uscire.", d.Run("back"));
             Assert.Contains("exit: the app ended its process", d.Run("back"));

@@ -1,6 +1,7 @@
 // Stand-in for the Gcm.Client component (Gcm.Client.GcmClient), the client of Google Cloud
-// Messaging. Push delivery is not rebuilt: Register makes the registration id on the device and
-// hands it to the app's push service (OnRegistered); a message comes only from the device, which
+// Messaging. Push delivery is not rebuilt: Register makes the registration id on the device (once:
+// it is kept in the phone's data folder, as a registered phone keeps its id) and hands it to the
+// app's push service (OnRegistered); a message comes only from the device, which
 // calls DeliverMessage (its `push key=value ...` command), and reaches the service's OnMessage.
 // The service is the GcmServiceBase subclass named by the app's GcmBroadcastReceiverBase<TService>
 // receiver; the host starts it.
@@ -68,7 +69,7 @@ namespace Gcm.Client
         }
 
         /// <summary>
-        /// Makes a registration id for this device and hands it to the app's push service.
+        /// Hands this device's registration id (made at the first registration) to the app's push service.
         /// </summary>
         public static void Register(Context context, params string[] senderIds)
         {
@@ -82,7 +83,13 @@ namespace Gcm.Client
             }
 
             var intent = new Intent(ActionRegistration);
-            intent.PutExtra(ExtraRegistrationId, "device-" + Guid.NewGuid().ToString("N"));
+            var file = Path.Combine(Android.Host.DeviceHost.Current.DataDirectory, "gcm-registration-id");
+            if (!File.Exists(file))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, "device-" + Guid.NewGuid().ToString("N"));
+            }
+            intent.PutExtra(ExtraRegistrationId, File.ReadAllText(file));
             Deliver(context, intent);
         }
 

@@ -34,9 +34,8 @@ namespace Android.Widget
 		public string Text {
 			get { return text; }
 			set {
-				string old = text;
 				text = value ?? "";
-				TextChanged?.Invoke (this, new TextChangedEventArgs (new Java.Lang.String (text), 0, old.Length, text.Length));
+				TextChanged?.Invoke (this, new TextChangedEventArgs ());
 			}
 		}
 
@@ -49,20 +48,10 @@ namespace Android.Widget
 		public float TextSize { get; set; }
 		public PaintFlags PaintFlags { get; set; }
 		public InputTypes InputType { get; set; }
-		public Typeface Typeface { get; private set; }
-		public TypefaceStyle TypefaceStyle { get; private set; }
-		public int CurrentTextColor { get; private set; }
 
-		public void SetTextColor (Color color)
-		{
-			CurrentTextColor = color.ToArgb ();
-		}
+		public void SetTextColor (Color color) { }
 
-		public void SetTypeface (Typeface tf, TypefaceStyle style)
-		{
-			Typeface = tf;
-			TypefaceStyle = style;
-		}
+		public void SetTypeface (Typeface tf, TypefaceStyle style) { }
 
 		public class EditorActionEventArgs : EventArgs
 		{
@@ -135,35 +124,17 @@ namespace Android.Widget
 		public ImageView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		protected ImageView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
-		public Drawable Drawable { get; private set; }
-		public bool AdjustViewBounds { get; private set; }
-		public ScaleType CurrentScaleType { get; private set; } = ScaleType.FitCenter;
 		public Matrix ImageMatrix { get; set; } = new Matrix ();
 
-		public virtual void SetImageResource (int resId)
-		{
-			Drawable = DeviceHost.Current.LoadDrawable (Context, resId);
-		}
+		public virtual void SetImageResource (int resId) { }
 
-		public virtual void SetImageBitmap (Bitmap bm)
-		{
-			Drawable = bm == null ? null : new BitmapDrawable (bm);
-		}
+		public virtual void SetImageBitmap (Bitmap bm) { }
 
-		public virtual void SetImageDrawable (Drawable drawable)
-		{
-			Drawable = drawable;
-		}
+		public virtual void SetImageDrawable (Drawable drawable) { }
 
-		public void SetScaleType (ScaleType scaleType)
-		{
-			CurrentScaleType = scaleType;
-		}
+		public void SetScaleType (ScaleType scaleType) { }
 
-		public void SetAdjustViewBounds (bool adjustViewBounds)
-		{
-			AdjustViewBounds = adjustViewBounds;
-		}
+		public void SetAdjustViewBounds (bool adjustViewBounds) { }
 
 		[Register ("android/widget/ImageView$ScaleType", DoNotGenerateAcw = true)]
 		public sealed class ScaleType : Java.Lang.Object
@@ -421,7 +392,7 @@ namespace Android.Widget
 
 		public View EmptyView { get; set; }
 
-		public int SelectedItemPosition { get; private set; } = -1;
+		public int SelectedItemPosition { get; protected set; } = -1;
 
 		public Java.Lang.Object GetItemAtPosition (int position)
 		{
@@ -435,48 +406,37 @@ namespace Android.Widget
 			var h = ItemClick;
 			if (h == null)
 				return false;
-			h (this, new ItemClickEventArgs (this, view, position, id));
+			h (this, new ItemClickEventArgs (view, position));
 			return true;
 		}
 
+		/// <summary>The selection changes at once; as on a phone, ItemSelected comes later, from the UI queue.</summary>
 		protected void SelectItem (int position)
 		{
 			SelectedItemPosition = position;
-			var adapter = RawAdapter;
-			long id = adapter != null && position >= 0 && position < adapter.Count ? adapter.GetItemId (position) : position;
-			ItemSelected?.Invoke (this, new ItemSelectedEventArgs (this, null, position, id));
+			DeviceHost.Current.Post (this, () => ItemSelected?.Invoke (this, new ItemSelectedEventArgs (position)), 0);
 		}
 
 		public class ItemClickEventArgs : EventArgs
 		{
-			public ItemClickEventArgs (AdapterView parent, View view, int position, long id)
+			public ItemClickEventArgs (View view, int position)
 			{
-				Parent = parent;
 				View = view;
 				Position = position;
-				Id = id;
 			}
 
-			public AdapterView Parent { get; private set; }
 			public View View { get; private set; }
 			public int Position { get; private set; }
-			public long Id { get; private set; }
 		}
 
 		public class ItemSelectedEventArgs : EventArgs
 		{
-			public ItemSelectedEventArgs (AdapterView parent, View view, int position, long id)
+			public ItemSelectedEventArgs (int position)
 			{
-				Parent = parent;
-				View = view;
 				Position = position;
-				Id = id;
 			}
 
-			public AdapterView Parent { get; private set; }
-			public View View { get; private set; }
 			public int Position { get; private set; }
-			public long Id { get; private set; }
 		}
 	}
 
@@ -496,6 +456,9 @@ namespace Android.Widget
 				adapter = value;
 				if (adapter != null)
 					adapter.RegisterDataSetObserver (Observer);
+				// As on a phone, a spinner's new adapter drops the old selection: its first item is selected.
+				if (this is Spinner)
+					SelectedItemPosition = -1;
 				RequestRows ();
 			}
 		}

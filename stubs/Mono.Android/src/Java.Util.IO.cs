@@ -11,15 +11,9 @@ namespace Java.Util
 	[Register ("java/util/TimeZone", DoNotGenerateAcw = true)]
 	public class TimeZone : Java.Lang.Object
 	{
-		TimeZone (TimeZoneInfo info)
-		{
-			Info = info;
-		}
+		TimeZone () { }
 
-		public TimeZoneInfo Info { get; private set; }
-		public string ID => Info.Id;
-
-		public static TimeZone Default => new TimeZone (TimeZoneInfo.Local);
+		public static TimeZone Default => new TimeZone ();
 	}
 
 	[Register ("java/util/Calendar", DoNotGenerateAcw = true)]
@@ -44,7 +38,9 @@ namespace Java.Util
 	{
 		Locale (CultureInfo culture)
 		{
-			Language = culture.TwoLetterISOLanguageName;
+			// A phone always has a language: on a machine with none set (the invariant culture),
+			// the phone's is Italian, the app's first language.
+			Language = culture.Name == "" ? "it" : culture.TwoLetterISOLanguageName;
 		}
 
 		public string Language { get; private set; }

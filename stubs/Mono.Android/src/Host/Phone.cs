@@ -165,14 +165,15 @@ namespace Android.Host
 
 		/// <summary>
 		/// Waits until the app is idle: no UI work due within a second, no HTTP call in flight, no
-		/// started IntentService busy, no queued pool work, for a 200 ms spell. False on timeout.
+		/// started IntentService busy, no queued pool work, no pool thread running (work between
+		/// HTTP calls, such as the loader's saves), for a 200 ms spell. False on timeout.
 		/// </summary>
 		public bool WaitIdle (int maxMillis)
 		{
 			var clock = System.Diagnostics.Stopwatch.StartNew ();
 			long quietSince = -1;
 			while (clock.ElapsedMilliseconds < maxMillis) {
-				bool busy = Looper.HasWork (1000) || HttpWatch.Instance.InFlight > 0 || ThreadPool.PendingWorkItemCount > 0;
+				bool busy = Looper.HasWork (1000) || HttpWatch.Instance.InFlight > 0 || ThreadPool.PendingWorkItemCount > 0 || PoolThreadRunning ();
 				lock (services)
 					busy |= services.Values.OfType<IntentService> ().Any (s => !s.Pending.IsCompleted);
 				if (busy)
@@ -182,6 +183,23 @@ namespace Android.Host
 				else if (clock.ElapsedMilliseconds - quietSince >= 200)
 					return true;
 				Thread.Sleep (10);
+			}
+			return false;
+		}
+
+		/// <summary>Whether a thread-pool thread is running or in a disk wait (Linux /proc); sleeping and waiting ones are not.</summary>
+		static bool PoolThreadRunning ()
+		{
+			foreach (var task in Directory.EnumerateDirectories ("/proc/self/task")) {
+				string stat; // "tid (name) state ..."
+				try {
+					stat = File.ReadAllText (Path.Combine (task, "stat"));
+				} catch (IOException) {
+					continue; // the thread ended
+				}
+				char state = stat [stat.LastIndexOf (')') + 2];
+				if (stat.Contains ("(.NET TP Worker)") && (state == 'R' || state == 'D'))
+					return true;
 			}
 			return false;
 		}
@@ -229,10 +247,13 @@ namespace Android.Host
 					Resume (activity);
 				}
 			} finally {
-				if (below != null) {
-					Stop (below);
-					if (below.GetType ().GetCustomAttribute<ActivityAttribute> ()?.NoHistory == true)
-						below.Finish ();
+				// A dialog-themed activity leaves the ones below visible: paused, not stopped.
+				if (type.GetCustomAttribute<ActivityAttribute> ()?.Theme != "@android:style/Theme.Dialog") {
+					List<Activity> covered;
+					lock (stack)
+						covered = stack.Where (a => a != activity).ToList ();
+					foreach (var a in covered)
+						Stop (a);
 				}
 			}
 		}
@@ -413,19 +434,6 @@ namespace Android.Host
 			int id = Interlocked.Increment (ref startId);
 			Looper.Post (null, () => RunningService (type).OnStartCommand (service, 0, id), 0);
 			return new ComponentName (PackageName, type.FullName);
-		}
-
-		public override bool StopService (Context context, Intent service)
-		{
-			var type = ServiceType (service);
-			Service running;
-			lock (services) {
-				if (type == null || !services.TryGetValue (type, out running))
-					return false;
-				services.Remove (type);
-			}
-			Looper.Post (null, running.OnDestroy, 0);
-			return true;
 		}
 
 		public override bool BindService (Context context, Intent service, IServiceConnection conn, Bind flags)
