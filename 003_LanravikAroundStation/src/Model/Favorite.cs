@@ -1,3 +1,4 @@
+using System.Runtime.Serialization;
 using Newtonsoft.Json;
 
 namespace Lanravik.AroundStation.Model
@@ -11,12 +12,17 @@ namespace Lanravik.AroundStation.Model
         {
         }
 		/// <summary>
-		/// Id and ElementId share one JSON key, so both receive the same value.
+		/// Id and ElementId share one JSON key; ElementId is filled from Id when read.
 		/// </summary>
 		[JsonProperty("id_favorite")]
 		public string Id { get; set; }
-		[JsonProperty("id_favorite")]
+		[JsonIgnore]
 		public string ElementId { get; set; }
+		[OnDeserialized]
+		private void OnDeserialized(StreamingContext context)
+		{
+			ElementId = Id;
+		}
 		[JsonProperty("element_type")]
 		public string ElementType { get; set; }
 
