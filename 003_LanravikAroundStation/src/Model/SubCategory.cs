@@ -1,3 +1,4 @@
+using System.Runtime.Serialization;
 using Newtonsoft.Json;
 
 namespace Lanravik.AroundStation.Model
@@ -8,12 +9,18 @@ namespace Lanravik.AroundStation.Model
 	public class SubCategory
 	{
 		/// <summary>
-		/// Id and Name both map to the JSON key "cat_id".
+		/// Id maps to the JSON key "cat_id"; Name is filled from the same key on reading.
 		/// </summary>
 		[JsonProperty("cat_id")]
 		public string Id { get; set; }
 
-		[JsonProperty("cat_id")]
+		[JsonIgnore]
 		public string Name { get; set; }
+
+		[OnDeserialized]
+		private void CopyIdToName(StreamingContext context)
+		{
+			Name = Id;
+		}
 	}
 }
