@@ -37,7 +37,8 @@ namespace Lanravik.AroundStation.Services
                     applicationContext.CurrentDevice != null ? applicationContext.CurrentDevice.Id : string.Empty,
                     applicationContext.CurrentDevice != null ? applicationContext.CurrentDevice.OperatingSystem : string.Empty
 				);
-			string jsonAsString = await client.PostAsync (query, null).Result.Content.ReadAsStringAsync ();
+			HttpResponseMessage responseMessage = await client.PostAsync (query, null);
+			string jsonAsString = await responseMessage.Content.ReadAsStringAsync ();
 
 			BaseResponse<T> baseResponse = null;
 			if (!string.IsNullOrEmpty (jsonAsString))
