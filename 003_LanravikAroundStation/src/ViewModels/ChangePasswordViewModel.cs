@@ -136,7 +136,7 @@ namespace Lanravik.AroundStation.ViewModels
                                DateTime birthday = DateTime.Parse(this.applicationContext.CurrentUser.Birthdate, new CultureInfo("it-IT"));
                                // A non-empty string returned by the service is treated as an error
                                // message; an empty or null result means success.
-                               result = await this.zenreVelServices.UpdatePassword(this.applicationContext.CurrentUser.FirstName, this.applicationContext.CurrentUser.LastName, birthday.ToString("dd/MM/yyyy"), this.applicationContext.CurrentUser.Email, this.CurrentPassword, this.NewPassword);
+                               result = await this.zenreVelServices.UpdatePassword(this.applicationContext.CurrentUser.FirstName, this.applicationContext.CurrentUser.LastName, birthday.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), this.applicationContext.CurrentUser.Email, this.CurrentPassword, this.NewPassword);
                            }
                            catch (Exception ex)
                            {
