@@ -157,11 +157,15 @@ namespace Lanravik.AroundStation.ViewModels
                             new KeyValuePair<string, string>("email", Email)
                         });
 
+                        try
+                        {
                         using (var client = new HttpClient())
                         {
                             var response = await client.PostAsync(url, content);
                             var result = await response.Content.ReadAsStringAsync();
                             var _response = JsonConvert.DeserializeObject<BaseResponse<object>>(result);
+                            if (_response == null)
+                                throw new InvalidOperationException("Empty response.");
 
                             if (_response.status)
                             {
@@ -173,6 +177,11 @@ namespace Lanravik.AroundStation.ViewModels
                                 var dialogService = SimpleIoc.Default.GetInstance<IDialogService>();
                                 await dialogService.ShowMessage(_response.message, _response.friendly_message);
                             }
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            CallShowMessage(MessageType.Error, resourceManager.GetString("MessageTitle"), ex.Message, resourceManager.GetString("OkButtonLabel"));
                         }
                     }));
             }
