@@ -210,12 +210,19 @@ namespace Lanravik.AroundStation.ViewModels
             // station, or one without a station id, navigates directly.
             if (!String.IsNullOrEmpty(stationId) && (applicationContext.CurrentStation == null || (applicationContext.CurrentStation != null && stationId != applicationContext.CurrentStation.Id)))
             {
-                var stations = await melvoVelServices.GetStations();
-                // First throws if the station id is not in the list; this method is async void, so
-                // that exception is not observed by any caller.
-                var station = stations.First(x => x.Id == stationId);
-                applicationContext.CurrentStation = station;
-                navigationService.NavigateTo("Loading", new string[] { sectionId, entryId});
+                try
+                {
+                    var stations = await melvoVelServices.GetStations();
+                    // First throws if the station id is not in the list; this method is async void, so
+                    // that exception is caught here and the push is not routed.
+                    var station = stations.First(x => x.Id == stationId);
+                    applicationContext.CurrentStation = station;
+                    navigationService.NavigateTo("Loading", new string[] { sectionId, entryId});
+                }
+                catch (Exception)
+                {
+
+                }
             }
             else
             {
