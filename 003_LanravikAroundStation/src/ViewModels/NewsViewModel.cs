@@ -112,20 +112,26 @@ namespace Lanravik.AroundStation.ViewModels
 
         #region Public Methods
         /// <summary>
-        /// This is async void and has no try/catch, so a failing GetNews is not observed by the
-        /// caller. The list is cleared only after data arrives, so the old news stays visible while
+        /// This is async void, so a failing GetNews is caught here and the current list is left
+        /// as it is. The list is cleared only after data arrives, so the old news stays visible while
         /// loading.
         /// </summary>
         public async void LoadNews()
         {
-            var newsForStation = await this.melvoVelServices.GetNews();
-
-            this.news.Clear();
-
-            // A null result from GetNews would throw here after the list has already been cleared.
-            foreach (var n in newsForStation)
+            try
             {
-                this.news.Add(n);
+                var newsForStation = await this.melvoVelServices.GetNews();
+
+                this.news.Clear();
+
+                // A null result from GetNews would throw here after the list has already been cleared.
+                foreach (var n in newsForStation)
+                {
+                    this.news.Add(n);
+                }
+            }
+            catch (Exception)
+            {
             }
         }
         #endregion
