@@ -95,7 +95,15 @@ namespace Lanravik.AroundStation.ViewModels
                 var arrivalsReq = symedorServices.GetArrivals();
                 // The local query and both board requests run at the same time; the results are
                 // read through Result only after WhenAll has completed.
-                await Task.WhenAll(elementsReq, departuresReq, arrivalsReq);
+                try
+                {
+                    await Task.WhenAll(elementsReq, departuresReq, arrivalsReq);
+                }
+                catch (Exception)
+                {
+                    searchedElements.Clear();
+                    return;
+                }
 
                 searchedElements.Clear();
 
