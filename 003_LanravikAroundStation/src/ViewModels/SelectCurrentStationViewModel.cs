@@ -66,10 +66,17 @@ namespace Lanravik.AroundStation.ViewModels
 
         public async void LoadStations()
         {
-            var loadedStations = await melvoVelServices.GetStations();
-            foreach (var station in loadedStations)
+            try
             {
-                stations.Add(station);
+                var loadedStations = await melvoVelServices.GetStations();
+                foreach (var station in loadedStations)
+                {
+                    stations.Add(station);
+                }
+            }
+            catch (Exception)
+            {
+                CallShowMessage(MessageType.Error, resourceManager.GetString("MessageTitle"), resourceManager.GetString("DeviceNotConnected"), resourceManager.GetString("OkButtonLabel"), null, null);
             }
         }
 
