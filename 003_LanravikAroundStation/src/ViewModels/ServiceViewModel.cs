@@ -46,9 +46,15 @@ namespace Lanravik.AroundStation.ViewModels
 
         private async void loadService()
         {
-            var loadedServices = await melvoVelServices.GetServices();
-            foreach (var s in loadedServices)
-                service.Add(s);
+            try
+            {
+                var loadedServices = await melvoVelServices.GetServices();
+                foreach (var s in loadedServices)
+                    service.Add(s);
+            }
+            catch (Exception)
+            {
+            }
         }
 
 
