@@ -75,10 +75,17 @@ namespace Lanravik.AroundStation.ViewModels
 		/// </summary>
 		async void loadStores()
 		{
-			var store = await this.melvoVelServices.GetStores();
-			foreach (var key in store)
+			try
 			{
-				this.store.Add(key);
+				var store = await this.melvoVelServices.GetStores();
+				foreach (var key in store)
+				{
+					this.store.Add(key);
+				}
+			}
+			catch (Exception ex)
+			{
+				System.Diagnostics.Debug.WriteLine(ex);
 			}
 		}
 		#endregion
