@@ -61,7 +61,7 @@ namespace Lanravik.AroundStation.Droid.Activities
             ButtonBack.SetCommand("Click", ViewModel.GoBackCommand);            
             ConfirmButton.SetCommand("Click", ViewModel.ChangePasswordCommand);
 
-            // Paired with DehandleMessages in OnStop; each OnCreate registers again.
+            // Paired with DehandleMessages in OnStop; OnRestart registers again.
             this.HandleMessages(ViewModel);    
         }
 
@@ -147,6 +147,12 @@ namespace Lanravik.AroundStation.Droid.Activities
             this.DehandleMessages(ViewModel);
         }
 
+        protected override void OnRestart()
+        {
+            base.OnRestart();
+            this.HandleMessages(ViewModel);
+        }
+
         void ButtonBack_Click(object sender, EventArgs e)
         {
             this.OnBackPressed();
@@ -161,9 +167,10 @@ namespace Lanravik.AroundStation.Droid.Activities
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
-            // callbackManager is never assigned in this activity, so this call throws a
-            // NullReferenceException whenever a result comes back.
-            callbackManager.OnActivityResult(requestCode, (int)resultCode, data);
+            // callbackManager is never assigned in this activity, so the call is skipped
+            // while it is null.
+            if (callbackManager != null)
+                callbackManager.OnActivityResult(requestCode, (int)resultCode, data);
         }
 
 
