@@ -45,6 +45,8 @@ namespace Lanravik.AroundStation.Droid.Activities
         private List<SettingTableItem> userMenuTableItems = new List<SettingTableItem>();
 
         private GeneralReceiver receiverNewState;
+        private bool isReceiverRegistered;
+        private volatile bool clockStopped;
 
         private HomeNewsSliderPagerAdapter homepagePagerAdapter;
         private ViewPager viewPager;
@@ -204,6 +206,7 @@ namespace Lanravik.AroundStation.Droid.Activities
             filter.AddAction("com.evnenia.airbi.NEW_STATE");
             receiverNewState = new GeneralReceiver(ViewModel);
             this.RegisterReceiver(receiverNewState, filter);
+            isReceiverRegistered = true;
 
             // A Wi-Fi sharing account is checked or created only when the SDK is initialised, not
             // connected, not running, and a user is logged in. The result arrives through the
@@ -292,7 +295,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 
             // Refreshes the clock every 30 seconds so the HH.mm display is at most half a minute
             // behind. The label is updated on the UI thread.
-            ThreadPool.QueueUserWorkItem(o => { while (true) { RunOnUiThread(() => { TimeText.Text = DateTime.Now.ToString("HH.mm"); }); Thread.Sleep(30000); } });
+            ThreadPool.QueueUserWorkItem(o => { while (!clockStopped) { RunOnUiThread(() => { TimeText.Text = DateTime.Now.ToString("HH.mm"); }); Thread.Sleep(30000); } });
 
             HomePageLayout.LayoutChange += new EventHandler<View.LayoutChangeEventArgs>(HomePageLayout_LayoutChange);
 
@@ -322,13 +325,14 @@ namespace Lanravik.AroundStation.Droid.Activities
         {
 			// The menu button and the close button share this toggle. Animation uses TranslationY,
 			// which is separate from the Top value set by dragging.
+			isHomePageDown = HomePageLayout.Top + HomePageLayout.TranslationY > 0;
 			if (!isHomePageDown)
             {
-                HomePageLayout.Animate().TranslationY(endYOfHomePageView + 10);
+                HomePageLayout.Animate().TranslationY(endYOfHomePageView + 10 - HomePageLayout.Top);
             }
             else
             {
-                HomePageLayout.Animate().TranslationY(HomePageLayout.Top);
+                HomePageLayout.Animate().TranslationY(-HomePageLayout.Top);
             }
 
             isHomePageDown = !isHomePageDown;            
@@ -385,6 +389,11 @@ namespace Lanravik.AroundStation.Droid.Activities
             // The static Instance is set here and read by both broadcast receivers. Receivers that
             // fire before the first OnStart see whatever was set earlier.
             Instance = this;
+            if (receiverNewState != null && !isReceiverRegistered)
+            {
+                this.RegisterReceiver(receiverNewState, new IntentFilter("com.evnenia.airbi.NEW_STATE"));
+                isReceiverRegistered = true;
+            }
             // Replaces the first user-menu item and re-creates the adapter so the train icon
             // matches the current CurrentTrain. The guard skips this if the list was never filled.
             if(userMenuTableItems.Count>0)
@@ -838,14 +847,24 @@ namespace Lanravik.AroundStation.Droid.Activities
             try
             {
 
-                // The receiver is registered in OnCreate. An exception thrown while unregistering
-                // is caught and ignored here.
-                this.UnregisterReceiver(receiverNewState);
+                // The receiver is registered in OnCreate and again in OnStart after a stop. An
+                // exception thrown while unregistering is caught and ignored here.
+                if (isReceiverRegistered)
+                {
+                    isReceiverRegistered = false;
+                    this.UnregisterReceiver(receiverNewState);
+                }
 
             }
             catch 
             {
             }
+        }
+
+        protected override void OnDestroy()
+        {
+            clockStopped = true;
+            base.OnDestroy();
         }
 
     }
