@@ -136,6 +136,8 @@ namespace Lanravik.AroundStation.Droid.Activities
         /// </summary>
         private async void loadResources()
         {          
+            try
+            {
             Bundle extras = Intent.Extras;
             if (extras != null)
             {
@@ -242,6 +244,11 @@ namespace Lanravik.AroundStation.Droid.Activities
                     // command.
                     this.viewModel.GoAwayCommand.Execute(null);
                 }
+            }
+            }
+            catch (Exception e)
+            {
+                Log.Error("LoaderActivity", e.ToString());
             }
         }
 

@@ -27,6 +27,16 @@ namespace Android.Util
 		public int WidthPixels { get; set; } = 720;
 		public int HeightPixels { get; set; } = 1280;
 	}
+
+	public static class Log
+	{
+		/// <summary>The phone's log is the app's own output (standard error on the device).</summary>
+		public static int Error (string tag, string msg)
+		{
+			Console.WriteLine ("E/" + tag + ": " + msg);
+			return 0;
+		}
+	}
 }
 
 namespace Android.Net
