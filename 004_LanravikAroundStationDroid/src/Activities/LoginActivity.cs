@@ -122,6 +122,12 @@ namespace Lanravik.AroundStation.Droid.Activities
 			this.DehandleMessages(ViewModel);
 		}
 
+		protected override void OnRestart()
+		{
+			base.OnRestart();
+			this.HandleMessages(ViewModel);
+		}
+
 		void ButtonBack_Click(object sender, EventArgs e)
         {
             this.OnBackPressed();
