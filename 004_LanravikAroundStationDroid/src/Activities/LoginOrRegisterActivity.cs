@@ -361,6 +361,20 @@ namespace Lanravik.AroundStation.Droid.Activities
 
         }
 
+        protected override void OnRestart()
+        {
+            try
+            {
+                base.OnRestart();
+                HandleMessages(ViewModel);
+            }
+            catch (Exception exc)
+            {
+                FragmentDialogService dialogService = new FragmentDialogService();
+                dialogService.ShowError("OnRestart: " + exc.Message, "Around station", "OK");
+            }
+        }
+
         #region DateDialog
 
         protected override Dialog OnCreateDialog(int id)
