@@ -95,8 +95,8 @@ namespace Lanravik.AroundStation.Droid.Activities {
 			if (ViewModel.CurrentNews.Type == "event") {
 				tableInfoItems = new List<InfoTableItem>();
 				tableInfoItems.Add (new InfoTableItem(){Type = InfoType.CALENDAR,Title = ViewModel.DateLabel, Subtitle = ViewModel.CurrentNews.Date.ToString("d")});
-				// "hh" is a 12-hour clock with no AM/PM marker, so 14:30 is shown as 02:30.
-				tableInfoItems.Add (new InfoTableItem(){Type = InfoType.CLOCK2,Title = ViewModel.TimeLabel, Subtitle = string.Format("{0:hh:mm}",ViewModel.CurrentNews.Date)});
+				// "HH" is a 24-hour clock, so 14:30 is shown as 14:30.
+				tableInfoItems.Add (new InfoTableItem(){Type = InfoType.CLOCK2,Title = ViewModel.TimeLabel, Subtitle = string.Format("{0:HH:mm}",ViewModel.CurrentNews.Date)});
 				tableInfoItems.Add (new InfoTableItem(){Type = InfoType.PLACE,Title = ViewModel.PlaceLabel, Subtitle = ViewModel.CurrentNews.EventLocation});
 
 				InfoListView.Adapter = new InfoListAdapter(this, tableInfoItems);
