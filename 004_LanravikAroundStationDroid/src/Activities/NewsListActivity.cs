@@ -78,8 +78,8 @@ namespace Lanravik.AroundStation.Droid.Activities
 
 			listView = FindViewById<ListView> (Resource.Id.newsListView);
 			newsAdapter = new NewsListAdapter (this,ViewModel.DateLabel);
-			// This subscription is never removed here, so the view model keeps a reference to this
-			// activity after it closes.
+			// This subscription is removed in OnDestroy, so the view model does not keep a reference
+			// to this activity after it closes.
 			ViewModel.News.CollectionChanged += News_CollectionChanged;
 
             ViewModel.LoadNews ();
@@ -101,6 +101,12 @@ namespace Lanravik.AroundStation.Droid.Activities
 			// throw here.
 			if (parameter != null && parameter.GetType () == typeof(string[]))
 				fromAlert = (parameter as string [])[0] == "fromAlert";
+		}
+
+		protected override void OnDestroy ()
+		{
+			ViewModel.News.CollectionChanged -= News_CollectionChanged;
+			base.OnDestroy ();
 		}
 
 		private void listView_ItemClick (object sender, AdapterView.ItemClickEventArgs e)
