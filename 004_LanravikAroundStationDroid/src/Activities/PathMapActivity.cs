@@ -28,6 +28,7 @@ namespace Lanravik.AroundStation.Droid.Activities
     {
         IEnumerable<StationElement> originAndDestionationStationElements;
         AnimationDrawable _loaderDrawable;
+        volatile bool clockStopped;
 
         StationMap stationMap;
         IList<PathFinder.FloorPath> floorPaths;
@@ -122,11 +123,16 @@ namespace Lanravik.AroundStation.Droid.Activities
             OverlayLoader.Visibility = ViewStates.Visible;
 
             // The parameter is consumed on read; when it is null the previous field value is kept,
-            // and if that is also null the First call below throws.
+            // and if that is also null the activity is closed.
             IEnumerable<StationElement> originAndDest = Nav.GetAndRemoveParameter<IEnumerable<StationElement>>(Intent);
             if (originAndDest != null)
             {
                 originAndDestionationStationElements = originAndDest;
+            }
+            if (originAndDestionationStationElements == null)
+            {
+                Finish();
+                return;
             }
 
             var paramsMap = new Dictionary<string, string>();
@@ -153,11 +159,11 @@ namespace Lanravik.AroundStation.Droid.Activities
             viewModel.Maps.CollectionChanged += Maps_CollectionChanged;
             viewModel.LoadMaps();
 
-			// Refreshes the clock every 5 seconds on the UI thread; this loop has no exit
-			// condition.
+			// Refreshes the clock every 5 seconds on the UI thread until the activity is
+			// destroyed.
 			ThreadPool.QueueUserWorkItem(o =>
 			{
-				while (true)
+				while (!clockStopped)
 				{
 					RunOnUiThread(() =>
 					{
@@ -177,9 +183,24 @@ namespace Lanravik.AroundStation.Droid.Activities
         protected override void OnStop()
         {
             base.OnStop();
-            // Unsubscribed in OnStop, but the handler is attached in OnCreate, so after a restart
-            // without a new OnCreate the map is no longer rebuilt.
+            // Unsubscribed in OnStop and attached again in OnRestart.
             viewModel.Maps.CollectionChanged -= Maps_CollectionChanged;
+        }
+
+        protected override void OnRestart()
+        {
+            base.OnRestart();
+            viewModel.Maps.CollectionChanged += Maps_CollectionChanged;
+            if (stationMap == null && viewModel.Maps.Count > 0)
+            {
+                Maps_CollectionChanged(viewModel.Maps, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+            }
+        }
+
+        protected override void OnDestroy()
+        {
+            clockStopped = true;
+            base.OnDestroy();
         }
 
         private void NextFloor_Click(object sender, EventArgs e)
