@@ -287,15 +287,15 @@ namespace Lanravik.AroundStation.Droid.Activities
         }
 
         /// <summary>
-        /// StoreList is read without a null check. If the promotion has no store, or the store is
+        /// If the promotion has no store, or the store is
         /// not in the list, the map does not open.
         /// </summary>
         private void GoToMapButton_Click(object sender, EventArgs e)
         {
-            PromotionStore store = ViewModel.CurrentPromotion.StoreList.FirstOrDefault();
-            Store promotionStore = ViewModel.Stores.Where(x => x.Id == store.Id).FirstOrDefault();
+            PromotionStore store = ViewModel.CurrentPromotion.StoreList != null ? ViewModel.CurrentPromotion.StoreList.FirstOrDefault() : null;
+            Store promotionStore = store != null ? ViewModel.Stores.Where(x => x.Id == store.Id).FirstOrDefault() : null;
 
-            if (promotionStore != null)
+            if (promotionStore != null && stationMap != null)
             {
                 stationMap.SetCurrentFloor(promotionStore.FloorId);
                 stationMap.ZoomToSinglePointWhenRender();
