@@ -60,6 +60,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 		private StationMap stationMap;
 		private ImageButton goToMapButton;
 		private ImageButton closeOverlayLayoutMapButton;
+		private volatile bool destroyed;
 
         public PromotionListActivity()
         {
@@ -134,16 +135,22 @@ namespace Lanravik.AroundStation.Droid.Activities
 				fromAlert = (parameter as string [])[0] == "fromAlert";
 
 			// The clock refreshes on a pool thread every 5 seconds and writes to the view on the
-			// UI thread. The format gives, for example, "14.05". The loop has no exit, so it keeps
-			// running after the activity closes.
+			// UI thread. The format gives, for example, "14.05". The loop ends once the activity
+			// is destroyed.
 			ThreadPool.QueueUserWorkItem (o => {
-				while (true) {
+				while (!destroyed) {
 					RunOnUiThread (() => {
 						TimeText.Text = DateTime.Now.ToString ("HH.mm");
 					});
 					Thread.Sleep (5000);
 				}
 			});
+		}
+
+		protected override void OnDestroy ()
+		{
+			destroyed = true;
+			base.OnDestroy ();
 		}
 
 		/// <summary>
