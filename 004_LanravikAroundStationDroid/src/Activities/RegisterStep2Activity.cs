@@ -143,6 +143,18 @@ namespace Lanravik.AroundStation.Droid.Activities
 
         }
 
+        protected override void OnRestart()
+        {
+            base.OnRestart();
+            HandleMessages(ViewModel);
+        }
+
+        protected override void OnDestroy()
+        {
+            ViewModel.SuggestionTags.CollectionChanged -= SuggestionTags_CollectionChanged;
+            base.OnDestroy();
+        }
+
         void BackButton_Click(object sender, EventArgs e)
         {
             OnBackPressed();
