@@ -104,9 +104,9 @@ namespace Lanravik.AroundStation.Droid.Activities
 
 					foreach (string s in ns) {
 						// Empty pieces, such as those from "[]" or a trailing comma, are skipped.
-						// Pieces are added untrimmed, so " 34" keeps its leading space.
+						// Pieces are added trimmed, so " 34" becomes "34".
 						if (!string.IsNullOrEmpty (s.Trim ()))
-							ViewModel.StationSelected.Add (s);
+							ViewModel.StationSelected.Add (s.Trim ());
 					}
 
 					// The adapter is given the new selection collection so cells built afterwards
@@ -144,6 +144,13 @@ namespace Lanravik.AroundStation.Droid.Activities
             base.OnStop ();
         
             DehandleMessages (ViewModel);
+        }
+
+        protected override void OnRestart ()
+        {
+            base.OnRestart ();
+
+            HandleMessages (ViewModel);
         }
 
         void BackButton_Click (object sender, EventArgs e)
