@@ -174,13 +174,20 @@ namespace Lanravik.AroundStation.Droid.Activities
 
         /// <summary>
         /// Removing the message handlers here matches their setup in OnCreate. Coming back to this
-        /// activity without a new OnCreate leaves them unregistered.
+        /// activity without a new OnCreate registers them again in OnRestart.
         /// </summary>
         protected override void OnStop ()
         {
             base.OnStop ();
             
             DehandleMessages (ViewModel);
+        }
+
+        protected override void OnRestart ()
+        {
+            base.OnRestart ();
+
+            HandleMessages (ViewModel);
         }
 
         void BackButton_Click (object sender, EventArgs e)
