@@ -25,6 +25,10 @@ namespace Lanravik.AroundStation.Droid.Activities.SYMEDORPager
 
         private ListView listView;
 
+        public DeparturePagerFragment() : this(App.Locator.SYMEDOR)
+        {
+        }
+
         public DeparturePagerFragment(ViewModels.SYMEDORViewModel vm)
         {
             viewModel = vm;
