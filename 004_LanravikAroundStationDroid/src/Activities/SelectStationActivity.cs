@@ -267,6 +267,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 				int currentStationPosition = ViewModel.GetPositionOfNearestStation(location.Latitude, location.Longitude);
 
 				this.pager.CurrentItem = (ViewModel.Stations.Count * 100) + currentStationPosition;
+				this.currentStationIsSelected = true;
 			}
 		}
 
