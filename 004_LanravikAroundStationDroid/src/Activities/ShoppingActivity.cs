@@ -36,6 +36,8 @@ namespace Lanravik.AroundStation.Droid.Activities
 		/// </summary>
 		private int currentPage;
 
+		private volatile bool destroyed;
+
 		private TextView shoppingLabel;
 		public TextView ShoppingLabel
 		{
@@ -132,11 +134,12 @@ namespace Lanravik.AroundStation.Droid.Activities
 
 				ThreadPool.QueueUserWorkItem(o =>
 				{
-					while (true)
+					while (!destroyed)
 					{
 						RunOnUiThread(() =>
 						{
-							TimeText.Text = DateTime.Now.ToString("HH.mm");
+							if (!destroyed)
+								TimeText.Text = DateTime.Now.ToString("HH.mm");
 						});
 						Thread.Sleep(5000);
 					}
@@ -193,6 +196,12 @@ namespace Lanravik.AroundStation.Droid.Activities
 			catch (Exception)
 			{
 			}
+		}
+
+		protected override void OnDestroy()
+		{
+			destroyed = true;
+			base.OnDestroy();
 		}
 
 		/// <summary>
