@@ -25,6 +25,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 	{
 		StationMap stationMap;
 		bool fromAlert;
+		volatile bool destroyed;
 
 		/// <summary>
 		/// 0 is stores, 1 is services and 2 is promotions. The value is cast directly to
@@ -141,7 +142,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 
 				ThreadPool.QueueUserWorkItem(o =>
 				{
-					while (true)
+					while (!destroyed)
 					{
 						RunOnUiThread(() =>
 						{
@@ -232,9 +233,16 @@ namespace Lanravik.AroundStation.Droid.Activities
 					MapImage.DispatchTouchEvent(myEvent);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				Android.Util.Log.Error("ShoppingMapActivity", ex.ToString());
 			}
+		}
+
+		protected override void OnDestroy()
+		{
+			destroyed = true;
+			base.OnDestroy();
 		}
 
 		private void BackButton_Click(object sender, EventArgs e)
