@@ -40,6 +40,8 @@ namespace Lanravik.AroundStation.Droid.Activities
         private StartingPointListAdapter startingPointAdapter;
         private ListView listView;
 
+        private readonly CancellationTokenSource clockCancellation = new CancellationTokenSource();
+
         #region Lazy loaded activity components
         private ImageButton backButton;
         public ImageButton BackButton { get { return backButton ?? (backButton = FindViewById<ImageButton>(Resource.Id.backButton)); } }
@@ -94,17 +96,24 @@ namespace Lanravik.AroundStation.Droid.Activities
             CercaText.EditorAction += CercaText_EditorAction;
             CercaText.TextChanged += CercaText_TextChanged;
 
-            // Updates the clock every 5 seconds in a loop that never ends, so it keeps running
-            // after the activity closes. Text is set through RunOnUiThread because views may only
+            // Updates the clock every 5 seconds in a loop that ends when the activity is destroyed.
+            // Text is set through RunOnUiThread because views may only
             // be changed on the UI thread.
+            CancellationToken clockToken = clockCancellation.Token;
             ThreadPool.QueueUserWorkItem(o => 
             {
-                while (true)
+                while (!clockToken.IsCancellationRequested)
                 {
-                    this.RunOnUiThread(() => TimeText.Text = DateTime.Now.ToString("HH.mm"));
-                    Thread.Sleep(5000);
+                    this.RunOnUiThread(() => { if (!clockToken.IsCancellationRequested) TimeText.Text = DateTime.Now.ToString("HH.mm"); });
+                    clockToken.WaitHandle.WaitOne(5000);
                 }
             });
+        }
+
+        protected override void OnDestroy()
+        {
+            clockCancellation.Cancel();
+            base.OnDestroy();
         }
 
         private void SearchTextButton_Click(object sender, EventArgs e)
