@@ -27,6 +27,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 		/// starts at 0, which matches the pager's first page.
 		/// </summary>
 		private int currentPage;
+		private volatile bool isDestroyed;
 
 		private TextView statusLabel;
 		public TextView StatusLabel
@@ -88,11 +89,10 @@ namespace Lanravik.AroundStation.Droid.Activities
 				BackButton.Click += BackButton_Click;
 
 				// Refreshes the clock every 5 seconds on a pool thread, with the text set through
-				// RunOnUiThread. The loop has no exit condition and runs for the whole life of the
-				// process.
+				// RunOnUiThread. The loop ends once the activity is destroyed.
 				ThreadPool.QueueUserWorkItem(o =>
 				{
-					while (true)
+					while (!isDestroyed)
 					{
 						RunOnUiThread(() =>
 						{
@@ -130,6 +130,12 @@ namespace Lanravik.AroundStation.Droid.Activities
 		private void BackButton_Click(object sender, EventArgs e)
 		{
 			OnBackPressed();
+		}
+
+		protected override void OnDestroy()
+		{
+			isDestroyed = true;
+			base.OnDestroy();
 		}
 
 
