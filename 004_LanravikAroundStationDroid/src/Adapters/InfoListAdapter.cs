@@ -102,8 +102,8 @@ namespace Lanravik.AroundStation.Droid.Adapters
 				case InfoType.PAY:
 					view = context.LayoutInflater.Inflate (Resource.Layout.InfoPaymentRowLayout, null);
 					view.FindViewById<ImageView> (Resource.Id.IconImage).SetImageResource (Resource.Drawable.info_pay);
-					// The payment layout has five slots, so item.PaymentTypes must hold at most
-					// five entries or images[index] goes out of range.
+					// The payment layout has five slots; payment types past the fifth are not
+					// shown.
 					var images = new ImageView[5];
                     images[0] = view.FindViewById<ImageView>(Resource.Id.PaymentImage1);
 					images[1] = view.FindViewById<ImageView>(Resource.Id.PaymentImage2);
@@ -115,6 +115,8 @@ namespace Lanravik.AroundStation.Droid.Adapters
 					// The index advances for unknown payment names too, so those leave an empty
 					// slot in their position. Matching is case-sensitive.
 					foreach (var pay in item.PaymentTypes) {
+						if (index >= images.Length)
+							break;
 						switch (pay){
 						case "mastercard":
 								images [index].SetImageResource (Resource.Drawable.masterpass);
