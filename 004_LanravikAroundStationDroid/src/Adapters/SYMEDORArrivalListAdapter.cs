@@ -115,12 +115,14 @@ namespace Lanravik.AroundStation.Droid.Adapters
         }
 
         /// <summary>
-        /// Uses SelectedTrain, not the clicked row, so it requires SelectedTrain to be set when an
-        /// alert already exists and the expanded row came from CurrentTrain.
+        /// Uses the row matching the existing alert's train when an alert exists, otherwise
+        /// SelectedTrain, since those are the only rows that can be expanded.
         /// </summary>
         async void Alarm_Click(object sender, EventArgs e)
         {
-            var train = SelectedTrain;
+            var current = viewModel.CurrentTrain;
+            var train = current != null ? list.FirstOrDefault(a => a.TrainNumber == current.TrainNumber) : SelectedTrain;
+            if (train == null) return;
             await viewModel.SetCurrentTrain(new CurrentTrain()
             {
                 Canceled = train.Canceled,
