@@ -162,12 +162,15 @@ namespace Lanravik.AroundStation.Droid.Adapters
         }
 
         /// <summary>
-        /// Reads SelectedTrain, which must not be null when the strip is clicked, and copies the
+        /// Reads the expanded train (the one with the alert, else SelectedTrain) and copies the
         /// stops so the detail screen can show them.
         /// </summary>
         async void Alarm_Click(object sender, EventArgs e)
         {
-            var train = SelectedTrain;
+            var train = viewModel.CurrentTrain != null
+                ? list.FirstOrDefault(d => d.TrainNumber == viewModel.CurrentTrain.TrainNumber)
+                : SelectedTrain;
+            if (train == null) return;
             await viewModel.SetCurrentTrain(new CurrentTrain()
             {
                 Canceled = train.Canceled,
