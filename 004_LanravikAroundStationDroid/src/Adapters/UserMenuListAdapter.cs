@@ -96,13 +96,13 @@ namespace Lanravik.AroundStation.Droid.Adapters
         }
 
         /// <summary>
-        /// Puts the icon of the item at the given position on the view that the activity finds
-        /// under the menu cell id. It does nothing when no such view is found.
+        /// Puts the icon of the item at the given position on the row the list shows for that
+        /// position. It does nothing when no such row is shown.
         /// </summary>
         public void RefreshMainImage(int position, ListView parent)
         {
             var item = this[position];
-			var view = context.FindViewById(Resource.Layout.UserMenuCell);
+			var view = parent.GetChildAt(position - parent.FirstVisiblePosition);
 
 			var getItem = parent.GetItemAtPosition(0);
 			var row = parent.FindViewById<ImageView>(Resource.Id.iconUserMenuImageView);

@@ -392,6 +392,11 @@ namespace Android.Widget
 
 		public View EmptyView { get; set; }
 
+		/// <summary>The rows are shown from the first one on, so row 0 is the first visible.</summary>
+		public int FirstVisiblePosition {
+			get { return 0; }
+		}
+
 		public int SelectedItemPosition { get; protected set; } = -1;
 
 		public Java.Lang.Object GetItemAtPosition (int position)
