@@ -42,7 +42,7 @@ namespace Lanravik.AroundStation.Droid
 			// A first city with code "EE" keeps the list as it is, and only the text of the first
 			// tracked view is changed.
 			if (_cities.Count > 0 && _cities.First().Code == "EE") {
-				var textView = _views[0].FindViewById<TextView>(Resource.Id.text);
+				var textView = _views.Count > 0 ? _views[0].FindViewById<TextView>(Resource.Id.text) : null;
 				if (textView != null) {
 					textView.Text = placeholder;
 				}
@@ -55,8 +55,8 @@ namespace Lanravik.AroundStation.Droid
 					_cities.RemoveAt (0);				
 				}
 				_cities.Insert (0, new City() { Name = placeholder, Code = string.Empty , Province = string.Empty});
-				// Throws when no view has been tracked yet.
-				var textView = _views[0].FindViewById<TextView>(Resource.Id.text);
+				// No view text is changed when no view has been tracked yet.
+				var textView = _views.Count > 0 ? _views[0].FindViewById<TextView>(Resource.Id.text) : null;
 				if (textView != null) {
 					textView.Text = placeholder;
 				}
