@@ -42,11 +42,14 @@ namespace Lanravik.AroundStation.Droid.ComponentsUtility
                     //download the file 
                     b = GetImageBitmapFromUrl(url);
                     //save it
-                    using(var fs = new FileStream(fileName, FileMode.CreateNew))
+                    if (b != null)
                     {
-                        b.Compress(Bitmap.CompressFormat.Png, 100, fs);
+                        using(var fs = new FileStream(fileName, FileMode.CreateNew))
+                        {
+                            b.Compress(Bitmap.CompressFormat.Png, 100, fs);
+                        }
+                        b.Dispose();
                     }
-                    b.Dispose();
                 }
                 file.Dispose();
             }
