@@ -42,6 +42,7 @@ namespace Lanravik.AroundStation.Droid.ComponentsUtility
 		private string destinationFloor = string.Empty;
 		IndicationTypes currentIndicationType;
 		IList<ImageButton> markersButton;
+		List<View> floorButtonViews = new List<View> ();
 		Context ctx;
 		RelativeLayout mapLayout;
 		RelativeLayout overlayLayout;
@@ -211,6 +212,10 @@ namespace Lanravik.AroundStation.Droid.ComponentsUtility
 			else
 				floorList = floors;
 			
+			foreach (View oldButton in floorButtonViews)
+				this.overlayLayout.RemoveView (oldButton);
+			floorButtonViews.Clear ();
+
 			int i = 0;
 			foreach (var floor in floorList) {
 				RelativeLayout buttonLayout = new RelativeLayout (ctx);
@@ -243,6 +248,7 @@ namespace Lanravik.AroundStation.Droid.ComponentsUtility
 
 				buttonLayout.AddView (textViewLayout);
 				this.overlayLayout.AddView (buttonLayout);
+				floorButtonViews.Add (buttonLayout);
 
 				i++;
 			}
@@ -400,11 +406,12 @@ namespace Lanravik.AroundStation.Droid.ComponentsUtility
 
 							foreach (var stationPathElements_Item in stationPathElements)
 							{
-								// The grid size is read from the current floor on every iteration,
-								// so every leg is searched on that floor's grid dimensions.
+								// The grid size is read from each leg's own floor, so every leg
+								// is searched on that floor's grid dimensions.
 								int gridRow = 0, gridHeight = 0;
-								int.TryParse(currentFloor.GridRow, out gridRow);
-								int.TryParse(currentFloor.GridHeight, out gridHeight);
+								Floor legFloor = floors.FirstOrDefault(x => x.Id == stationPathElements_Item.FloorId);
+								int.TryParse(legFloor.GridRow, out gridRow);
+								int.TryParse(legFloor.GridHeight, out gridHeight);
 								var pathfinder = new MultiFloorPathFinder (gridRow, gridHeight, MovementType.FourDirection, new MultiFloorPathFinder.GetPassPoints (passPoints), new MultiFloorPathFinder.GetNonValicablePoints (ImpassablePoints));
 
 								FloorPoint start = new FloorPoint ();
@@ -644,7 +651,7 @@ namespace Lanravik.AroundStation.Droid.ComponentsUtility
 
         public void updatePath(bool isFirstFloor, bool isLastFloor)
         {
-            if (floorPaths != null)
+            if (floorPaths != null && floorPaths.Any(z => z.Floor == currentFloor.Id))
             {
 
                 mapBitmap.Dispose();
