@@ -61,7 +61,7 @@ namespace Lanravik.AroundStation.Droid
 	/// Also registered for boot completed, so the notification check runs after a reboot as well.
 	/// </summary>
 	[BroadcastReceiver]
-	[IntentFilter(new string[]{ Intent.ActionBootCompleted })]
+	[IntentFilter(new string[]{ Intent.ActionBootCompleted, LocalNotificationService.CheckLocalNotificationAction })]
 	public class LocalNotificationReceiver : BroadcastReceiver
 	{
 		private MainViewModel viewModel { 
@@ -153,9 +153,9 @@ namespace Lanravik.AroundStation.Droid
 							showDialogIntent.PutExtra ("hideDialogAndNavigate",true);
 
 	
-							// Request code 0 with CancelCurrent replaces any earlier pending
-							// intent, so only the newest tap target stays.
-							PendingIntent pIntent = PendingIntent.GetActivity(context, 0, showDialogIntent, PendingIntentFlags.CancelCurrent);
+							// Each notification gets its own request code, so every tap target
+							// stays distinct.
+							PendingIntent pIntent = PendingIntent.GetActivity(context, notification.Id.GetHashCode(), showDialogIntent, PendingIntentFlags.CancelCurrent);
 							
 
 							Android.App.Notification.Builder builder = new Android.App.Notification.Builder(context);
@@ -167,7 +167,7 @@ namespace Lanravik.AroundStation.Droid
 							Android.App.Notification builtNotification = builder.Build();
 										        			   
 	       					// Display the notification
-	        				notificationManager.Notify(1, builtNotification);	
+	        				notificationManager.Notify(notification.Id.GetHashCode(), builtNotification);	
 						} else {
 							// No task of the app is running, so a tap cold-starts through the
 							// splash screen with the deep-link extras.
@@ -184,7 +184,7 @@ namespace Lanravik.AroundStation.Droid
 								startAppIntent.PutExtra ("entryId", notificationEntryId);
 							}
 
-							PendingIntent pIntent = PendingIntent.GetActivity(context, 0, startAppIntent, PendingIntentFlags.CancelCurrent);
+							PendingIntent pIntent = PendingIntent.GetActivity(context, notification.Id.GetHashCode(), startAppIntent, PendingIntentFlags.CancelCurrent);
 
 							Android.App.Notification.Builder builder = new Android.App.Notification.Builder(context);
 							builder.SetAutoCancel(true);
@@ -195,7 +195,7 @@ namespace Lanravik.AroundStation.Droid
 							Android.App.Notification builtNotification = builder.Build();
 										        			   
 	       					// Display the notification
-	        				notificationManager.Notify(1, builtNotification);	
+	        				notificationManager.Notify(notification.Id.GetHashCode(), builtNotification);	
 						}
 					}
 				} 
