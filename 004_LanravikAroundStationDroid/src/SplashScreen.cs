@@ -102,6 +102,18 @@ namespace Lanravik.AroundStation.Droid
 			initLocalNotification();
 		}
 
+		protected override void OnStop ()
+		{
+			viewModel.Stations.CollectionChanged -= Stations_CollectionChanged;
+			UnregisterReceiver(localNotificationReceiver);
+			if (localNotificationServiceConnection != null) {
+				UnbindService(localNotificationServiceConnection);
+				localNotificationServiceConnection = null;
+				isBound = false;
+			}
+			base.OnStop();
+		}
+
 		private void checkConnectivity(){
 			ConnectivityManager connectivityManager = (ConnectivityManager) GetSystemService(Context.ConnectivityService);
 			NetworkInfo activeConnection = connectivityManager.ActiveNetworkInfo;

@@ -92,6 +92,11 @@ namespace Android.Content
 			return DeviceHost.Current.BindService (this, service, conn, flags);
 		}
 
+		/// <summary>As on a phone, the connection gets no further calls; the service runs on while it is started.</summary>
+		public virtual void UnbindService (IServiceConnection conn)
+		{
+		}
+
 		/// <summary>A private folder app_NAME under the data folder, made when missing.</summary>
 		public virtual Java.IO.File GetDir (string name, FileCreationMode mode)
 		{
