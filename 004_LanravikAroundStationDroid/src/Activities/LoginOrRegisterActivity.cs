@@ -271,7 +271,7 @@ namespace Lanravik.AroundStation.Droid.Activities
                         // The saved birth date is read with Italian culture, so day comes before
                         // month, and it is shown as dd/MM/yyyy. For example, "05/03/1990" means 5
                         // March 1990.
-                        DataNascitaText.Text = DateTime.Parse(ViewModel.CurrentUser.Birthdate, new CultureInfo("it-IT")).ToString("dd/MM/yyyy");
+                        DataNascitaText.Text = DateTime.Parse(ViewModel.CurrentUser.Birthdate, new CultureInfo("it-IT")).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                         ViewModel.Birthdate = DataNascitaText.Text;
                     }
                     // Selection order matters here. The province is set first, then the province
@@ -415,7 +415,7 @@ namespace Lanravik.AroundStation.Droid.Activities
             {
                 // Writing the field fires DataNascitaText_TextChanged, which copies the formatted
                 // date into the view model.
-                DataNascitaText.Text = e.Date.ToString("dd/MM/yyyy");
+                DataNascitaText.Text = e.Date.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
             }
             catch (Exception exc)
             {
@@ -493,7 +493,7 @@ namespace Lanravik.AroundStation.Droid.Activities
                             // The "d" format with invariant culture is the short date pattern
                             // MM/dd/yyyy. For example, "03/05/1990" is reformatted to
                             // "05/03/1990".
-                            ViewModel.Birthdate = DateTime.ParseExact(birthday, "d", CultureInfo.InvariantCulture).ToString("dd/MM/yyyy");
+                            ViewModel.Birthdate = DateTime.ParseExact(birthday, "d", CultureInfo.InvariantCulture).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                             DataNascitaText.Text = ViewModel.Birthdate;
                         }
                         ViewModel.FbDigest = FacebookUtilities.GetDigest(AccessToken.CurrentAccessToken.UserId);
