@@ -51,7 +51,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 
             ButtonBack.SetCommand("Click", ViewModel.GoBackCommand);
 
-            // Paired with DehandleMessages in OnStop; each OnCreate registers again.
+            // Paired with DehandleMessages in OnStop; OnRestart registers again.
             this.HandleMessages(ViewModel);
         }
 
@@ -59,6 +59,12 @@ namespace Lanravik.AroundStation.Droid.Activities
         {
             base.OnStop();
             this.DehandleMessages(ViewModel);
+        }
+
+        protected override void OnRestart()
+        {
+            base.OnRestart();
+            this.HandleMessages(ViewModel);
         }
 
         protected override void OnDestroy()

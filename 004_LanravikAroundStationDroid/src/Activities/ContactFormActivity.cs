@@ -54,7 +54,7 @@ namespace Lanravik.AroundStation.Droid.Activities
             ButtonBack.SetCommand("Click", ViewModel.GoBackCommand);
             SendButton.SetCommand("Click", ViewModel.SendMessageCommand);
 
-            // Paired with DehandleMessages in OnStop; each OnCreate registers again.
+            // Paired with DehandleMessages in OnStop; OnRestart registers again.
             this.HandleMessages(ViewModel);
         }
 
@@ -62,6 +62,12 @@ namespace Lanravik.AroundStation.Droid.Activities
         {
             base.OnStop();
             this.DehandleMessages(ViewModel);
+        }
+
+        protected override void OnRestart()
+        {
+            base.OnRestart();
+            this.HandleMessages(ViewModel);
         }
 
         void NameText_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
