@@ -864,6 +864,7 @@ namespace Lanravik.AroundStation.Droid.Activities
         protected override void OnDestroy()
         {
             clockStopped = true;
+            ViewModel.Highlights.CollectionChanged -= Highlights_CollectionChanged;
             base.OnDestroy();
         }
 

@@ -150,6 +150,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 		protected override void OnDestroy ()
 		{
 			destroyed = true;
+			ViewModel.Promotions.CollectionChanged -= Promotions_CollectionChanged;
 			base.OnDestroy ();
 		}
 

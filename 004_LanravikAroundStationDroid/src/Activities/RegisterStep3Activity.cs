@@ -153,6 +153,12 @@ namespace Lanravik.AroundStation.Droid.Activities
             HandleMessages (ViewModel);
         }
 
+        protected override void OnDestroy ()
+        {
+            ViewModel.Stations.CollectionChanged -= Stations_CollectionChanged;
+            base.OnDestroy ();
+        }
+
         void BackButton_Click (object sender, EventArgs e)
 		{
 			this.OnBackPressed ();

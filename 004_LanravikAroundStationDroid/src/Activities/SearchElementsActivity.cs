@@ -86,6 +86,12 @@ namespace Lanravik.AroundStation.Droid.Activities
             }
         }
         
+		protected override void OnDestroy()
+		{
+			viewModel.SearchedElements.CollectionChanged -= SearchedElements_CollectionChanged;
+			base.OnDestroy();
+		}
+
 		protected override void OnResume()
 		{
 			base.OnResume();

@@ -113,6 +113,7 @@ namespace Lanravik.AroundStation.Droid.Activities
         protected override void OnDestroy()
         {
             clockCancellation.Cancel();
+            viewModel.StationElements.CollectionChanged -= StationElements_CollectionChanged;
             base.OnDestroy();
         }
 
