@@ -51,7 +51,7 @@ namespace Lanravik.AroundStation.Droid.Activities.ShoppingPager
             View view = inflater.Inflate(Resource.Layout.PromotionPagerFragment, container, false);
 
             // Subscribes before loading, so a load that fills the collection is passed on to the
-            // adapter. The subscription is never removed.
+            // adapter. The subscription is removed when the view is destroyed.
             viewModel.Promotions.CollectionChanged += Promotions_CollectionChanged;
 
             // Loads only when the list is empty, so a promotion list filled by another screen is
@@ -70,6 +70,12 @@ namespace Lanravik.AroundStation.Droid.Activities.ShoppingPager
 
             listView.Adapter = promotionsAdapter;
             return view;
+        }
+
+        public override void OnDestroyView()
+        {
+            viewModel.Promotions.CollectionChanged -= Promotions_CollectionChanged;
+            base.OnDestroyView();
         }
 
         #endregion

@@ -46,7 +46,7 @@ namespace Lanravik.AroundStation.Droid.Activities.ShoppingPager
 			var view = inflater.Inflate(Resource.Layout.shopping_service_listview, container, false);
 
 			// The handlers are attached before LoadServices so they see the loaded items. They are
-			// attached again each time the view is created, and they are never detached.
+			// attached again each time the view is created, and detached when it is destroyed.
 			viewModel.Services.CollectionChanged += Services_CollectionChanged;
 			viewModel.FilteredServices.CollectionChanged += FilteredServices_CollectionChanged;
 
@@ -60,6 +60,13 @@ namespace Lanravik.AroundStation.Droid.Activities.ShoppingPager
 			listView.Adapter = servicesAdapter;
 
 			return view;
+		}
+
+		public override void OnDestroyView()
+		{
+			viewModel.Services.CollectionChanged -= Services_CollectionChanged;
+			viewModel.FilteredServices.CollectionChanged -= FilteredServices_CollectionChanged;
+			base.OnDestroyView();
 		}
 
 		void Services_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)

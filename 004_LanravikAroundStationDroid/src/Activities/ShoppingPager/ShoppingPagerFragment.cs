@@ -69,6 +69,13 @@ namespace Lanravik.AroundStation.Droid.Activities.ShoppingPager
             return view;
         }
 
+        public override void OnDestroyView()
+        {
+            viewModel.Stores.CollectionChanged -= Stores_CollectionChanged;
+            viewModel.FilteredStores.CollectionChanged -= FilteredStores_CollectionChanged;
+            base.OnDestroyView();
+        }
+
         #endregion
 
 
