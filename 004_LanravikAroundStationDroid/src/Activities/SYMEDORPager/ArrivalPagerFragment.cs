@@ -27,6 +27,10 @@ namespace Lanravik.AroundStation.Droid.Activities.SYMEDORPager
 
         private ListView listView;
 
+        public ArrivalPagerFragment() : this(App.Locator.SYMEDOR)
+        {
+        }
+
         public ArrivalPagerFragment(ViewModels.SYMEDORViewModel vm)
         {
             viewModel = vm;

@@ -32,6 +32,10 @@ namespace Lanravik.AroundStation.Droid.Activities.ShoppingPager
 
         private ListView listView;
 
+        public PromotionPagerFragment() : this(App.Locator.Shopping)
+        {
+        }
+
         public PromotionPagerFragment(ShoppingViewModel vm)
             : base()
         {

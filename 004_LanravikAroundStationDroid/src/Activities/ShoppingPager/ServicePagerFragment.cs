@@ -28,9 +28,13 @@ namespace Lanravik.AroundStation.Droid.Activities.ShoppingPager
 		ListView listView;
 
 		/// <summary>
-		/// The view model is passed to the constructor instead of through arguments, so a fragment
-		/// that the system recreates on its own would have no view model.
+		/// A fragment that the system recreates on its own takes the shared view model from the
+		/// locator.
 		/// </summary>
+		public ServicePagerFragment() : this(App.Locator.Shopping)
+		{
+		}
+
 		public ServicePagerFragment(ShoppingViewModel vm)
 		{
 			viewModel = vm;

@@ -32,6 +32,10 @@ namespace Lanravik.AroundStation.Droid.Activities.ShoppingPager
 
         private ListView listView;
 
+        public ShoppingPagerFragment() : this(App.Locator.Shopping)
+        {
+        }
+
         public ShoppingPagerFragment(ShoppingViewModel vm)
             : base()
         {

@@ -19,6 +19,10 @@ namespace Lanravik.AroundStation.Droid.Activities.WifiHelpPager
 	{
 		WifiViewModel viewModel;
 
+		public HowToConnectPagerFragment() : this(App.Locator.WifiHelp)
+		{
+		}
+
 		public HowToConnectPagerFragment(WifiViewModel vm)
 		{
 			viewModel = vm;
@@ -66,6 +70,10 @@ namespace Lanravik.AroundStation.Droid.Activities.WifiHelpPager
 
 		View rootView;
 		GeneralReceiver receiver;
+
+		public StatusPagerFragment() : this(App.Locator.WifiHelp)
+		{
+		}
 
 		public StatusPagerFragment(WifiViewModel vm)
 		{
