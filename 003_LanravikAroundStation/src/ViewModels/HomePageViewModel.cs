@@ -289,20 +289,27 @@ namespace Lanravik.AroundStation.ViewModels
         #region Methods
 
         /// <summary>
-        /// async void, so callers cannot await it, and an exception from GetHighlights is not seen
-        /// by the caller. The bound collection is cleared only after the fetch returns, so the old
-        /// items stay on screen while loading. An empty result leaves the list empty.
+        /// async void, so callers cannot await it; an exception from GetHighlights is caught here
+        /// and the list is left as it is. The bound collection is cleared only after the fetch
+        /// returns, so the old items stay on screen while loading. An empty result leaves the list
+        /// empty.
         /// </summary>
         public async void LoadHighlights()
         {
-            var highlights = await melvoVelServices.GetHighlights();
-            // The local variable shadows the field, so this.highlights must be used for the bound
-            // collection. The same instance is refilled rather than replaced, so bindings to
-            // Highlights stay valid.
-            this.highlights.Clear();
-            foreach (var highlight in highlights)
+            try
             {
-                this.highlights.Add(highlight);               
+                var highlights = await melvoVelServices.GetHighlights();
+                // The local variable shadows the field, so this.highlights must be used for the bound
+                // collection. The same instance is refilled rather than replaced, so bindings to
+                // Highlights stay valid.
+                this.highlights.Clear();
+                foreach (var highlight in highlights)
+                {
+                    this.highlights.Add(highlight);               
+                }
+            }
+            catch (Exception)
+            {
             }
         }
 

@@ -78,14 +78,20 @@ namespace Lanravik.AroundStation.ViewModels
         /// </summary>
         public async void LoadMaps()
         {
-            // The local variable hides the field; the field is used below through this.maps.
-            var maps = await melvoVelServices.GetMaps();
+            try
+            {
+                // The local variable hides the field; the field is used below through this.maps.
+                var maps = await melvoVelServices.GetMaps();
 
-            // The old floors are cleared only after the new list has arrived, so the previous maps
-            // stay visible while loading. Calling it twice refills the list instead of adding
-            // duplicates.
-            this.maps.Clear();
-            this.maps.AddRange(maps);
+                // The old floors are cleared only after the new list has arrived, so the previous maps
+                // stay visible while loading. Calling it twice refills the list instead of adding
+                // duplicates.
+                this.maps.Clear();
+                this.maps.AddRange(maps);
+            }
+            catch
+            {
+            }
         }
 
         #endregion

@@ -214,70 +214,88 @@ namespace Lanravik.AroundStation.ViewModels
 		/// </summary>
 		public async void LoadPromotions()
 		{
-			// Every caller of this async void method returns before the list is filled. Exceptions
-			// from the request are not caught here.
-			var promotionsResults = await melvoVelServices.GetPromotions();
-
-			// The list is cleared only after the await, so it keeps its old items while the
-			// request runs and never sits empty in between.
-			this.Promotions.Clear();
-
-			// The field is reset but never filled below. The tapped list used for marking is read
-			// fresh from the service.
-			this.tappedPromotions.Clear();
-
-			// IsNew is set only when a user is signed in and a station is chosen. Otherwise
-			// promotions keep whatever IsNew value came from the service.
-			if(this.applicationContext.CurrentUser != null && 
-			   this.applicationContext.CurrentStation != null)
+			try
 			{
-				// This call is not awaited, so it is expected to return the stored taps directly.
-				var tappedPromotions = this.melvoVelServices.GetTappedPromotions();
-				foreach (var promotion in promotionsResults)
+				// Every caller of this async void method returns before the list is filled. Exceptions
+				// from the request are caught below and leave the list as it is.
+				var promotionsResults = await melvoVelServices.GetPromotions();
+
+				// The list is cleared only after the await, so it keeps its old items while the
+				// request runs and never sits empty in between.
+				this.Promotions.Clear();
+
+				// The field is reset but never filled below. The tapped list used for marking is read
+				// fresh from the service.
+				this.tappedPromotions.Clear();
+
+				// IsNew is set only when a user is signed in and a station is chosen. Otherwise
+				// promotions keep whatever IsNew value came from the service.
+				if(this.applicationContext.CurrentUser != null && 
+				   this.applicationContext.CurrentStation != null)
 				{
-					// A null tapped list marks every promotion as new. One matching tap is enough
-					// to clear the flag.
-					if(tappedPromotions != null && tappedPromotions.Count(c => c.PromotionId.Equals(promotion.Id)) > 0)
+					// This call is not awaited, so it is expected to return the stored taps directly.
+					var tappedPromotions = this.melvoVelServices.GetTappedPromotions();
+					foreach (var promotion in promotionsResults)
 					{
-						promotion.IsNew = false;
+						// A null tapped list marks every promotion as new. One matching tap is enough
+						// to clear the flag.
+						if(tappedPromotions != null && tappedPromotions.Count(c => c.PromotionId.Equals(promotion.Id)) > 0)
+						{
+							promotion.IsNew = false;
+						}
+						else
+						{
+							promotion.IsNew = true;
+						}
+						this.Promotions.Add(promotion);
 					}
-					else
-					{
-						promotion.IsNew = true;
-					}
-					this.Promotions.Add(promotion);
-				}
 				
-			}
-			else
-			{
-				foreach (var promotion in promotionsResults)
-				{
-					this.Promotions.Add(promotion);
 				}
+				else
+				{
+					foreach (var promotion in promotionsResults)
+					{
+						this.Promotions.Add(promotion);
+					}
+				}
+			}
+			catch (Exception)
+			{
 			}
 		}
 
 		public async void LoadStores()
 		{
-			var stores = await melvoVelServices.GetStores();
-
-			this.Stores.Clear();
-
-			foreach (var store in stores)
+			try
 			{
-				this.Stores.Add(store);
+				var stores = await melvoVelServices.GetStores();
+
+				this.Stores.Clear();
+
+				foreach (var store in stores)
+				{
+					this.Stores.Add(store);
+				}
+			}
+			catch (Exception)
+			{
 			}
 		}
 
 		public async void LoadMaps()
 		{
-			var maps = await this.melvoVelServices.GetMaps();
-
-			this.Maps.Clear();
-			foreach (var map in maps)
+			try
 			{
-				this.Maps.Add(map);
+				var maps = await this.melvoVelServices.GetMaps();
+
+				this.Maps.Clear();
+				foreach (var map in maps)
+				{
+					this.Maps.Add(map);
+				}
+			}
+			catch (Exception)
+			{
 			}
 		}
 

@@ -225,14 +225,19 @@ namespace Lanravik.AroundStation.ViewModels
         }
 
         /// <summary>
-        /// There is no try/catch here. An exception from the service surfaces from this async void
-        /// method.
+        /// Same pattern as LoadStores: failures are swallowed.
         /// </summary>
         public async void LoadPromotions()
         {
-            var promotionList = await melvoVelServices.GetPromotions();
-            promotions.Clear();
-            promotions.AddRange(promotionList);
+            try
+            {
+                var promotionList = await melvoVelServices.GetPromotions();
+                promotions.Clear();
+                promotions.AddRange(promotionList);
+            }
+            catch
+            {
+            }
         }
 
         /// <summary>
@@ -250,15 +255,21 @@ namespace Lanravik.AroundStation.ViewModels
         }
 
         /// <summary>
-        /// Like LoadPromotions, this has no catch. The maps list is replaced only after the fetch
-        /// succeeds.
+        /// Like LoadPromotions, failures are swallowed. The maps list is replaced only after the
+        /// fetch succeeds.
         /// </summary>
         public async void LoadMaps()
         {
-            var mapsList = await melvoVelServices.GetMaps();
+            try
+            {
+                var mapsList = await melvoVelServices.GetMaps();
 
-            maps.Clear();
-            maps.AddRange(mapsList);
+                maps.Clear();
+                maps.AddRange(mapsList);
+            }
+            catch
+            {
+            }
         }
   
     }
