@@ -141,7 +141,7 @@ namespace Lanravik.AroundStation.Droid.Activities
             else
             {
                 // Only the first linked store is used, here and in both click handlers.
-                PromotionStore promoStore = ViewModel.CurrentPromotion.StoreList.FirstOrDefault();
+                PromotionStore promoStore = ViewModel.CurrentPromotion.StoreList?.FirstOrDefault();
                 // Returns null when the promotion has no stores or its store is missing from
                 // Stores.
                 var store = ViewModel.Stores.Where(x => promoStore != null && x.Id == promoStore.Id).FirstOrDefault();
@@ -187,7 +187,7 @@ namespace Lanravik.AroundStation.Droid.Activities
                     string.Empty);
 
                 // Shows the first store's name, or empty text when there is none.
-                GoToStoreLink.Text = ViewModel.CurrentPromotion.StoreList.Count() > 0 ? ViewModel.CurrentPromotion.StoreList.FirstOrDefault().Name : string.Empty;
+                GoToStoreLink.Text = ViewModel.CurrentPromotion.StoreList?.Count() > 0 ? ViewModel.CurrentPromotion.StoreList.FirstOrDefault().Name : string.Empty;
                 GoToStoreLink.Click += GoToStoreLink_Click;
 
                 List<string> list = new List<string>();
@@ -256,8 +256,8 @@ namespace Lanravik.AroundStation.Droid.Activities
 
         private void GoToStoreLink_Click(Object sender, EventArgs e)
         {
-            // Guards an empty store list, since the link stays clickable with empty text.
-            if (ViewModel.CurrentPromotion.StoreList.Count() > 0)
+            // Guards a missing or empty store list, since the link stays clickable with empty text.
+            if (ViewModel.CurrentPromotion.StoreList?.Count() > 0)
             {
                 ViewModel.GotoStoreDetailCommand.Execute(ViewModel.CurrentPromotion.StoreList.FirstOrDefault().Id);
             }
@@ -287,7 +287,7 @@ namespace Lanravik.AroundStation.Droid.Activities
 
         private void GoToMapButton_Click(object sender, EventArgs e)
         {
-            PromotionStore promoStore = ViewModel.CurrentPromotion.StoreList.FirstOrDefault();
+            PromotionStore promoStore = ViewModel.CurrentPromotion.StoreList?.FirstOrDefault();
             Store store = ViewModel.Stores.Where(x => promoStore != null && x.Id == promoStore.Id).FirstOrDefault();
             // With no store to locate, the map button does nothing.
             if (store != null)
