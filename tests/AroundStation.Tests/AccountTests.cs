@@ -1,9 +1,12 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http;
 using System.Reflection;
 using GalaSoft.MvvmLight.Views;
 using Lanravik.AroundStation.Infrastructure;
 using Lanravik.AroundStation;
+using Lanravik.AroundStation.Model;
+using Lanravik.AroundStation.Services;
 using Lanravik.AroundStation.ViewModels;
 using Xunit;
 
@@ -175,6 +178,28 @@ namespace AroundStation.Tests
 
             Assert.Equal(new[] { strings.GetString("NewPasswordEqualToTheOldOneLabel"), strings.GetString("DifferentPasswordLabel") }, shown);
             Assert.Equal(new[] { strings.GetString("MailNotValid") }, loginShown);
+        }
+
+        [Fact]
+        public void APasswordChangeSendsTheBirthDateWithSlashesOnAGermanPhone()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var context = new ApplicationContext { Language = "it", CurrentUser = new User { FirstName = "Mario", LastName = "Rossi", Birthdate = "05/03/1990", Email = Email } };
+                var services = DispatchProxy.Create<IMelvoVelServices, Recorder>();
+                var change = new ChangePasswordViewModel(null, services, null, context, null, new ApplicationResourceManager(context))
+                {
+                    CurrentPassword = "segreta1", NewPassword = "nuova123", ConfirmNewPassword = "nuova123",
+                };
+                change.ChangePasswordCommand.Execute(null);
+                Assert.Equal("UpdatePassword Mario Rossi 05/03/1990 " + Email + " segreta1 nuova123", Assert.Single(((Recorder)(object)services).Calls));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }

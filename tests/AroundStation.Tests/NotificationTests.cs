@@ -45,6 +45,11 @@ namespace AroundStation.Tests
             using var d = DeviceSession.Start();
             StartTests.GoHome(d);
 
+            // A push for a station the phone does not know leads nowhere.
+            d.Run("push msg=Nuova stazione id_stazione=99 id_sezione=4 id_entry=101");
+            Assert.DoesNotContain("crash:", d.Run("tap gotoButton"));
+            Assert.StartsWith("HomePageActivity", d.Run("screen"));
+
             d.Run("push msg=Libri id_stazione=7 id_sezione=4 id_entry=101");
             Assert.Contains("messageLabel TextView \"Libri\"", d.Run("screen"));
             d.Run("tap gotoButton");

@@ -43,6 +43,11 @@ namespace AroundStation.Tests
             found = d.Run("screen");
             Assert.Contains("emptyResultLabel TextView \"Nessun risultato\"", found);
             Assert.DoesNotContain("listView", found);
+
+            // Offline the train boards cannot be read: the search shows no results.
+            d.Run("network off");
+            Assert.DoesNotContain("crash:", d.Run("type cercaText caff"));
+            Assert.Contains("emptyResultLabel TextView \"Nessun risultato\"", d.Run("screen"));
         }
     }
 }

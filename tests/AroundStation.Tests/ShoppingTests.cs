@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 using static AroundStation.Tests.StartTests;
 
@@ -51,6 +52,10 @@ namespace AroundStation.Tests
             Act(d, "tap overlayLayout/5");
             string floor1 = d.Run("screen");
             Assert.Contains("currentFloorText TextView \"1\"\n      ImageButton\n      ImageButton", floor1);
+            // Opening the chooser again shows each floor once.
+            Act(d, "tap currentFloorButton");
+            Assert.Single(Regex.Matches(d.Run("screen"), "TextView \"1\""));
+            Act(d, "tap overlayLayout/5");
             Act(d, "tap serviziLabel");
             Assert.EndsWith("currentFloorText TextView \"1\"\n      ImageButton", d.Run("screen"));
             // mapLayout: map, two bars, the floor button, then the markers.

@@ -68,6 +68,11 @@ namespace AroundStation.Tests
             using var d = DeviceSession.Start();
             d.Run("location 41.90 12.50");
             Assert.Contains("txtName TextView \"Roma Termini\"", d.Run("screen"));
+            // Once the nearest station is shown, a later fix leaves the user's own choice in place.
+            d.Run("swipe carousel_detail_pager 202");
+            d.Run("location 41.90 12.50");
+            Assert.Contains("txtName TextView \"Milano Centrale\"", d.Run("screen"));
+            d.Run("swipe carousel_detail_pager 201");
 
             Act(d, "tap selectStationButton");
             Assert.Contains("WizardText TextView \"Benvenuto in AroundStation\"", Until(d, "Wizard01Activity"));

@@ -77,6 +77,13 @@ namespace AroundStation.Tests
             Assert.StartsWith("StoreDetailActivity", d.Run("screen"));
             d.Run("back");
 
+            // The board opened again (from a highlight) expands the followed train; its strip opens the detail.
+            StartTests.Act(d, "tap backButton");
+            StartTests.Act(d, "swipe masterViewPage 4");
+            StartTests.Act(d, "tap imageNews");
+            StartTests.Act(d, "tap llAlarm");
+            Assert.StartsWith("SYMEDORDetailsActivity", d.Run("screen"));
+
             d.Run("tap detailAlertOff");
             Assert.StartsWith("SYMEDORActivity", d.Run("screen"));
             Assert.Contains("\"data\":[]", ServerAlerts(d));
