@@ -87,8 +87,8 @@ namespace Lanravik.AroundStation.Droid.ComponentsUtility
 			IndicationTypes? storeType, 
 			string currentFloor = null,
 			float density = 0,
-			int icnFloor = 2130837615,
-			int icnMarker = 2130837647,
+			int icnFloor = Resource.Drawable.icn_floor,
+			int icnMarker = Resource.Drawable.icn_pushpin,
 			string singleCoordinateX = null,
 			string singleCoordinateY = null,
 			bool enableChangeFloor = true,
@@ -692,13 +692,13 @@ namespace Lanravik.AroundStation.Droid.ComponentsUtility
 
                 if (isFirstFloor)
                 {
-                    Bitmap circleBitmapStart = BitmapFactory.DecodeResource(ctx.Resources, 2130837662);
+                    Bitmap circleBitmapStart = BitmapFactory.DecodeResource(ctx.Resources, Resource.Drawable.icn_start);
                     canvas.DrawBitmap(circleBitmapStart, null, new Rect((int)pathStartX - 7 * (int)density, (int)pathStartY - 15 * (int)density, (int)pathStartX + 7 * (int)density, (int)pathStartY + 7 * (int)density), new Paint());
                     circleBitmapStart.Dispose();
                 }
                 else
                 {
-                    Bitmap circleBitmapStart = BitmapFactory.DecodeResource(ctx.Resources, 2130837664);
+                    Bitmap circleBitmapStart = BitmapFactory.DecodeResource(ctx.Resources, Resource.Drawable.icn_step);
                     canvas.DrawBitmap(circleBitmapStart, null, new Rect((int)pathStartX - 7 * (int)density, (int)pathStartY - 10 * (int)density, (int)pathStartX + 7 * (int)density, (int)pathStartY + 7 * (int)density), new Paint());
                     circleBitmapStart.Dispose();
                 }
@@ -709,13 +709,13 @@ namespace Lanravik.AroundStation.Droid.ComponentsUtility
 
                 if (isLastFloor)
                 {
-                    Bitmap circleBitmapEnd = BitmapFactory.DecodeResource(ctx.Resources, 2130837668);
+                    Bitmap circleBitmapEnd = BitmapFactory.DecodeResource(ctx.Resources, Resource.Drawable.icn_stop);
                     canvas.DrawBitmap(circleBitmapEnd, null, new Rect((int)pathEndX - 7 * (int)density, (int)pathEndY - 15 * (int)density, (int)pathEndX + 7 * (int)density, (int)pathEndY + 7 * (int)density), new Paint());
                     circleBitmapEnd.Dispose();
                 }
                 else
                 {
-                    Bitmap circleBitmapEnd = BitmapFactory.DecodeResource(ctx.Resources, 2130837664);
+                    Bitmap circleBitmapEnd = BitmapFactory.DecodeResource(ctx.Resources, Resource.Drawable.icn_step);
                     canvas.DrawBitmap(circleBitmapEnd, null, new Rect((int)pathEndX - 7 * (int)density, (int)pathEndY - 10 * (int)density, (int)pathEndX + 7 * (int)density, (int)pathEndY + 7 * (int)density), new Paint());
                     circleBitmapEnd.Dispose();
                 }
