@@ -8,7 +8,7 @@ namespace Com.Evnenia.Airbi.Login
 	public class EvneniaLogoutRunnable : global::Java.Lang.Object, global::Java.Lang.IRunnable {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.evnenia.airbi.login']/class[@name='EvneniaLogoutRunnable']/field[@name='DEFAULT_LOGOUT_URL']"
 		[global::Android.Runtime.Register ("DEFAULT_LOGOUT_URL")]
-		public const string DefaultLogoutUrl = (string) "http://logout-portal.example";
+		public const string DefaultLogoutUrl = "http://logout-portal.example";
 
 		/// <summary>
 		/// Cached JNI class handle, filled on first use by FindClass through the ref parameter and
