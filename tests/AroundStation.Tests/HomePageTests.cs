@@ -6,8 +6,8 @@ using static AroundStation.Tests.StartTests;
 namespace AroundStation.Tests
 {
     /// <summary>
-    /// The home page's settings rows, Wi-Fi help and exit dialog (issue 16); changing station and
-    /// the contact form (issue 7). Through the device and the server.
+    /// The home page's settings rows, Wi-Fi help and exit dialog; changing station and the contact
+    /// form. Through the device and the server.
     /// </summary>
     public class HomePageTests
     {

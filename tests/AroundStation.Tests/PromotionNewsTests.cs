@@ -4,8 +4,7 @@ using static AroundStation.Tests.StartTests;
 namespace AroundStation.Tests
 {
     /// <summary>
-    /// Promotions, news and the home page's highlights through the device and the server
-    /// (issue 13).
+    /// Promotions, news and the home page's highlights through the device and the server.
     /// </summary>
     public class PromotionNewsTests
     {

@@ -5,7 +5,7 @@ using static AroundStation.Tests.StartTests;
 namespace AroundStation.Tests
 {
     /// <summary>
-    /// Shopping through the device and the server (issues 12 and 8): the store list and its
+    /// Shopping through the device and the server: the store list and its
     /// search, a store's detail, the station map with its floors and markers, the route screen.
     /// </summary>
     public class ShoppingTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace AroundStation.Tests
 {
     /// <summary>
-    /// The app's start through the device and the server (issue 9): first start to the home page,
+    /// The app's start through the device and the server: first start to the home page,
     /// a returning user's start, and the offline start.
     /// </summary>
     public class StartTests
