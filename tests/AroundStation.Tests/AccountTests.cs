@@ -110,6 +110,11 @@ namespace AroundStation.Tests
             d.Run("tap changePasswordPageConfirmButton");
             Assert.Contains("| La password è stata cambiata", d.Run("screen"));
             d.Run("dialog ok");
+            // Back on the profile, which was stopped meanwhile, its checks still show their message.
+            d.Run("type nomeText");
+            d.Run("tap nextButton");
+            Assert.Contains("dialog: Attenzione | Inserisci il nome", d.Run("screen"));
+            d.Run("dialog ok");
             d.Run("back");
             d.Run("tap pageSettingList 8");
             d.Run("tap buttonLogin");
