@@ -334,8 +334,6 @@ namespace Lanravik.AroundStation.Droid.Activities
             {
                 HomePageLayout.Animate().TranslationY(-HomePageLayout.Top);
             }
-
-            isHomePageDown = !isHomePageDown;            
         }
 
         private void HomePageLayout_LayoutChange(object sender, View.LayoutChangeEventArgs e)
