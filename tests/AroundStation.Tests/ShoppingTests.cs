@@ -1,4 +1,10 @@
+using System.Reflection;
 using System.Text.RegularExpressions;
+using GalaSoft.MvvmLight.Views;
+using Lanravik.AroundStation.Infrastructure;
+using Lanravik.AroundStation.Model;
+using Lanravik.AroundStation.Services;
+using Lanravik.AroundStation.ViewModels;
 using Xunit;
 using static AroundStation.Tests.StartTests;
 
@@ -82,6 +88,16 @@ namespace AroundStation.Tests
             Assert.Contains("currFloor TextView \"P.1\"\n      nextFloor ImageButton disabled", d.Run("screen"));
             Act(d, "tap prevFloor");
             Assert.Contains("currFloor TextView \"P.0\"", d.Run("screen"));
+        }
+
+        [Fact]
+        public void TheServicesPageOpensTheDetailOfItsCurrentService()
+        {
+            var navigation = DispatchProxy.Create<INavigationService, Recorder>();
+            var vm = new ServiceViewModel(DispatchProxy.Create<IMelvoVelServices, Recorder>(), navigation, new ApplicationContext());
+            vm.CurrentService = new Service { Id = "7" };
+            vm.GotoSeviceDetailCommand.Execute(null);
+            Assert.Equal("NavigateTo ServiceDetail 7", Assert.Single(((Recorder)(object)navigation).Calls));
         }
     }
 }

@@ -98,9 +98,8 @@ namespace Lanravik.AroundStation.ViewModels
             {
                 return gotoServiceDetailCommand ?? (gotoServiceDetailCommand = new RelayCommand(() =>
                 {
-                    // Navigates with no parameter, so the detail page gets no id from this
-                    // command.
-                    navigationService.NavigateTo(ApplicationPage.ServiceDetail.ToString());
+                    // Hands the detail page the id of the current service.
+                    navigationService.NavigateTo(ApplicationPage.ServiceDetail.ToString(), CurrentService?.Id);
 
                 }, () => true));
             }
