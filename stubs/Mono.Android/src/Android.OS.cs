@@ -42,6 +42,7 @@ namespace Android.OS
 
 		public void PutString (string key, string value) => Put (key, value);
 		public void PutBoolean (string key, bool value) => Put (key, value);
+		public void PutInt (string key, int value) => Put (key, value);
 		public void PutStringArray (string key, string[] value) => Put (key, value);
 		public void PutParcelable (string key, IParcelable value) => Put (key, value);
 
@@ -49,6 +50,7 @@ namespace Android.OS
 		public string GetString (string key, string defaultValue) => Read (key, defaultValue);
 		public bool GetBoolean (string key) => Read (key, false);
 		public bool GetBoolean (string key, bool defaultValue) => Read (key, defaultValue);
+		public int GetInt (string key) => Read (key, 0);
 		public IParcelable GetParcelable (string key) => Read<IParcelable> (key, null);
 
 		/// <summary>The value as a Java object (a string, box or the object itself), null when absent.</summary>

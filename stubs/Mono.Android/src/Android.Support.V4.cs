@@ -87,6 +87,7 @@ namespace Android.Support.V4.App
 		public virtual void OnStart () { }
 		public virtual void OnResume () { }
 		public virtual void OnPause () { }
+		public virtual void OnSaveInstanceState (Bundle outState) { }
 		public virtual void OnStop () { }
 		public virtual void OnDestroyView () { }
 		public virtual void OnDestroy () { }

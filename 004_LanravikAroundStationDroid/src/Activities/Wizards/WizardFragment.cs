@@ -24,9 +24,13 @@ namespace Lanravik.AroundStation.Droid.Activities.Wizards
         public Wizard Wizard { get; set; }
 
         /// <summary>
-        /// The view model is passed into the constructor, so the framework cannot rebuild this
-        /// fragment by itself, because that needs a parameterless constructor.
+        /// Used by the framework when it rebuilds this fragment; the view model comes from the
+        /// locator and the Wizard from the step saved in OnSaveInstanceState.
         /// </summary>
+        public WizardFragment() : this(App.Locator.Wizard)
+        {
+        }
+
         public WizardFragment(WizardViewModel wizardViewModel)
         {
             this.wizardViewModel = wizardViewModel;
@@ -35,6 +39,18 @@ namespace Lanravik.AroundStation.Droid.Activities.Wizards
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (savedInstanceState != null && savedInstanceState.ContainsKey("Step"))
+            {
+                wizardViewModel.MoveTo(savedInstanceState.GetInt("Step") - 1);
+                Wizard = wizardViewModel.Current;
+            }
+        }
+
+        public override void OnSaveInstanceState(Bundle outState)
+        {
+            base.OnSaveInstanceState(outState);
+            if (Wizard != null)
+                outState.PutInt("Step", Wizard.Step);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
